@@ -1,0 +1,46 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using UXDivers.Grial;
+
+namespace lantavik
+{
+	public partial class ArticleDetailPage : ContentPage
+	{
+		private DataTemplate CreateCommentItemTemplate ()
+		{
+			// The factory runs once for each cell it creates, so every row gets its own menu items
+			// and click subscriptions.
+			return new DataTemplate (() => {
+				var cell = new ViewCell ();
+
+				var moreItem = new MenuItem ();
+				moreItem.Clicked += OnMore;
+				moreItem.SetBinding (MenuItem.TextProperty, CreateTranslateBinding ("ButtonMore"));
+				cell.ContextActions.Add (moreItem);
+
+				var deleteItem = new MenuItem ();
+				deleteItem.Clicked += OnDelete;
+				deleteItem.SetBinding (MenuItem.TextProperty, CreateTranslateBinding ("ButtonDelete"));
+				deleteItem.IsDestructive = true;
+				cell.ContextActions.Add (deleteItem);
+
+				var commentView = new ArticleCommentItemTemplate ();
+				// Only the left and right safe-area insets become padding, which keeps rows clear
+				// of the side screen edges.
+				commentView.SetValue (Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
+				cell.View = commentView;
+
+				return cell;
+			});
+		}
+
+		private static BindingBase CreateTranslateBinding (string key)
+		{
+			var translate = new TranslateExtension {
+				Key = key,
+				Mode = TranslateExtensionMode.Binding
+			};
+			return ((IMarkupExtension<Binding>)translate).ProvideValue (null);
+		}
+	}
+}

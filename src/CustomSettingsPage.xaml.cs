@@ -1,0 +1,16 @@
+using UXDivers.Grial.Interfaces;
+using Xamanimation;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace lantavik
+{
+    public partial class CustomSettingsPage : ContentPage
+    {
+        public CustomSettingsPage()
+        {
+            // Loads the XAML layout; named elements stay null until this runs.
+            InitializeComponent();
+        }
+    }
+}

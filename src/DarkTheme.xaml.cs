@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace lantavik
+{
+    public partial class DarkTheme : ResourceDictionary
+    {
+        public DarkTheme()
+        {
+            // Loads the XAML resources; without this call the dictionary stays empty.
+            InitializeComponent();
+        }
+    }
+}

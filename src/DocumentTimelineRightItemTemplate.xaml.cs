@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace lantavik
+{
+    [XamlFilePathAttribute("Views/DataViz/Templates/DocumentTimelineRightItemTemplate.xaml")]
+    public partial class DocumentTimelineRightItemTemplate : ContentView
+    {
+        public DocumentTimelineRightItemTemplate()
+        {
+            // Builds the XAML layout; labels bind to Author, When, Title, Icon.
+            InitializeComponent();
+        }
+    }
+}

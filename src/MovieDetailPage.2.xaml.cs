@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using UXDivers.Grial;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace lantavik
+{
+    public partial class MovieDetailPage
+    {
+        /// <summary>
+        /// Looks in the page's own resources first, then the application's. A null scope or
+        /// resource collection is skipped, and a key found in neither throws KeyNotFoundException.
+        /// </summary>
+        private static object FindStaticResource(VisualElement scope, string key)
+        {
+            object value;
+            if (scope != null && scope.Resources != null && scope.Resources.TryGetValue(key, out value))
+                return value;
+            if (Application.Current != null && Application.Current.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
+                return value;
+            throw new KeyNotFoundException("StaticResource not found for key " + key);
+        }
+
+        private sealed class UpperCaseTagTemplate
+        {
+            internal MovieDetailPage root;
+
+            internal object LoadDataTemplate()
+            {
+                var element2 = new Tag();
+                // The resource must be an IValueConverter, or this cast throws.
+                var converter = (IValueConverter)FindStaticResource(root, "ToUpperConverter");
+                // Path "." binds the item itself, passed through the converter.
+                element2.SetBinding(Tag.TextProperty, new Binding(".", converter: converter));
+                return element2;
+            }
+        }
+
+        private sealed class ValueLabelTemplate
+        {
+            internal MovieDetailPage root;
+
+            internal object LoadDataTemplate()
+            {
+                var element3 = new Label();
+                element3.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
+                element3.SetBinding(Label.TextProperty, new Binding("."));
+                // Phones get 14 in either orientation and tablets get 18; Default 10 covers any
+                // other case.
+                var onOrientationDouble6 = new OnOrientationDouble();
+                onOrientationDouble6.Default = 10;
+                onOrientationDouble6.PortraitPhone = 14;
+                onOrientationDouble6.LandscapePhone = 14;
+                onOrientationDouble6.PortraitTablet = 18;
+                onOrientationDouble6.LandscapeTablet = 18;
+                // Bound rather than set once, so the size can change with orientation.
+                var fontSizeBinding = ((IMarkupExtension<Binding>)onOrientationDouble6).ProvideValue(null);
+                element3.SetBinding(Label.FontSizeProperty, fontSizeBinding);
+                return element3;
+            }
+        }
+
+        private sealed class ColonLabelTemplate
+        {
+            internal MovieDetailPage root;
+
+            internal object LoadDataTemplate()
+            {
+                var element5 = new Label();
+                element5.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
+                // Right margin only, leaving 6 units between the colon and what follows it.
+                element5.SetValue(View.MarginProperty, new Thickness(0, 0, 6, 0));
+                var translateExtension14 = new TranslateExtension();
+                translateExtension14.Key = "StringColon";
+                var textBinding = ((IMarkupExtension<Binding>)translateExtension14).ProvideValue(null);
+                element5.SetBinding(Label.TextProperty, textBinding);
+                // Keep these sizes equal to the value label's so the colon matches the text beside
+                // it.
+                var onOrientationDouble15 = new OnOrientationDouble();
+                onOrientationDouble15.Default = 10;
+                onOrientationDouble15.PortraitPhone = 14;
+                onOrientationDouble15.LandscapePhone = 14;
+                onOrientationDouble15.PortraitTablet = 18;
+                onOrientationDouble15.LandscapeTablet = 18;
+                var fontSizeBinding = ((IMarkupExtension<Binding>)onOrientationDouble15).ProvideValue(null);
+                element5.SetBinding(Label.FontSizeProperty, fontSizeBinding);
+                return element5;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using GrialCore.Interfaces;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace lantavik
+{
+    [XamlFilePath("Views/Theme/ResponsiveHelpersPage.xaml")]
+    public partial class ResponsiveHelpersPage : ContentPage
+    {
+        public ResponsiveHelpersPage()
+        {
+            // Builds the layout from the XAML file; named elements exist only afterward.
+            InitializeComponent();
+        }
+    }
+}

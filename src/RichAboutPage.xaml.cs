@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using System.Runtime.CompilerServices;
+
+namespace lantavik
+{
+    [XamlFilePath("Views/Theme/RichAboutPage.xaml")]
+    public partial class RichAboutPage : ContentPage
+    {
+        public RichAboutPage()
+        {
+            // Builds the layout from the XAML file; named elements exist only afterward.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,95 @@
+using lantavik.Services.Data.EControl;
+using System;
+using System.Collections.Generic;
+using System.Net;
+using Newtonsoft.Json;
+using System.Text;
+using System.Net.Http;
+
+namespace lantavik.Services.Operation
+{
+    public class ControlService
+    {
+        const string courseServiceURL = "http://www.courseportal.example/api/main/";
+
+        //event handler
+        public EventHandler eventResult;
+        WebClient mobileClient;
+
+        public void GetHome()
+        {
+            string IPAddress = "http://www.courseportal.example/api/main/GetHome";
+
+            mobileClient = new WebClient();
+            Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
+            mobileClient.DownloadDataAsync(RSSServiceUri);
+            mobileClient.DownloadDataCompleted += GetHome_DownloadDataCompleted;
+
+            mobileClient.Dispose();
+        }
+
+        private void GetHome_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
+        {
+            IList<HomeListView> listControl = new List<HomeListView>();
+            listControl = JsonConvert.DeserializeObject<IList<HomeListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            this.eventResult(listControl, e);
+        }
+
+        public void GetTutor()
+        {
+            string IPAddress = "http://www.courseportal.example/api/main/GetTutor";
+
+            mobileClient = new WebClient();
+            Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
+            mobileClient.DownloadDataAsync(RSSServiceUri);
+            mobileClient.DownloadDataCompleted += GetTutor_DownloadDataCompleted;
+
+            mobileClient.Dispose();
+        }
+
+        private void GetTutor_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
+        {
+            IList<TutorListView> listControl = new List<TutorListView>();
+            listControl = JsonConvert.DeserializeObject<IList<TutorListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            this.eventResult(listControl, e);
+        }
+
+        public void GetProduct(string tutorCode)
+        {
+            string IPAddress = "http://www.courseportal.example/api/main/GetProduct?tutorCode=" + WebUtility.UrlEncode(tutorCode);
+
+            mobileClient = new WebClient();
+            Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
+            mobileClient.DownloadDataAsync(RSSServiceUri);
+            mobileClient.DownloadDataCompleted += GetProduct_DownloadDataCompleted;
+
+            mobileClient.Dispose();
+        }
+
+        private void GetProduct_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
+        {
+            IList<CourseListView> listControl = new List<CourseListView>();
+            listControl = JsonConvert.DeserializeObject<IList<CourseListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            this.eventResult(listControl, e);
+        }
+
+        public void GetPreview(string courseId)
+        {
+            string IPAddress = "http://www.courseportal.example/api/main/GetPreview?courseId=" + WebUtility.UrlEncode(courseId);
+
+            mobileClient = new WebClient();
+            Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
+            mobileClient.DownloadDataAsync(RSSServiceUri);
+            mobileClient.DownloadDataCompleted += GetPreview_DownloadDataCompleted;
+
+            mobileClient.Dispose();
+        }
+
+        private void GetPreview_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
+        {
+            CenterView listControl = new CenterView();
+            listControl = JsonConvert.DeserializeObject<CenterView>(System.Text.Encoding.UTF8.GetString(e.Result));
+            this.eventResult(listControl, e);
+        }
+    }
+}
