@@ -7,6 +7,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using lantavik.Controls.Util;
+using lantavik.Services;
 using Xamanimation;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,6 +15,46 @@ using System.Globalization;
 
 namespace lantavik
 {
+    /// <summary>
+    /// The application: its resources, its first page, and the lifecycle handed on to the page
+    /// on top.
+    /// </summary>
+    public partial class App : Application
+    {
+        public App()
+        {
+            InitializeComponent();
+
+            MainPage = new Main.LoginPage();
+        }
+
+        protected override void OnStart()
+        {
+            PageOnTop()?.onStartApplicationAsync();
+        }
+
+        protected override void OnSleep()
+        {
+            PageOnTop()?.onSleepApplicationAsync();
+        }
+
+        protected override void OnResume()
+        {
+            PageOnTop()?.onResumeApplicationAsync();
+        }
+
+        /// <summary>
+        /// The top modal page, else the current page of the navigation, when it follows the
+        /// application's state. Its hooks may return a null Task, so they are not awaited.
+        /// </summary>
+        static IAppStateAware PageOnTop()
+        {
+            var navigation = Current.MainPage.Navigation;
+            var page = navigation.ModalStack.LastOrDefault() ?? navigation.NavigationStack.LastOrDefault() ?? Current.MainPage;
+            return page as IAppStateAware;
+        }
+    }
+
     /// <summary>
     /// Marked so XAML child elements go straight into Animations without an explicit property tag.
     /// </summary>

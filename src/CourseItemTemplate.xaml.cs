@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 using UXDivers.Grial;
 using FFImageLoading.Transformations;
 using FFImageLoading.Forms;
-using FFImageLoading.Svg.Forms;
 using lantavik.Services;
 using lantavik.Controls.Util;
 

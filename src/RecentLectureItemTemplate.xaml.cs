@@ -1,4 +1,3 @@
-using FFImageLoading;
 using FFImageLoading.Forms;
 using lantavik.Controls.Util;
 using Rg.Plugins.Popup.Services;

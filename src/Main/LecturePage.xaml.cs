@@ -1,4 +1,3 @@
-using lantavik.Controls.Popup;
 using lantavik.Controls.Util;
 using lantavik.Main;
 using Rg.Plugins.Popup.Services;

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace lantavik.Main
 {
-    [XamlFilePath("Views/Main/LoginPage.xaml")]
     public partial class LoginPage : ContentPage
     {
         /// <summary>

@@ -1,7 +1,5 @@
 using System;
-using lantavik.Models;
 using System.Collections.Generic;
-using lantavik.Models.Course;
 
 namespace lantavik.Services
 {

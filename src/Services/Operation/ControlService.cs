@@ -1,4 +1,4 @@
-using lantavik.Services.Data.EControl;
+using static lantavik.Services.Data.EControl;
 using System;
 using System.Collections.Generic;
 using System.Net;

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using System.Net;
 using System.Text;
 using System.Net.Http;
-using lantavik.Services.Data.EControl;
+using static lantavik.Services.Data.EControl;
 
 namespace lantavik.Services.Operation
 {

@@ -1,0 +1,7 @@
+// Stand-in for the image-loading library's grey-scale transformation.
+namespace FFImageLoading.Transformations
+{
+    public class GrayscaleTransformation
+    {
+    }
+}

@@ -1,0 +1,151 @@
+// Part of the stand-in for the phone platform: the services that Xamarin.Forms asks a platform
+// for. It behaves as an Android phone in portrait; nothing is drawn, so sizes are estimates.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace Host
+{
+    public class PlatformServices : IPlatformServices
+    {
+        static readonly HttpClient http = new HttpClient();
+
+        /// <summary>
+        /// The addresses the app asked the phone to open, in order.
+        /// </summary>
+        public static List<Uri> OpenedUris { get; } = new List<Uri>();
+
+        public bool IsInvokeRequired => !UiThread.IsCurrent;
+
+        public string RuntimePlatform => Device.Android;
+
+        public OSAppTheme RequestedTheme => OSAppTheme.Light;
+
+        public void BeginInvokeOnMainThread(Action action) => UiThread.Post(action);
+
+        public Ticker CreateTicker() => new UiTicker();
+
+        public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
+
+        public string GetHash(string input) => GetMD5Hash(input);
+
+        public string GetMD5Hash(string input)
+        {
+            var hash = MD5.HashData(Encoding.UTF8.GetBytes(input));
+            return BitConverter.ToString(hash).Replace("-", string.Empty);
+        }
+
+        public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes)
+        {
+            switch (size)
+            {
+                case NamedSize.Micro: return 10;
+                case NamedSize.Small: return 12;
+                case NamedSize.Medium: return 16;
+                case NamedSize.Large: return 22;
+                case NamedSize.Title: return 24;
+                case NamedSize.Subtitle: return 16;
+                case NamedSize.Caption: return 12;
+                default: return 14;
+            }
+        }
+
+        public Color GetNamedColor(string name) => Color.Default;
+
+        public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => http.GetStreamAsync(uri, cancellationToken);
+
+        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("The phone stand-in has no application store.");
+
+        public void OpenUriAction(Uri uri)
+        {
+            OpenedUris.Add(uri);
+            Console.WriteLine("open " + uri);
+        }
+
+        public void StartTimer(TimeSpan interval, Func<bool> callback) => UiThread.StartTimer(interval, callback);
+
+        public void QuitApplication() => Environment.Exit(0);
+
+        /// <summary>
+        /// A rough size: a line of text for views that hold text, else nothing.
+        /// </summary>
+        public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
+        {
+            string text = (view as Label)?.Text ?? (view as Button)?.Text ?? (view as Entry)?.Text;
+            return new SizeRequest(new Size((text?.Length ?? 0) * 8, text == null ? 0 : 20));
+        }
+    }
+
+    /// <summary>
+    /// A phone screen of 360 by 640, held in portrait.
+    /// </summary>
+    public class PhoneInfo : DeviceInfo
+    {
+        public PhoneInfo()
+        {
+            CurrentOrientation = DeviceOrientation.Portrait;
+        }
+
+        public override Size PixelScreenSize => new Size(1080, 1920);
+
+        public override Size ScaledScreenSize => new Size(360, 640);
+
+        public override double ScalingFactor => 3;
+    }
+
+    public class SystemResources : ISystemResourcesProvider
+    {
+        public IResourceDictionary GetSystemResources() => new ResourceDictionary();
+    }
+
+    /// <summary>
+    /// The phone's storage of the application's properties: it outlives the app while this
+    /// process runs.
+    /// </summary>
+    public class PropertyStore : IDeserializer
+    {
+        public static Dictionary<string, object> Properties { get; } = new Dictionary<string, object>();
+
+        public Task<IDictionary<string, object>> DeserializePropertiesAsync() => Task.FromResult<IDictionary<string, object>>(Properties);
+
+        public Task SerializePropertiesAsync(IDictionary<string, object> properties)
+        {
+            if (!ReferenceEquals(properties, Properties))
+            {
+                Properties.Clear();
+                foreach (var pair in properties)
+                {
+                    Properties[pair.Key] = pair.Value;
+                }
+            }
+            return Task.CompletedTask;
+        }
+    }
+
+    /// <summary>
+    /// The animation clock: about 60 signals a second on the UI thread while animations run.
+    /// </summary>
+    class UiTicker : Ticker
+    {
+        System.Threading.Timer timer;
+
+        protected override void EnableTimer()
+        {
+            timer = new System.Threading.Timer(_ => UiThread.Post(() => SendSignals()), null, 0, 16);
+        }
+
+        protected override void DisableTimer()
+        {
+            timer?.Dispose();
+            timer = null;
+        }
+    }
+}

@@ -1,0 +1,131 @@
+// Part of the stand-in for the phone platform: what is on the screen. It finds the page shown
+// (the top popup, else the top modal page, else the current page of the main page), tells
+// pages when they appear and disappear, and prints each new page as a text outline.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+
+namespace Host
+{
+    public static class Screen
+    {
+        /// <summary>
+        /// Where each new page's outline is printed; none when null.
+        /// </summary>
+        public static TextWriter Output { get; set; }
+
+        /// <summary>
+        /// The page on the screen.
+        /// </summary>
+        public static Page Current { get; private set; }
+
+        /// <summary>
+        /// Looks at the screen again after the UI thread's work.
+        /// </summary>
+        public static void Update()
+        {
+            var page = PageOnScreen();
+            while (page != Current)
+            {
+                var previous = Current;
+                Current = page;
+                previous?.SendDisappearing();
+                page?.SendAppearing();
+                if (page != null)
+                {
+                    Output?.Write(Outline(page));
+                }
+                page = PageOnScreen();
+            }
+        }
+
+        static Page PageOnScreen()
+        {
+            var popup = PopupNavigation.Instance.PopupStack.LastOrDefault();
+            if (popup != null)
+            {
+                return popup;
+            }
+
+            var main = Application.Current?.MainPage;
+            var modal = main?.Navigation.ModalStack.LastOrDefault();
+            return Shown(modal ?? main);
+        }
+
+        /// <summary>
+        /// The page a container page shows.
+        /// </summary>
+        static Page Shown(Page page)
+        {
+            switch (page)
+            {
+                case FlyoutPage flyout:
+                    return flyout.IsPresented ? Shown(flyout.Flyout) : Shown(flyout.Detail);
+                case NavigationPage navigation:
+                    return Shown(navigation.CurrentPage);
+                case TabbedPage tabbed:
+                    return Shown(tabbed.CurrentPage);
+                default:
+                    return page;
+            }
+        }
+
+        /// <summary>
+        /// The page's title, then the text of each visible label, entry and button, indented by
+        /// depth.
+        /// </summary>
+        public static string Outline(Page page)
+        {
+            var text = new StringBuilder();
+            text.AppendLine("== " + (string.IsNullOrEmpty(page.Title) ? page.GetType().Name : page.Title) + " ==");
+            Walk(page, 0, text);
+            return text.ToString();
+        }
+
+        static void Walk(Element element, int depth, StringBuilder text)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+            {
+                return;
+            }
+
+            string line = null;
+            switch (element)
+            {
+                case Label label:
+                    line = label.Text ?? label.FormattedText?.ToString();
+                    break;
+                case Entry entry:
+                    line = "[" + (string.IsNullOrEmpty(entry.Text) ? entry.Placeholder : entry.IsPassword ? new string('*', entry.Text.Length) : entry.Text) + "]";
+                    break;
+                case Button button:
+                    line = "(" + button.Text + ")";
+                    break;
+            }
+            if (!string.IsNullOrEmpty(line))
+            {
+                text.Append(' ', depth * 2).AppendLine(line);
+            }
+
+            foreach (var child in Children(element))
+            {
+                Walk(child, depth + 1, text);
+            }
+        }
+
+        /// <summary>
+        /// The element's children; a list view's are the cells it makes for its items.
+        /// </summary>
+        public static IEnumerable<Element> Children(Element element)
+        {
+            if (element is ListView list)
+            {
+                return ((ITemplatedItemsView<Cell>)list).TemplatedItems.Select(cell => (Element)(cell as ViewCell)?.View ?? cell);
+            }
+            return element.LogicalChildren;
+        }
+    }
+}
