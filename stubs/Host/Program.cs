@@ -1,6 +1,14 @@
-// The phone stand-in's program: starts the app (or, given a page type, that page as the root)
-// and prints each page that comes on the screen, until it is ended.
+// The phone stand-in's program: starts the app (or, given a page type, that page as the root),
+// prints each page that comes on the screen, and takes the user's input from standard input,
+// a line at a time:
+//   tap TEXT            taps what shows TEXT (a label, a button, an entry's placeholder)
+//   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
+//   toggle N            flips the N-th switch on the screen
+//   show                prints the screen again
+//   sleep, resume       sends the app to the background and back
 using System;
+using System.Linq;
+using Xamarin.Forms;
 
 namespace Host
 {
@@ -10,8 +18,63 @@ namespace Host
         {
             Screen.Output = Console.Out;
             Type rootPage = args.Length > 0 ? typeof(lantavik.App).Assembly.GetType(args[0], true) : null;
-            UiThread.Post(() => Phone.Start(rootPage: rootPage));
+            UiThread.Post(() =>
+            {
+                Phone.Start(rootPage: rootPage);
+                new System.Threading.Thread(ReadInput) { IsBackground = true }.Start();
+            });
             UiThread.Run();
+        }
+
+        static void ReadInput()
+        {
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string input = line.Trim();
+                UiThread.Post(() =>
+                {
+                    try
+                    {
+                        Command(input);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine(e.Message);
+                    }
+                });
+            }
+        }
+
+        static void Command(string input)
+        {
+            string verb = input.Split(' ')[0];
+            string rest = input.Substring(verb.Length).Trim();
+            switch (verb)
+            {
+                case "tap":
+                    Touch.Tap(Touch.Find(rest));
+                    break;
+                case "type":
+                    int equals = rest.IndexOf('=');
+                    ((Entry)Touch.Find(rest.Substring(0, equals).Trim())).Text = rest.Substring(equals + 1).Trim();
+                    break;
+                case "toggle":
+                    Touch.Tap(Touch.Visible(Screen.Current).OfType<Switch>().ElementAt(int.Parse(rest) - 1));
+                    break;
+                case "show":
+                    Console.Write(Screen.Outline(Screen.Current));
+                    break;
+                case "sleep":
+                    Application.Current.SendSleep();
+                    break;
+                case "resume":
+                    Application.Current.SendResume();
+                    break;
+                default:
+                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | show | sleep | resume");
+                    break;
+            }
         }
     }
 }

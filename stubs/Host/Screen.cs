@@ -1,6 +1,7 @@
 // Part of the stand-in for the phone platform: what is on the screen. It finds the page shown
 // (the top popup, else the top modal page, else the current page of the main page), tells
-// pages when they appear and disappear, and prints each new page as a text outline.
+// pages when they appear and disappear, and prints each new page as a text outline: labels as
+// they read, [entries], (buttons) and <switches>.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -104,16 +105,33 @@ namespace Host
                 case Button button:
                     line = "(" + button.Text + ")";
                     break;
+                case Switch toggle:
+                    line = toggle.IsToggled ? "<on>" : "<off>";
+                    break;
             }
             if (!string.IsNullOrEmpty(line))
             {
-                text.Append(' ', depth * 2).AppendLine(line);
+                text.Append(' ', depth * 2).AppendLine(Shown(line));
             }
 
             foreach (var child in Children(element))
             {
                 Walk(child, depth + 1, text);
             }
+        }
+
+        /// <summary>
+        /// The text as the outline shows it: an icon font's glyph (a private-use character) as
+        /// its XAML escape, e.g. &#xE98F;.
+        /// </summary>
+        public static string Shown(string text)
+        {
+            var shown = new StringBuilder();
+            foreach (char c in text)
+            {
+                shown.Append(c >= '\uE000' && c <= '\uF8FF' ? "&#x" + ((int)c).ToString("X4") + ";" : c.ToString());
+            }
+            return shown.ToString();
         }
 
         /// <summary>

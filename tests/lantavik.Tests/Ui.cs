@@ -55,42 +55,42 @@ namespace lantavik.Tests
 
         public static Button Button(string text) => Find<Button>(button => button.Text == text);
 
-        public static void Click(Button button) => Do(() => ((IButtonController)button).SendClicked());
+        /// <summary>
+        /// Taps the element as the user's finger does (a button is clicked, a list row tapped).
+        /// </summary>
+        public static void Tap(Element element) => Do(() => Touch.Tap(element));
 
         /// <summary>
-        /// Taps the view: its own tap recognizers, else those of the nearest view above it.
+        /// Taps what shows this text on the screen.
         /// </summary>
-        public static void Tap(View view)
+        public static void Tap(string text) => Do(() => Touch.Tap(Touch.Find(text)));
+
+        /// <summary>
+        /// Types into the entry that shows this placeholder.
+        /// </summary>
+        public static void Type(string placeholder, string text) => Do(() => ((Entry)Touch.Find(placeholder)).Text = text);
+
+        /// <summary>
+        /// Starts the app with the server's seed fresh and signs the user in from the sign-in form.
+        /// </summary>
+        public static App SignIn(string user = "somchai", string password = "lesson123")
         {
-            Do(() =>
-            {
-                for (Element element = view; element != null; element = element.Parent)
-                {
-                    var taps = (element as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
-                    if (taps?.Count > 0)
-                    {
-                        taps.ForEach(tap => tap.SendTapped((View)element));
-                        return;
-                    }
-                }
-                throw new InvalidOperationException("Nothing to tap.");
-            });
+            Server.Fresh();
+            var app = Phone.Start();
+            SignInAs(user, password);
+            return app;
         }
 
-        static IEnumerable<Element> Descendants(Element element)
+        /// <summary>
+        /// Fills the sign-in form on the screen and taps Login.
+        /// </summary>
+        public static void SignInAs(string user, string password)
         {
-            if (element is VisualElement visual && !visual.IsVisible)
-            {
-                yield break;
-            }
-            yield return element;
-            foreach (var child in Host.Screen.Children(element))
-            {
-                foreach (var descendant in Descendants(child))
-                {
-                    yield return descendant;
-                }
-            }
+            Type("Email or Username", user);
+            Type("Password", password);
+            Tap("Login");
         }
+
+        static IEnumerable<Element> Descendants(Element element) => Touch.Visible(element);
     }
 }

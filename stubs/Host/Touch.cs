@@ -1,0 +1,77 @@
+// Part of the stand-in for the phone platform: the user's finger and keyboard on the screen.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xamarin.Forms;
+
+namespace Host
+{
+    public static class Touch
+    {
+        /// <summary>
+        /// Taps the element as a platform would: a button is clicked, a switch flips, a list row
+        /// is tapped, anything else reaches the tap recognizers of the element or of the nearest
+        /// view above it.
+        /// </summary>
+        public static void Tap(Element element)
+        {
+            switch (element)
+            {
+                case Button button:
+                    ((IButtonController)button).SendClicked();
+                    return;
+                case Switch toggle:
+                    toggle.IsToggled = !toggle.IsToggled;
+                    return;
+            }
+
+            for (var current = element; current != null; current = current.Parent)
+            {
+                if (current is ViewCell cell && cell.Parent is ListView list)
+                {
+                    var cells = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+                    list.NotifyRowTapped(cells.IndexOf(cell), cell);
+                    return;
+                }
+
+                var taps = (current as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+                if (taps?.Count > 0)
+                {
+                    taps.ForEach(tap => tap.SendTapped((View)current));
+                    return;
+                }
+            }
+            throw new InvalidOperationException("Nothing to tap there.");
+        }
+
+        /// <summary>
+        /// The visible elements on the page, in outline order.
+        /// </summary>
+        public static IEnumerable<Element> Visible(Element element)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+            {
+                yield break;
+            }
+            yield return element;
+            foreach (var child in Screen.Children(element))
+            {
+                foreach (var descendant in Visible(child))
+                {
+                    yield return descendant;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The first visible element on the screen that shows this text as the outline shows it:
+        /// a label's or button's text, or an entry's placeholder.
+        /// </summary>
+        public static Element Find(string text)
+        {
+            return Visible(Screen.Current).FirstOrDefault(element =>
+                Screen.Shown((element as Label)?.Text ?? (element as Button)?.Text ?? (element as Entry)?.Placeholder ?? "") == text)
+                ?? throw new InvalidOperationException("No \"" + text + "\" on the screen.");
+        }
+    }
+}
