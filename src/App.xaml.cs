@@ -23,6 +23,7 @@ namespace lantavik
     {
         public App()
         {
+            UXDivers.Grial.TranslateExtension.ResourceManager = Resx.AppResources.ResourceManager;
             InitializeComponent();
 
             MainPage = new Main.LoginPage();

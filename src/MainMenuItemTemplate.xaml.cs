@@ -4,7 +4,6 @@ using Xamarin.Forms;
 
 namespace lantavik
 {
-    [XamlFilePath("Views/DemoApp/Templates/MainMenuItemTemplate.xaml")]
     public partial class MainMenuItemTemplate : ContentView
     {
         public MainMenuItemTemplate()

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using lantavik.Resx;
+
+namespace lantavik
+{
+    /// <summary>
+    /// The sample gallery's menu: its entries, and the page that choosing one opens.
+    /// </summary>
+    public class MainMenuViewModel : INotifyPropertyChanged
+    {
+        readonly INavigation navigation;
+        readonly Action<Page> openPageAsRoot;
+
+        public MainMenuViewModel(INavigation navigation, Action<Page> openPageAsRoot)
+        {
+            this.navigation = navigation;
+            this.openPageAsRoot = openPageAsRoot;
+
+            // One line an entry; modal: true for a page that closes itself with PopModalAsync.
+            MainMenuEntries = new List<MainMenuEntry>
+            {
+                new MainMenuEntry("\uE93A", AppResources.PageTitleWelcomeStarter, () => new WelcomeStarterPage()),
+                new MainMenuEntry("\uE9EA", AppResources.PageTitleAbout, () => new GenericAboutPage()),
+                new MainMenuEntry("\uE9E4", AppResources.PageTitleEmptyState, () => new EmptyStatePage()),
+                new MainMenuEntry("\uE903", "Simple Dialog", () => new SimpleDialog("Use this dialog to tell users what happened.")),
+                new MainMenuEntry("\uE9B1", "Simple Dialog No Title", () => new SimpleDialogNoTitle()),
+                new MainMenuEntry("\uE9B1", "Simple Dialog No Title Inverse", () => new SimpleDialogNoTitleInverse()),
+                new MainMenuEntry("\uE945", "Irregular Dialog", () => new IrregularDialog()),
+            };
+
+            // The root page can't show without a Detail.
+            openPageAsRoot(new NavigationPage(new WelcomeStarterPage()));
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public List<MainMenuEntry> MainMenuEntries { get; }
+
+        /// <summary>
+        /// Choosing an entry opens its page; the selection then clears, so the same entry can be
+        /// chosen again.
+        /// </summary>
+        public MainMenuEntry MainMenuSelectedItem
+        {
+            get => null;
+            set
+            {
+                if (value == null)
+                {
+                    return;
+                }
+
+                Open(value);
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(MainMenuSelectedItem)));
+            }
+        }
+
+        /// <summary>
+        /// A popup page opens above the pages, a modal one above the gallery, any other as the
+        /// gallery's page inside a NavigationPage.
+        /// </summary>
+        void Open(MainMenuEntry entry)
+        {
+            var page = entry.CreatePage();
+
+            if (page is PopupPage popup)
+            {
+                PopupNavigation.Instance.PushAsync(popup);
+            }
+            else if (entry.Modal)
+            {
+                navigation.PushModalAsync(page);
+            }
+            else
+            {
+                openPageAsRoot(new NavigationPage(page));
+            }
+        }
+    }
+
+    /// <summary>
+    /// A menu entry: the icon and name it shows, and the page it opens.
+    /// </summary>
+    public class MainMenuEntry
+    {
+        public MainMenuEntry(string icon, string name, Func<Page> createPage, bool modal = false)
+        {
+            Icon = icon;
+            Name = name;
+            CreatePage = createPage;
+            Modal = modal;
+        }
+
+        public string Icon { get; }
+
+        public string Name { get; }
+
+        public Func<Page> CreatePage { get; }
+
+        /// <summary>
+        /// The page closes itself with PopModalAsync, so it opens modally.
+        /// </summary>
+        public bool Modal { get; }
+    }
+}
