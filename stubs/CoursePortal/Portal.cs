@@ -68,7 +68,7 @@ namespace CoursePortal
                 var latest = Latest(sc);
                 return course.Lectures.Select(l => (object)new
                 {
-                    TutorID = course.TutorID,
+                    TutorID = l.TutorID ?? course.TutorID,
                     l.LectureID,
                     l.Name,
                     l.Desc,
@@ -80,7 +80,7 @@ namespace CoursePortal
                     LectureImage = course.CourseImage,
                     l.Duration,
                     l.FilePath,
-                    isRentExpire = course.RentExpire,
+                    isRentExpire = RentExpire(l.TutorID ?? course.TutorID),
                     l.LectureType,
                     l.ItemPath,
                     l.ItemPreviewPath
@@ -119,7 +119,7 @@ namespace CoursePortal
             app.MapGet("/api/course/ExpiredTime", (Guid studentCourseId) => Locked(() =>
             {
                 var sc = data.studentCourses.First(s => s.StudentCourse == studentCourseId);
-                bool over = sc.ExpireDate < DateTime.Now || CourseOf(sc).RentExpire == "Y" || (sc.IS_COUNT_TIME == "Y" && Remaining(sc) <= TimeSpan.Zero);
+                bool over = sc.ExpireDate < DateTime.Now || RentExpire(CourseOf(sc).TutorID) == "Y" || (sc.IS_COUNT_TIME == "Y" && Remaining(sc) <= TimeSpan.Zero);
                 return over ? -1 : (int)Remaining(sc).TotalSeconds;
             }));
 
@@ -167,6 +167,11 @@ namespace CoursePortal
 
         static CourseData CourseOf(Enrolment sc) => data.courses.First(c => c.CourseId == sc.CourseId);
 
+        /// <summary>
+        /// "Y" when the seller's rental has lapsed.
+        /// </summary>
+        static string RentExpire(Guid tutorID) => data.tutors.First(t => t.TutorID == tutorID).RentExpire;
+
         static ResumePoint Latest(Enrolment sc) =>
             data.resumePoints.Where(p => p.StudentCourse == sc.StudentCourse).OrderByDescending(p => p.Stamp).FirstOrDefault();
 
@@ -209,13 +214,14 @@ namespace CoursePortal
                 LectureRecentName = lecture?.Name,
                 Time = latest?.Seconds ?? 0,
                 web720Path = lecture?.FilePath,
-                isRentExpire = course.RentExpire
+                isRentExpire = RentExpire(course.TutorID)
             };
         }
 
         class Seed
         {
             public List<User> users { get; set; }
+            public List<Tutor> tutors { get; set; }
             public List<CourseData> courses { get; set; }
             public List<Enrolment> studentCourses { get; set; }
             public List<ResumePoint> resumePoints { get; set; }
@@ -230,6 +236,13 @@ namespace CoursePortal
             public string FullName { get; set; }
         }
 
+        class Tutor
+        {
+            public Guid TutorID { get; set; }
+            public string Name { get; set; }
+            public string RentExpire { get; set; }
+        }
+
         class CourseData
         {
             public Guid CourseId { get; set; }
@@ -240,13 +253,13 @@ namespace CoursePortal
             public string CourseImage { get; set; }
             public TimeSpan TotalTime { get; set; }
             public int ExpireDays { get; set; }
-            public string RentExpire { get; set; }
             public List<Lecture> Lectures { get; set; }
         }
 
         class Lecture
         {
             public Guid LectureID { get; set; }
+            public Guid? TutorID { get; set; }
             public string Name { get; set; }
             public string Desc { get; set; }
             public string LectureType { get; set; }

@@ -90,7 +90,7 @@ namespace lantavik.Tests
             Assert.Contains(text, Ui.Text);
             Assert.Null(Ui.On(() => list.SelectedItem));
 
-            Ui.Click(Ui.Button(button));
+            Ui.Tap(Ui.Button(button));
 
             Assert.Empty(PopupNavigation.Instance.PopupStack);
             Assert.IsType<MainMenuPage>(Ui.Screen);
