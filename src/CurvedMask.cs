@@ -1,0 +1,20 @@
+using Xamarin.Forms;
+
+namespace lantavik
+{
+    /// <summary>
+    /// The curved lower edge of a header, painted in MaskColor over what lies under it.
+    /// </summary>
+    public class CurvedMask : BoxView
+    {
+        public static readonly BindableProperty MaskColorProperty =
+            BindableProperty.Create(nameof(MaskColor), typeof(Color), typeof(CurvedMask), Color.Default,
+                propertyChanged: (bindable, oldValue, newValue) => ((CurvedMask)bindable).Color = (Color)newValue);
+
+        public Color MaskColor
+        {
+            get => (Color)GetValue(MaskColorProperty);
+            set => SetValue(MaskColorProperty, value);
+        }
+    }
+}
