@@ -4,6 +4,7 @@
 //   tap TEXT            taps what shows TEXT (a label, a button, an entry's placeholder)
 //   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
 //   toggle N            flips the N-th switch on the screen
+//   menu                opens or closes the menu of a page with one (the drawer's button)
 //   show                prints the screen again
 //   sleep, resume       sends the app to the background and back
 using System;
@@ -62,6 +63,10 @@ namespace Host
                 case "toggle":
                     Touch.Tap(Touch.Visible(Screen.Current).OfType<Switch>().ElementAt(int.Parse(rest) - 1));
                     break;
+                case "menu":
+                    var flyout = (FlyoutPage)Application.Current.MainPage;
+                    flyout.IsPresented = !flyout.IsPresented;
+                    break;
                 case "show":
                     Console.Write(Screen.Outline(Screen.Current));
                     break;
@@ -72,7 +77,7 @@ namespace Host
                     Application.Current.SendResume();
                     break;
                 default:
-                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | show | sleep | resume");
+                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | menu | show | sleep | resume");
                     break;
             }
         }
