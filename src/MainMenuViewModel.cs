@@ -31,6 +31,16 @@ namespace lantavik
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title", () => new SimpleDialogNoTitle()),
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title Inverse", () => new SimpleDialogNoTitleInverse()),
                 new MainMenuEntry("\uE945", "Irregular Dialog", () => new IrregularDialog()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleDashboardCards, () => new DashboardCardsPage()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleDashboardMultipleTiles, () => new DashboardMultipleTilesPage()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleFlatDashboard, () => new FlatDashboardPage()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleIconsDashboard, () => new IconsDashboardPage()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleImagesDashboard, () => new ImagesDashboardPage()),
+                new MainMenuEntry("\uE98D", AppResources.PageTitleNavigationFlatList, () => new NavigationFlatListPage()),
+                new MainMenuEntry("\uE98D", AppResources.PageTitleNavigationListWithIcons, () => new NavigationListWithIconsPage()),
+                new MainMenuEntry("\uE98D", AppResources.PageTitleNavigationListWithImages, () => new NavigationListWithImagesPage()),
+                new MainMenuEntry("\uE98D", AppResources.PageTitleNavigationCardsList, () => new NavigationCardsListPage()),
+                new MainMenuEntry("\uE98D", "Navigation Cards Description List", () => new NavigationCardsDescriptionListPage()),
             };
 
             // The root page can't show without a Detail.

@@ -1,4 +1,5 @@
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using UXDivers.Grial;
 
 namespace lantavik

@@ -22,6 +22,15 @@ namespace lantavik
         public static readonly BindableProperty RingChartTextColorProperty =
             BindableProperty.Create(nameof(RingChartTextColor), typeof(Color), typeof(RingChart), Color.Default);
 
+        public static readonly BindableProperty IsAnimatedProperty =
+            BindableProperty.Create(nameof(IsAnimated), typeof(bool), typeof(RingChart), false);
+
+        public static readonly BindableProperty RingChartLabelProperty =
+            BindableProperty.Create(nameof(RingChartLabel), typeof(string), typeof(RingChart), null);
+
+        public static readonly BindableProperty RingChartLabelFontSizeProperty =
+            BindableProperty.Create(nameof(RingChartLabelFontSize), typeof(double), typeof(RingChart), 14d);
+
         public RingChart()
         {
             var ring = new ProgressBar();
@@ -33,7 +42,12 @@ namespace lantavik
             valueLabel.SetBinding(Label.FontSizeProperty, new Binding(nameof(RingChartValueLabelFontSize), source: this));
             valueLabel.SetBinding(Label.TextColorProperty, new Binding(nameof(RingChartTextColor), source: this));
 
-            Content = new StackLayout { Children = { ring, valueLabel } };
+            var label = new Label { HorizontalTextAlignment = TextAlignment.Center };
+            label.SetBinding(Label.TextProperty, new Binding(nameof(RingChartLabel), source: this));
+            label.SetBinding(Label.FontSizeProperty, new Binding(nameof(RingChartLabelFontSize), source: this));
+            label.SetBinding(Label.TextColorProperty, new Binding(nameof(RingChartTextColor), source: this));
+
+            Content = new StackLayout { Children = { ring, valueLabel, label } };
         }
 
         public double Value
@@ -64,6 +78,24 @@ namespace lantavik
         {
             get => (Color)GetValue(RingChartTextColorProperty);
             set => SetValue(RingChartTextColorProperty, value);
+        }
+
+        public bool IsAnimated
+        {
+            get => (bool)GetValue(IsAnimatedProperty);
+            set => SetValue(IsAnimatedProperty, value);
+        }
+
+        public string RingChartLabel
+        {
+            get => (string)GetValue(RingChartLabelProperty);
+            set => SetValue(RingChartLabelProperty, value);
+        }
+
+        public double RingChartLabelFontSize
+        {
+            get => (double)GetValue(RingChartLabelFontSizeProperty);
+            set => SetValue(RingChartLabelFontSizeProperty, value);
         }
 
         class PercentConverter : IValueConverter

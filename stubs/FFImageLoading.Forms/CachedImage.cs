@@ -6,5 +6,10 @@ namespace FFImageLoading.Forms
 {
     public class CachedImage : Image
     {
+        public bool FadeAnimationEnabled { get; set; }
+
+        public bool DownsampleUseDipUnits { get; set; }
+
+        public double DownsampleHeight { get; set; }
     }
 }

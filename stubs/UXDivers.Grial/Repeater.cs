@@ -31,6 +31,9 @@ namespace UXDivers.Grial
                     repeater.HorizontalScrollBarVisibility = repeater.VerticalScrollBarVisibility = (ScrollBarVisibility)newValue;
                 });
 
+        public static readonly BindableProperty ItemSizeProperty =
+            BindableProperty.Create(nameof(ItemSize), typeof(double), typeof(Repeater), -1d);
+
         public static new readonly BindableProperty OrientationProperty =
             BindableProperty.Create(nameof(Orientation), typeof(RepeaterOrientation), typeof(Repeater), RepeaterOrientation.Vertical,
                 propertyChanged: (bindable, oldValue, newValue) =>
@@ -76,6 +79,15 @@ namespace UXDivers.Grial
         {
             get => (ScrollBarVisibility)GetValue(ScrollBarVisibilityProperty);
             set => SetValue(ScrollBarVisibilityProperty, value);
+        }
+
+        /// <summary>
+        /// The length of each item along the scroll axis.
+        /// </summary>
+        public double ItemSize
+        {
+            get => (double)GetValue(ItemSizeProperty);
+            set => SetValue(ItemSizeProperty, value);
         }
 
         public new RepeaterOrientation Orientation

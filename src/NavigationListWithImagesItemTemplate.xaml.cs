@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace lantavik
+{
+    /// <summary>
+    /// A navigation list's row: the item's picture, its name and how many items it holds.
+    /// </summary>
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NavigationListWithImagesItemTemplate : ContentView
+    {
+        public NavigationListWithImagesItemTemplate()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,51 @@
+// Stand-in for the UI kit's value converters: a number compared with a threshold gives TrueValue
+// or FalseValue; a text is given in upper case.
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace UXDivers.Grial
+{
+    public class GreaterThanConverter<T> : IValueConverter
+    {
+        public double Threshold { get; set; }
+
+        public T TrueValue { get; set; }
+
+        public T FalseValue { get; set; }
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return Test(System.Convert.ToDouble(value)) ? TrueValue : FalseValue;
+        }
+
+        protected virtual bool Test(double value) => value > Threshold;
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+
+    public class GreaterThanZeroConverter<T> : GreaterThanConverter<T>
+    {
+    }
+
+    public class LessThanZeroConverter<T> : GreaterThanConverter<T>
+    {
+        protected override bool Test(double value) => value < 0;
+    }
+
+    public class ToUpperConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value?.ToString().ToUpper();
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}
