@@ -5,7 +5,7 @@ using Xamarin.Forms;
 
 namespace UXDivers.Grial
 {
-    public class Repeater : ScrollView
+    public class Repeater : ContentView
     {
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(Repeater), null,
@@ -28,27 +28,30 @@ namespace UXDivers.Grial
                 propertyChanged: (bindable, oldValue, newValue) =>
                 {
                     var repeater = (Repeater)bindable;
-                    repeater.HorizontalScrollBarVisibility = repeater.VerticalScrollBarVisibility = (ScrollBarVisibility)newValue;
+                    repeater.scroll.HorizontalScrollBarVisibility = repeater.scroll.VerticalScrollBarVisibility = (ScrollBarVisibility)newValue;
                 });
 
         public static readonly BindableProperty ItemSizeProperty =
             BindableProperty.Create(nameof(ItemSize), typeof(double), typeof(Repeater), -1d);
 
-        public static new readonly BindableProperty OrientationProperty =
+        public static readonly BindableProperty OrientationProperty =
             BindableProperty.Create(nameof(Orientation), typeof(RepeaterOrientation), typeof(Repeater), RepeaterOrientation.Vertical,
                 propertyChanged: (bindable, oldValue, newValue) =>
                 {
                     var repeater = (Repeater)bindable;
                     bool horizontal = (RepeaterOrientation)newValue == RepeaterOrientation.Horizontal;
-                    repeater.SetValue(ScrollView.OrientationProperty, horizontal ? ScrollOrientation.Horizontal : ScrollOrientation.Vertical);
+                    repeater.scroll.Orientation = horizontal ? ScrollOrientation.Horizontal : ScrollOrientation.Vertical;
                     repeater.items.Orientation = horizontal ? StackOrientation.Horizontal : StackOrientation.Vertical;
                 });
 
         readonly StackLayout items = new StackLayout { Spacing = 0 };
 
+        readonly ScrollView scroll = new ScrollView();
+
         public Repeater()
         {
-            Content = items;
+            scroll.Content = items;
+            Content = scroll;
         }
 
         public IEnumerable ItemsSource
@@ -90,7 +93,7 @@ namespace UXDivers.Grial
             set => SetValue(ItemSizeProperty, value);
         }
 
-        public new RepeaterOrientation Orientation
+        public RepeaterOrientation Orientation
         {
             get => (RepeaterOrientation)GetValue(OrientationProperty);
             set => SetValue(OrientationProperty, value);
