@@ -31,6 +31,13 @@ namespace lantavik
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title", () => new SimpleDialogNoTitle()),
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title Inverse", () => new SimpleDialogNoTitleInverse()),
                 new MainMenuEntry("\uE945", "Irregular Dialog", () => new IrregularDialog()),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthrough, () => new WalkthroughPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughFlat, () => new WalkthroughFlatPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughGradient, () => new WalkthroughGradientPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughIllustration, () => new WalkthroughIllustrationPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughImage, () => new WalkthroughImagePage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughMinimal, () => new WalkthroughMinimalPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughVariant, () => new WalkthroughVariantPage(), modal: true),
             };
 
             // The root page can't show without a Detail.

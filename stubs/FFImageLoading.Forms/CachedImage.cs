@@ -6,5 +6,9 @@ namespace FFImageLoading.Forms
 {
     public class CachedImage : Image
     {
+        /// <summary>
+        /// Whether a loaded picture fades in; nothing is drawn here.
+        /// </summary>
+        public bool FadeAnimationEnabled { get; set; } = true;
     }
 }

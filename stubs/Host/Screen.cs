@@ -135,10 +135,15 @@ namespace Host
         }
 
         /// <summary>
-        /// The element's children; a list view's are the cells it makes for its items.
+        /// The element's children; a list view's are the cells it makes for its items, a carousel
+        /// page's the one page it shows.
         /// </summary>
         public static IEnumerable<Element> Children(Element element)
         {
+            if (element is CarouselPage carousel)
+            {
+                return new Element[] { carousel.CurrentPage };
+            }
             if (element is ListView list)
             {
                 return ((ITemplatedItemsView<Cell>)list).TemplatedItems.Select(cell => (Element)(cell as ViewCell)?.View ?? cell);

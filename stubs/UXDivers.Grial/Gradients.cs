@@ -19,6 +19,29 @@ namespace UXDivers.Grial
         public double Angle { get; set; }
     }
 
+    /// <summary>
+    /// A gradient out from a centre; the centre is given as a share of the view's size.
+    /// </summary>
+    public class RadialGradient : Gradient
+    {
+        public double Radius { get; set; }
+
+        public RadiusType RadiusType { get; set; }
+
+        public double CenterX { get; set; }
+
+        public double CenterY { get; set; }
+    }
+
+    /// <summary>
+    /// Whether a radius is in units, or a share of the view's size.
+    /// </summary>
+    public enum RadiusType
+    {
+        Proportional,
+        Absolute
+    }
+
     public class GradientColor
     {
         public Color Color { get; set; }
