@@ -4,6 +4,7 @@
 //   tap TEXT            taps what shows TEXT (a label, a button, an entry's placeholder)
 //   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
 //   toggle N            flips the N-th switch on the screen
+//   back                presses the back button
 //   menu                opens or closes the menu of a page with one (the drawer's button)
 //   show                prints the screen again
 //   sleep, resume       sends the app to the background and back
@@ -63,6 +64,9 @@ namespace Host
                 case "toggle":
                     Touch.Tap(Touch.Visible(Screen.Current).OfType<Switch>().ElementAt(int.Parse(rest) - 1));
                     break;
+                case "back":
+                    Touch.Back();
+                    break;
                 case "menu":
                     var flyout = (FlyoutPage)Application.Current.MainPage;
                     flyout.IsPresented = !flyout.IsPresented;
@@ -77,7 +81,7 @@ namespace Host
                     Application.Current.SendResume();
                     break;
                 default:
-                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | menu | show | sleep | resume");
+                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | back | menu | show | sleep | resume");
                     break;
             }
         }

@@ -11,10 +11,15 @@ namespace Host
         /// <summary>
         /// Taps the element as a platform would: a button is clicked, a switch flips, a list row
         /// is tapped, anything else reaches the tap recognizers of the element or of the nearest
-        /// view above it.
+        /// view above it. A disabled view takes no tap.
         /// </summary>
         public static void Tap(Element element)
         {
+            if (element is VisualElement visual && !visual.IsEnabled)
+            {
+                return;
+            }
+
             switch (element)
             {
                 case Button button:
@@ -29,6 +34,11 @@ namespace Host
             {
                 if (current is ViewCell cell && cell.Parent is ListView list)
                 {
+                    if (!list.IsEnabled)
+                    {
+                        return;
+                    }
+
                     var cells = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
                     list.NotifyRowTapped(cells.IndexOf(cell), cell);
                     return;
@@ -37,11 +47,34 @@ namespace Host
                 var taps = (current as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
                 if (taps?.Count > 0)
                 {
+                    if (!((View)current).IsEnabled)
+                    {
+                        return;
+                    }
+
                     taps.ForEach(tap => tap.SendTapped((View)current));
                     return;
                 }
             }
             throw new InvalidOperationException("Nothing to tap there.");
+        }
+
+        /// <summary>
+        /// The phone's back button: the top modal page, else the main page, handles it; a modal
+        /// page that doesn't closes.
+        /// </summary>
+        public static void Back()
+        {
+            var main = Application.Current.MainPage;
+            var modal = main.Navigation.ModalStack.LastOrDefault();
+            if (modal == null)
+            {
+                main.SendBackButtonPressed();
+            }
+            else if (!modal.SendBackButtonPressed())
+            {
+                main.Navigation.PopModalAsync();
+            }
         }
 
         /// <summary>

@@ -159,10 +159,15 @@ namespace Host
         }
 
         /// <summary>
-        /// Waits until no work is queued or running.
+        /// Waits until no work is queued or running; on the UI thread itself, returns at once.
         /// </summary>
         public static void WaitIdle()
         {
+            if (IsCurrent)
+            {
+                return;
+            }
+
             lock (gate)
             {
                 while (busy || queue.Count > 0 || DueTimer() != null)

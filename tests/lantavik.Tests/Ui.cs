@@ -65,6 +65,8 @@ namespace lantavik.Tests
         /// </summary>
         public static void Tap(string text) => Do(() => Touch.Tap(Touch.Find(text)));
 
+        public static void Back() => Do(Touch.Back);
+
         /// <summary>
         /// Types into the entry that shows this placeholder.
         /// </summary>
