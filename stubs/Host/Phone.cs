@@ -25,6 +25,7 @@ namespace Host
             {
                 Init();
                 UiThread.Clear();
+                Screen.Clear();
                 while (PopupNavigation.Instance.PopupStack.Count > 0)
                 {
                     PopupNavigation.Instance.PopAsync();

@@ -1,7 +1,7 @@
 // Part of the stand-in for the phone platform: what is on the screen. It finds the page shown
 // (the top popup, else the top modal page, else the current page of the main page), tells
-// pages when they appear and disappear, and prints each new page as a text outline: labels as
-// they read, [entries], (buttons) and <switches>.
+// pages when they appear and disappear, gives their video players a device player, and prints
+// each new page as a text outline: labels as they read, [entries], (buttons) and <switches>.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -24,6 +24,14 @@ namespace Host
         public static Page Current { get; private set; }
 
         /// <summary>
+        /// Forgets the page of an app that has ended: it gets no Disappearing.
+        /// </summary>
+        public static void Clear()
+        {
+            Current = null;
+        }
+
+        /// <summary>
         /// Looks at the screen again after the UI thread's work.
         /// </summary>
         public static void Update()
@@ -37,6 +45,7 @@ namespace Host
                 page?.SendAppearing();
                 if (page != null)
                 {
+                    VideoPlayback.AttachAll(page);
                     Output?.Write(Outline(page));
                 }
                 page = PageOnScreen();
