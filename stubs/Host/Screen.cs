@@ -112,7 +112,7 @@ namespace Host
                     line = "[" + (string.IsNullOrEmpty(entry.Text) ? entry.Placeholder : entry.IsPassword ? new string('*', entry.Text.Length) : entry.Text) + "]";
                     break;
                 case Button button:
-                    line = "(" + button.Text + ")";
+                    line = "(" + ButtonText(button) + ")";
                     break;
                 case Switch toggle:
                     line = toggle.IsToggled ? "<on>" : "<off>";
@@ -127,6 +127,14 @@ namespace Host
             {
                 Walk(child, depth + 1, text);
             }
+        }
+
+        /// <summary>
+        /// A button's text, else the name of its image.
+        /// </summary>
+        public static string ButtonText(Button button)
+        {
+            return button.Text ?? (button.ImageSource as FileImageSource)?.File;
         }
 
         /// <summary>

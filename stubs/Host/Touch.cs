@@ -97,13 +97,16 @@ namespace Host
         }
 
         /// <summary>
-        /// The first visible element on the screen that shows this text as the outline shows it:
-        /// a label's or button's text, or an entry's placeholder.
+        /// The first visible element on the screen that shows this text as the outline shows it
+        /// (a label's text, a button's text or image, an entry's placeholder), else the first of
+        /// that type (e.g. ContentView, for a view that shows no text).
         /// </summary>
         public static Element Find(string text)
         {
-            return Visible(Screen.Current).FirstOrDefault(element =>
-                Screen.Shown((element as Label)?.Text ?? (element as Button)?.Text ?? (element as Entry)?.Placeholder ?? "") == text)
+            var visible = Visible(Screen.Current).ToList();
+            return visible.FirstOrDefault(element =>
+                    Screen.Shown((element as Label)?.Text ?? (element is Button button ? Screen.ButtonText(button) : null) ?? (element as Entry)?.Placeholder ?? "") == text)
+                ?? visible.FirstOrDefault(element => element.GetType().Name == text)
                 ?? throw new InvalidOperationException("No \"" + text + "\" on the screen.");
         }
     }
