@@ -6,7 +6,10 @@ namespace FFImageLoading.Forms
 {
     public class CachedImage : Image
     {
-        public bool FadeAnimationEnabled { get; set; }
+        /// <summary>
+        /// Whether a loaded picture fades in; nothing is drawn here.
+        /// </summary>
+        public bool FadeAnimationEnabled { get; set; } = true;
 
         public bool DownsampleUseDipUnits { get; set; }
 

@@ -1,7 +1,7 @@
 // Part of the stand-in for the phone platform: what is on the screen. It finds the page shown
 // (the top popup, else the top modal page, else the current page of the main page), tells
-// pages when they appear and disappear, and prints each new page as a text outline: labels as
-// they read, [entries], (buttons) and <switches>.
+// pages when they appear and disappear, gives their video players a device player, and prints
+// each new page as a text outline: labels as they read, [entries], (buttons) and <switches>.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -24,6 +24,14 @@ namespace Host
         public static Page Current { get; private set; }
 
         /// <summary>
+        /// Forgets the page of an app that has ended: it gets no Disappearing.
+        /// </summary>
+        public static void Clear()
+        {
+            Current = null;
+        }
+
+        /// <summary>
         /// Looks at the screen again after the UI thread's work.
         /// </summary>
         public static void Update()
@@ -37,6 +45,7 @@ namespace Host
                 page?.SendAppearing();
                 if (page != null)
                 {
+                    VideoPlayback.AttachAll(page);
                     Output?.Write(Outline(page));
                 }
                 page = PageOnScreen();
@@ -103,7 +112,7 @@ namespace Host
                     line = "[" + (string.IsNullOrEmpty(entry.Text) ? entry.Placeholder : entry.IsPassword ? new string('*', entry.Text.Length) : entry.Text) + "]";
                     break;
                 case Button button:
-                    line = "(" + button.Text + ")";
+                    line = "(" + ButtonText(button) + ")";
                     break;
                 case Switch toggle:
                     line = toggle.IsToggled ? "<on>" : "<off>";
@@ -121,6 +130,14 @@ namespace Host
         }
 
         /// <summary>
+        /// A button's text, else the name of its image.
+        /// </summary>
+        public static string ButtonText(Button button)
+        {
+            return button.Text ?? (button.ImageSource as FileImageSource)?.File;
+        }
+
+        /// <summary>
         /// The text as the outline shows it: an icon font's glyph (a private-use character) as
         /// its XAML escape, e.g. &#xE98F;.
         /// </summary>
@@ -135,10 +152,15 @@ namespace Host
         }
 
         /// <summary>
-        /// The element's children; a list view's are the cells it makes for its items.
+        /// The element's children; a list view's are the cells it makes for its items, a carousel
+        /// page's the one page it shows.
         /// </summary>
         public static IEnumerable<Element> Children(Element element)
         {
+            if (element is CarouselPage carousel)
+            {
+                return new Element[] { carousel.CurrentPage };
+            }
             if (element is ListView list)
             {
                 return ((ITemplatedItemsView<Cell>)list).TemplatedItems.Select(cell => (Element)(cell as ViewCell)?.View ?? cell);

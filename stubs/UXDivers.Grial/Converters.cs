@@ -1,5 +1,5 @@
-// Stand-in for the UI kit's value converters: a number compared with a threshold gives TrueValue
-// or FalseValue; a text is given in upper case.
+// Stand-in for the UI kit's threshold converters: a number compared with a threshold gives
+// TrueValue or FalseValue.
 using System;
 using System.Globalization;
 using Xamarin.Forms;
@@ -34,18 +34,5 @@ namespace UXDivers.Grial
     public class LessThanZeroConverter<T> : GreaterThanConverter<T>
     {
         protected override bool Test(double value) => value < 0;
-    }
-
-    public class ToUpperConverter : IValueConverter
-    {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return value?.ToString().ToUpper();
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotSupportedException();
-        }
     }
 }
