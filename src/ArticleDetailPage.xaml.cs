@@ -1,11 +1,36 @@
+using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using UXDivers.Grial;
+using lantavik.Resx;
 
 namespace lantavik
 {
 	public partial class ArticleDetailPage : ContentPage
 	{
+		readonly ComplexArticleDetailViewModel viewModel;
+
+		public ArticleDetailPage (ArticleData article)
+		{
+			InitializeComponent ();
+
+			comments.ItemTemplate = CreateCommentItemTemplate ();
+			BindingContext = viewModel = new ComplexArticleDetailViewModel (article);
+		}
+
+		void OnMore (object sender, EventArgs e)
+		{
+			DisplayAlert (AppResources.StringButtonTapped, AppResources.ButtonMore, AppResources.StringOK);
+		}
+
+		/// <summary>
+		/// Removes the comment whose row the menu belongs to.
+		/// </summary>
+		void OnDelete (object sender, EventArgs e)
+		{
+			viewModel.Comments.Remove ((CommentData)((MenuItem)sender).BindingContext);
+		}
+
 		private DataTemplate CreateCommentItemTemplate ()
 		{
 			// The factory runs once for each cell it creates, so every row gets its own menu items
@@ -27,7 +52,7 @@ namespace lantavik
 				var commentView = new ArticleCommentItemTemplate ();
 				// Only the left and right safe-area insets become padding, which keeps rows clear
 				// of the side screen edges.
-				commentView.SetValue (Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
+				commentView.SetValue (UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
 				cell.View = commentView;
 
 				return cell;

@@ -31,6 +31,13 @@ namespace lantavik
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title", () => new SimpleDialogNoTitle()),
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title Inverse", () => new SimpleDialogNoTitleInverse()),
                 new MainMenuEntry("\uE945", "Irregular Dialog", () => new IrregularDialog()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleArticlesList, () => new ArticlesListPage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleArticlesListVariant, () => new ArticlesListVariantPage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleArticlesClassicView, () => new ArticlesClassicViewPage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleArticlesBrowser, () => new ArticlesBrowserPage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleCardArticle, () => new CardArticlePage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleCurvedHeaderArticle, () => new CurvedHeaderArticlePage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleParallaxHeaderArticle, () => new ParallaxHeaderArticlePage()),
             };
 
             // The root page can't show without a Detail.

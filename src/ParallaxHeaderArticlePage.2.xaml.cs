@@ -11,28 +11,14 @@ namespace lantavik
     public partial class ParallaxHeaderArticlePage : ContentPage
     {
     
+        private ScrollViewScrollBehavior scroll;
+        private CachedImage img;
+
         /// <summary>
-        /// Uses runtime XAML loading when a resource loader or XAML file provider supplies content;
-        /// otherwise builds the page in code.
+        /// Builds the page in code.
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
-            if (global::Xamarin.Forms.Internals.ResourceLoader.IsEnabled) {
-                var resourceLoader = new global::Xamarin.Forms.Internals.ResourceLoader.ResourceLoadingQuery {
-                    AssemblyName = typeof(ParallaxHeaderArticlePage).GetTypeInfo().Assembly.GetName(),
-                    ResourcePath = "Views/Articles/ParallaxHeaderArticlePage.xaml",
-                    Instance = this,
-                };
-                if (global::Xamarin.Forms.Internals.ResourceLoader.CanProvideContentFor(resourceLoader)) {
-                    __InitComponentRuntime();
-                    return;
-                }
-            }
-            if (global::Xamarin.Forms.Xaml.Internals.XamlLoader.XamlFileProvider != null && global::Xamarin.Forms.Xaml.Internals.XamlLoader.XamlFileProvider(this.GetType()) != null) {
-                this.__InitComponentRuntime();
-                return;
-            }
-
             var scrollBehavior = new ScrollViewScrollBehavior();
             var headerImage = new CachedImage();
 
@@ -98,7 +84,7 @@ namespace lantavik
                 VerticalOptions = LayoutOptions.End
             };
             Grid.SetRow(headerInfo, 0);
-            headerInfo.SetValue(Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
+            headerInfo.SetValue(UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
             headerInfo.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
             headerInfo.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
             headerInfo.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
@@ -189,7 +175,7 @@ namespace lantavik
             // Article body
             var bodyLayout = new StackLayout { Spacing = 20, Padding = new Thickness(20) };
             Grid.SetRow(bodyLayout, 1);
-            bodyLayout.SetValue(Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
+            bodyLayout.SetValue(UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Left | IOSSafeArea.Right);
 
             var bodyLabel = new Label();
             bodyLabel.SetBinding(Label.TextProperty, "Article.Body");
@@ -206,14 +192,7 @@ namespace lantavik
             relatedRepeater.SetValue(Repeater.ScrollBarVisibilityProperty, ScrollBarVisibility.Never);
             var relatedItemSize = new OnIdiom<double> { Phone = 120d, Tablet = 180d };
             relatedRepeater.SetValue(Repeater.ItemSizeProperty, (double)relatedItemSize);
-            var relatedTemplate = new DataTemplate();
-            var relatedTemplateLoader = new bp
-            {
-                parentValues = new object[] { relatedTemplate, relatedRepeater, bodyLayout, contentWrapper, pageScroll, this },
-                root = this
-            };
-            ((IDataTemplate)relatedTemplate).LoadTemplate = relatedTemplateLoader.LoadDataTemplate;
-            relatedRepeater.SetValue(Repeater.ItemTemplateProperty, relatedTemplate);
+            relatedRepeater.SetValue(Repeater.ItemTemplateProperty, CreateGalleryItemTemplate());
             bodyLayout.Children.Add(relatedRepeater);
 
             var secondBodyLabel = new Label();
@@ -224,17 +203,10 @@ namespace lantavik
             cardsGrid.SetValue(GridView.ColumnCountProperty, 3);
             cardsGrid.SetValue(Grid.ColumnSpacingProperty, 10d);
             cardsGrid.SetValue(Grid.RowSpacingProperty, 0d);
-            cardsGrid.SetValue(Layout.PaddingProperty, new Thickness(0));
+            cardsGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
             cardsGrid.SetValue(View.VerticalOptionsProperty, LayoutOptions.FillAndExpand);
             cardsGrid.SetBinding(GridView.ItemsSourceProperty, "Cards");
-            var cardTemplate = new DataTemplate();
-            var cardTemplateLoader = new bq
-            {
-                parentValues = new object[] { cardTemplate, cardsGrid, bodyLayout, contentWrapper, pageScroll, this },
-                root = this
-            };
-            ((IDataTemplate)cardTemplate).LoadTemplate = cardTemplateLoader.LoadDataTemplate;
-            cardsGrid.SetValue(GridView.ItemTemplateProperty, cardTemplate);
+            cardsGrid.SetValue(GridView.ItemTemplateProperty, CreateCardItemTemplate());
             bodyLayout.Children.Add(cardsGrid);
 
             var thirdBodyLabel = new Label();
@@ -330,7 +302,7 @@ namespace lantavik
             roleTag.SetDynamicResource(Tag.TextColorProperty, "OverImageTextColor");
             roleTag.SetDynamicResource(VisualElement.BackgroundColorProperty, "ComplementColor");
             roleTag.SetValue(View.MarginProperty, new Thickness(20, 0));
-            roleTag.SetValue(Layout.PaddingProperty, new Thickness(15, 1));
+            roleTag.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(15, 1));
             roleTag.SetValue(Tag.CornerRadiusProperty, 7d);
             roleTag.SetValue(VisualElement.HeightRequestProperty, 14d);
             roleTag.SetValue(Tag.FontSizeProperty, 10d);
@@ -356,14 +328,7 @@ namespace lantavik
             commentsList.TranslationY = -2;
             commentsList.SetDynamicResource(VisualElement.BackgroundColorProperty, "BasePageColor");
             commentsList.RowHeight = 90;
-            var commentTemplate = new DataTemplate();
-            var commentTemplateLoader = new br
-            {
-                parentValues = new object[] { commentTemplate, commentsList, bodyLayout, contentWrapper, pageScroll, this },
-                root = this
-            };
-            ((IDataTemplate)commentTemplate).LoadTemplate = commentTemplateLoader.LoadDataTemplate;
-            commentsList.ItemTemplate = commentTemplate;
+            commentsList.ItemTemplate = CreateCommentItemTemplate();
             bodyLayout.Children.Add(commentsList);
 
             contentWrapper.Children.Add(bodyLayout);

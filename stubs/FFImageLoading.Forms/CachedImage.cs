@@ -1,10 +1,18 @@
 // Stand-in for the image-loading library's cached image: an Image (the platform stand-in loads
-// and draws no pictures).
+// and draws no pictures, so the fade-in is only held).
 using Xamarin.Forms;
 
 namespace FFImageLoading.Forms
 {
     public class CachedImage : Image
     {
+        public static readonly BindableProperty FadeAnimationEnabledProperty =
+            BindableProperty.Create(nameof(FadeAnimationEnabled), typeof(bool), typeof(CachedImage), true);
+
+        public bool FadeAnimationEnabled
+        {
+            get => (bool)GetValue(FadeAnimationEnabledProperty);
+            set => SetValue(FadeAnimationEnabledProperty, value);
+        }
     }
 }

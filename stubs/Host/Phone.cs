@@ -34,6 +34,7 @@ namespace Host
                     PropertyStore.Properties.Clear();
                 }
                 PlatformServices.OpenedUris.Clear();
+                Alerts.Shown.Clear();
                 modals.Clear();
 
                 var app = new App();
@@ -67,6 +68,7 @@ namespace Host
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
             DependencyService.Register<IDeserializer, PropertyStore>();
+            Alerts.Listen();
             UiThread.WorkDone += Screen.Update;
         }
     }

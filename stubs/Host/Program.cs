@@ -3,6 +3,7 @@
 // a line at a time:
 //   tap TEXT            taps what shows TEXT (a label, a button, an entry's placeholder)
 //   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
+//   hold TEXT = ACTION  holds the list row that shows TEXT and chooses ACTION from its menu
 //   toggle N            flips the N-th switch on the screen
 //   menu                opens or closes the menu of a page with one (the drawer's button)
 //   show                prints the screen again
@@ -60,6 +61,10 @@ namespace Host
                     int equals = rest.IndexOf('=');
                     ((Entry)Touch.Find(rest.Substring(0, equals).Trim())).Text = rest.Substring(equals + 1).Trim();
                     break;
+                case "hold":
+                    int separator = rest.IndexOf('=');
+                    Touch.Hold(Touch.Find(rest.Substring(0, separator).Trim()), rest.Substring(separator + 1).Trim());
+                    break;
                 case "toggle":
                     Touch.Tap(Touch.Visible(Screen.Current).OfType<Switch>().ElementAt(int.Parse(rest) - 1));
                     break;
@@ -77,7 +82,7 @@ namespace Host
                     Application.Current.SendResume();
                     break;
                 default:
-                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | menu | show | sleep | resume");
+                    Console.WriteLine("tap TEXT | type FIELD = TEXT | hold TEXT = ACTION | toggle N | menu | show | sleep | resume");
                     break;
             }
         }

@@ -34,9 +34,11 @@ namespace Host
                 var previous = Current;
                 Current = page;
                 previous?.SendDisappearing();
-                page?.SendAppearing();
                 if (page != null)
                 {
+                    // Shown by the platform: the alerts the page asked for until now come up.
+                    page.IsPlatformEnabled = true;
+                    page.SendAppearing();
                     Output?.Write(Outline(page));
                 }
                 page = PageOnScreen();

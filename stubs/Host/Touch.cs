@@ -45,6 +45,23 @@ namespace Host
         }
 
         /// <summary>
+        /// Holds the finger on the list row of the element, then chooses the action of the menu
+        /// that opens.
+        /// </summary>
+        public static void Hold(Element element, string action)
+        {
+            for (var current = element; current != null; current = current.Parent)
+            {
+                if (current is Cell cell)
+                {
+                    ((IMenuItemController)cell.ContextActions.Single(item => Screen.Shown(item.Text) == action)).Activate();
+                    return;
+                }
+            }
+            throw new InvalidOperationException("No row to hold there.");
+        }
+
+        /// <summary>
         /// The visible elements on the page, in outline order.
         /// </summary>
         public static IEnumerable<Element> Visible(Element element)

@@ -1,11 +1,12 @@
 // Stand-in for the UI kit's Repeater: a scrolling row or column with one view per item of
-// ItemsSource, made from ItemTemplate with the item as its binding context.
+// ItemsSource, made from ItemTemplate with the item as its binding context; ItemSize, when set,
+// is each view's length along the row or column.
 using System.Collections;
 using Xamarin.Forms;
 
 namespace UXDivers.Grial
 {
-    public class Repeater : ScrollView
+    public class Repeater : ContentView
     {
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(Repeater), null,
@@ -28,24 +29,37 @@ namespace UXDivers.Grial
                 propertyChanged: (bindable, oldValue, newValue) =>
                 {
                     var repeater = (Repeater)bindable;
-                    repeater.HorizontalScrollBarVisibility = repeater.VerticalScrollBarVisibility = (ScrollBarVisibility)newValue;
+                    repeater.scroll.HorizontalScrollBarVisibility = repeater.scroll.VerticalScrollBarVisibility = (ScrollBarVisibility)newValue;
                 });
 
-        public static new readonly BindableProperty OrientationProperty =
+        public static readonly BindableProperty OrientationProperty =
             BindableProperty.Create(nameof(Orientation), typeof(RepeaterOrientation), typeof(Repeater), RepeaterOrientation.Vertical,
                 propertyChanged: (bindable, oldValue, newValue) =>
                 {
                     var repeater = (Repeater)bindable;
                     bool horizontal = (RepeaterOrientation)newValue == RepeaterOrientation.Horizontal;
-                    repeater.SetValue(ScrollView.OrientationProperty, horizontal ? ScrollOrientation.Horizontal : ScrollOrientation.Vertical);
+                    repeater.scroll.Orientation = horizontal ? ScrollOrientation.Horizontal : ScrollOrientation.Vertical;
                     repeater.items.Orientation = horizontal ? StackOrientation.Horizontal : StackOrientation.Vertical;
                 });
 
+        public static readonly BindableProperty ItemSizeProperty =
+            BindableProperty.Create(nameof(ItemSize), typeof(double), typeof(Repeater), -1d);
+
         readonly StackLayout items = new StackLayout { Spacing = 0 };
+
+        readonly ScrollView scroll = new ScrollView();
 
         public Repeater()
         {
-            Content = items;
+            scroll.Content = items;
+            Content = scroll;
+            items.ChildAdded += (sender, e) =>
+            {
+                if (ItemSize >= 0)
+                {
+                    e.Element.SetValue(Orientation == RepeaterOrientation.Horizontal ? WidthRequestProperty : HeightRequestProperty, ItemSize);
+                }
+            };
         }
 
         public IEnumerable ItemsSource
@@ -78,7 +92,13 @@ namespace UXDivers.Grial
             set => SetValue(ScrollBarVisibilityProperty, value);
         }
 
-        public new RepeaterOrientation Orientation
+        public double ItemSize
+        {
+            get => (double)GetValue(ItemSizeProperty);
+            set => SetValue(ItemSizeProperty, value);
+        }
+
+        public RepeaterOrientation Orientation
         {
             get => (RepeaterOrientation)GetValue(OrientationProperty);
             set => SetValue(OrientationProperty, value);

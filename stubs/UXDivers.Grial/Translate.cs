@@ -18,6 +18,11 @@ namespace UXDivers.Grial
         public string Key { get; set; }
 
         /// <summary>
+        /// How the value is given: always as a binding here.
+        /// </summary>
+        public TranslateExtensionMode Mode { get; set; }
+
+        /// <summary>
         /// The string for the key in the current UI culture.
         /// </summary>
         public string Text => ResourceManager?.GetString(Key) ?? Key;
@@ -28,5 +33,10 @@ namespace UXDivers.Grial
         }
 
         object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);
+    }
+
+    public enum TranslateExtensionMode
+    {
+        Binding
     }
 }
