@@ -38,6 +38,13 @@ namespace lantavik
                 new MainMenuEntry("\uEA23", AppResources.PageTitleCardArticle, () => new CardArticlePage()),
                 new MainMenuEntry("\uEA23", AppResources.PageTitleCurvedHeaderArticle, () => new CurvedHeaderArticlePage()),
                 new MainMenuEntry("\uEA23", AppResources.PageTitleParallaxHeaderArticle, () => new ParallaxHeaderArticlePage()),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthrough, () => new WalkthroughPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughFlat, () => new WalkthroughFlatPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughGradient, () => new WalkthroughGradientPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughIllustration, () => new WalkthroughIllustrationPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughImage, () => new WalkthroughImagePage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughMinimal, () => new WalkthroughMinimalPage(), modal: true),
+                new MainMenuEntry("\uE978", AppResources.PageTitleWalkthroughVariant, () => new WalkthroughVariantPage(), modal: true),
             };
 
             // The root page can't show without a Detail.

@@ -11,10 +11,15 @@ namespace Host
         /// <summary>
         /// Taps the element as a platform would: a button is clicked, a switch flips, a list row
         /// is tapped, anything else reaches the tap recognizers of the element or of the nearest
-        /// view above it.
+        /// view above it. A disabled view takes no tap.
         /// </summary>
         public static void Tap(Element element)
         {
+            if (element is VisualElement visual && !visual.IsEnabled)
+            {
+                return;
+            }
+
             switch (element)
             {
                 case Button button:
@@ -29,6 +34,11 @@ namespace Host
             {
                 if (current is ViewCell cell && cell.Parent is ListView list)
                 {
+                    if (!list.IsEnabled)
+                    {
+                        return;
+                    }
+
                     var cells = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
                     list.NotifyRowTapped(cells.IndexOf(cell), cell);
                     return;
@@ -37,6 +47,11 @@ namespace Host
                 var taps = (current as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
                 if (taps?.Count > 0)
                 {
+                    if (!((View)current).IsEnabled)
+                    {
+                        return;
+                    }
+
                     taps.ForEach(tap => tap.SendTapped((View)current));
                     return;
                 }
@@ -62,6 +77,24 @@ namespace Host
         }
 
         /// <summary>
+        /// The phone's back button: the top modal page, else the main page, handles it; a modal
+        /// page that doesn't closes.
+        /// </summary>
+        public static void Back()
+        {
+            var main = Application.Current.MainPage;
+            var modal = main.Navigation.ModalStack.LastOrDefault();
+            if (modal == null)
+            {
+                main.SendBackButtonPressed();
+            }
+            else if (!modal.SendBackButtonPressed())
+            {
+                main.Navigation.PopModalAsync();
+            }
+        }
+
+        /// <summary>
         /// The visible elements on the page, in outline order.
         /// </summary>
         public static IEnumerable<Element> Visible(Element element)
@@ -81,13 +114,16 @@ namespace Host
         }
 
         /// <summary>
-        /// The first visible element on the screen that shows this text as the outline shows it:
-        /// a label's or button's text, or an entry's placeholder.
+        /// The first visible element on the screen that shows this text as the outline shows it
+        /// (a label's text, a button's text or image, an entry's placeholder), else the first of
+        /// that type (e.g. ContentView, for a view that shows no text).
         /// </summary>
         public static Element Find(string text)
         {
-            return Visible(Screen.Current).FirstOrDefault(element =>
-                Screen.Shown((element as Label)?.Text ?? (element as Button)?.Text ?? (element as Entry)?.Placeholder ?? "") == text)
+            var visible = Visible(Screen.Current).ToList();
+            return visible.FirstOrDefault(element =>
+                    Screen.Shown((element as Label)?.Text ?? (element is Button button ? Screen.ButtonText(button) : null) ?? (element as Entry)?.Placeholder ?? "") == text)
+                ?? visible.FirstOrDefault(element => element.GetType().Name == text)
                 ?? throw new InvalidOperationException("No \"" + text + "\" on the screen.");
         }
     }
