@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace lantavik
 {
-    [XamlFilePath("Styles/TabControl/AndroidTabResources.xaml")]
     public partial class AndroidTabResources : ResourceDictionary
     {
         public AndroidTabResources ()

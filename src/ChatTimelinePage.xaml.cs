@@ -1,4 +1,3 @@
-using CarouselView.FormsPlugin.Abstractions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -31,6 +31,13 @@ namespace lantavik
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title", () => new SimpleDialogNoTitle()),
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title Inverse", () => new SimpleDialogNoTitleInverse()),
                 new MainMenuEntry("\uE945", "Irregular Dialog", () => new IrregularDialog()),
+                new MainMenuEntry("\uE944", AppResources.PageTitleChatMessagesList, () => new ChatMessagesListPage()),
+                new MainMenuEntry("\uE9B2", AppResources.PageTitleChatTimeline, () => new ChatTimelinePage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleTabControlAndroidSample, () => new TabControlAndroidSamplePage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleTabControliOSSample, () => new TabControliOSSamplePage()),
+                new MainMenuEntry("\uE97F", AppResources.PageTitleTabControlCustomSample, () => new TabControlCustomSamplePage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleTabControlBottomPlacementSample, () => new TabControlBottomPlacementSamplePage()),
+                new MainMenuEntry("\uE906", AppResources.PageTitleTab, () => new TabPage()),
             };
 
             // The root page can't show without a Detail.

@@ -6,5 +6,13 @@ namespace FFImageLoading.Forms
 {
     public class CachedImage : Image
     {
+        public static readonly BindableProperty FadeAnimationEnabledProperty =
+            BindableProperty.Create(nameof(FadeAnimationEnabled), typeof(bool), typeof(CachedImage), true);
+
+        public bool FadeAnimationEnabled
+        {
+            get => (bool)GetValue(FadeAnimationEnabledProperty);
+            set => SetValue(FadeAnimationEnabledProperty, value);
+        }
     }
 }

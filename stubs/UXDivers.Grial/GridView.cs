@@ -1,6 +1,6 @@
 // Stand-in for the UI kit's GridView: a Grid holding one view per item of ItemsSource, made from
 // ItemTemplate with the item as its binding context; item i sits in row i / ColumnCount, column
-// i % ColumnCount.
+// i % ColumnCount, in at most RowCount rows when it is given.
 using System.Collections;
 using System.Collections.Specialized;
 using Xamarin.Forms;
@@ -33,6 +33,10 @@ namespace UXDivers.Grial
             BindableProperty.Create(nameof(ColumnCount), typeof(int), typeof(GridView), 1,
                 propertyChanged: (bindable, oldValue, newValue) => ((GridView)bindable).Build());
 
+        public static readonly BindableProperty RowCountProperty =
+            BindableProperty.Create(nameof(RowCount), typeof(int), typeof(GridView), 0,
+                propertyChanged: (bindable, oldValue, newValue) => ((GridView)bindable).Build());
+
         public IEnumerable ItemsSource
         {
             get => (IEnumerable)GetValue(ItemsSourceProperty);
@@ -49,6 +53,12 @@ namespace UXDivers.Grial
         {
             get => (int)GetValue(ColumnCountProperty);
             set => SetValue(ColumnCountProperty, value);
+        }
+
+        public int RowCount
+        {
+            get => (int)GetValue(RowCountProperty);
+            set => SetValue(RowCountProperty, value);
         }
 
         void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -76,6 +86,11 @@ namespace UXDivers.Grial
             int index = 0;
             foreach (var item in ItemsSource)
             {
+                if (RowCount > 0 && index == RowCount * columns)
+                {
+                    break;
+                }
+
                 var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : ItemTemplate;
                 var view = (View)template.CreateContent();
                 view.BindingContext = item;
