@@ -6,13 +6,9 @@ namespace FFImageLoading.Forms
 {
     public class CachedImage : Image
     {
-        public static readonly BindableProperty FadeAnimationEnabledProperty =
-            BindableProperty.Create(nameof(FadeAnimationEnabled), typeof(bool), typeof(CachedImage), true);
-
-        public bool FadeAnimationEnabled
-        {
-            get => (bool)GetValue(FadeAnimationEnabledProperty);
-            set => SetValue(FadeAnimationEnabledProperty, value);
-        }
+        /// <summary>
+        /// Whether a loaded picture fades in; nothing is drawn here.
+        /// </summary>
+        public bool FadeAnimationEnabled { get; set; } = true;
     }
 }
