@@ -1,5 +1,5 @@
-// Stand-in for the UI kit's BoolMemberTemplateSelector: the template for an item by the value of
-// its bool member MemberName.
+// Stand-in for the UI kit's BoolMemberTemplateSelector: it picks TrueDataTemplate for an item
+// whose bool member named MemberName is true, else FalseDataTemplate.
 using Xamarin.Forms;
 
 namespace UXDivers.Grial

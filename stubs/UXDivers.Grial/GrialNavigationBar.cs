@@ -1,5 +1,6 @@
-// Stand-in for the UI kit's GrialNavigationBar: the strip at the top of a page that continues the
-// navigation bar HeightRequestBeyondNativeBar below it. It takes no touches; nothing draws it.
+// Stand-in for the UI kit's GrialNavigationBar: a strip at the top of a page that carries on the
+// navigation bar's colour or gradient, HeightRequestBeyondNativeBar below it. Nothing draws it
+// here; it takes no touches.
 using Xamarin.Forms;
 
 namespace UXDivers.Grial
@@ -20,7 +21,6 @@ namespace UXDivers.Grial
         {
             InputTransparent = true;
             VerticalOptions = LayoutOptions.Start;
-            HeightRequest = 0;
         }
 
         public bool UseNavigationPageBarBackgroundColor
