@@ -15,9 +15,9 @@ namespace lantavik
         /// </summary>
         public ChatMessagesListViewModel(string pageXamlName = null)
         {
-            var me = new User { Name = "Clare Japi", Avatar = ImageAddress + "user_03.png" };
-            var anna = new User { Name = "Anna Sorel", Avatar = ImageAddress + "friend_01.png" };
-            var tom = new User { Name = "Tom Kessler", Avatar = ImageAddress + "friend_02.png" };
+            var me = new UserData { Name = "Clare Japi", Avatar = ImageAddress + "user_03.png" };
+            var anna = new UserData { Name = "Anna Sorel", Avatar = ImageAddress + "friend_01.png" };
+            var tom = new UserData { Name = "Tom Kessler", Avatar = ImageAddress + "friend_02.png" };
 
             Messages = new List<ChatMessage>
             {
@@ -38,7 +38,7 @@ namespace lantavik
     /// </summary>
     public class ChatMessage
     {
-        public User From { get; set; }
+        public UserData From { get; set; }
 
         public string Body { get; set; }
 
@@ -47,12 +47,5 @@ namespace lantavik
         public bool IsRead { get; set; }
 
         public bool IsInbound { get; set; }
-    }
-
-    public class User
-    {
-        public string Name { get; set; }
-
-        public string Avatar { get; set; }
     }
 }

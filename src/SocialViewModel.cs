@@ -52,7 +52,7 @@ namespace lantavik
         public List<string> Images { get; set; }
     }
 
-    public class Friend : User
+    public class Friend : UserData
     {
         public string City { get; set; }
 

@@ -113,7 +113,7 @@ namespace lantavik.Tests
 
             Ui.Tap(images[1]);
 
-            var preview = Assert.IsType<SocialGalleryImagePreviewPage>(Ui.Screen);
+            Assert.IsType<SocialGalleryImagePreviewPage>(Ui.Screen);
             var image = Ui.Find<FFImageLoading.Forms.CachedImage>();
             Assert.EndsWith("article_01.jpg", Ui.On(() => ((UriImageSource)image.Source).Uri.ToString()));
 
