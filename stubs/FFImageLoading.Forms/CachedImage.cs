@@ -1,5 +1,5 @@
 // Stand-in for the image-loading library's cached image: an Image (the platform stand-in loads
-// and draws no pictures).
+// and draws no pictures, so the fade-in is only held).
 using Xamarin.Forms;
 
 namespace FFImageLoading.Forms

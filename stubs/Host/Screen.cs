@@ -42,9 +42,11 @@ namespace Host
                 var previous = Current;
                 Current = page;
                 previous?.SendDisappearing();
-                page?.SendAppearing();
                 if (page != null)
                 {
+                    // Shown by the platform: the alerts the page asked for until now come up.
+                    page.IsPlatformEnabled = true;
+                    page.SendAppearing();
                     VideoPlayback.AttachAll(page);
                     Output?.Write(Outline(page));
                 }

@@ -60,6 +60,23 @@ namespace Host
         }
 
         /// <summary>
+        /// Holds the finger on the list row of the element, then chooses the action of the menu
+        /// that opens.
+        /// </summary>
+        public static void Hold(Element element, string action)
+        {
+            for (var current = element; current != null; current = current.Parent)
+            {
+                if (current is Cell cell)
+                {
+                    ((IMenuItemController)cell.ContextActions.Single(item => Screen.Shown(item.Text) == action)).Activate();
+                    return;
+                }
+            }
+            throw new InvalidOperationException("No row to hold there.");
+        }
+
+        /// <summary>
         /// The phone's back button: the top modal page, else the main page, handles it; a modal
         /// page that doesn't closes.
         /// </summary>

@@ -1,5 +1,6 @@
 // Stand-in for the UI kit's GrialNavigationBar: a strip at the top of a page that carries on the
-// navigation bar's colour or gradient. Nothing draws it here; it takes no touches.
+// navigation bar's colour or gradient, HeightRequestBeyondNativeBar below it. Nothing draws it
+// here; it takes no touches.
 using Xamarin.Forms;
 
 namespace UXDivers.Grial
@@ -11,6 +12,10 @@ namespace UXDivers.Grial
 
         public static readonly BindableProperty UseNavigationPageBarBackgroundGradientProperty =
             BindableProperty.Create(nameof(UseNavigationPageBarBackgroundGradient), typeof(bool), typeof(GrialNavigationBar), false);
+
+        public static readonly BindableProperty HeightRequestBeyondNativeBarProperty =
+            BindableProperty.Create(nameof(HeightRequestBeyondNativeBar), typeof(double), typeof(GrialNavigationBar), 0d,
+                propertyChanged: (bindable, oldValue, newValue) => ((GrialNavigationBar)bindable).HeightRequest = (double)newValue);
 
         public GrialNavigationBar()
         {
@@ -28,6 +33,12 @@ namespace UXDivers.Grial
         {
             get => (bool)GetValue(UseNavigationPageBarBackgroundGradientProperty);
             set => SetValue(UseNavigationPageBarBackgroundGradientProperty, value);
+        }
+
+        public double HeightRequestBeyondNativeBar
+        {
+            get => (double)GetValue(HeightRequestBeyondNativeBarProperty);
+            set => SetValue(HeightRequestBeyondNativeBarProperty, value);
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the UI kit's Repeater: a scrolling row or column with one view per item of
-// ItemsSource, made from ItemTemplate with the item as its binding context.
+// ItemsSource, made from ItemTemplate with the item as its binding context; ItemSize, when set,
+// is each view's length along the row or column.
 using System.Collections;
 using Xamarin.Forms;
 
@@ -31,9 +32,6 @@ namespace UXDivers.Grial
                     repeater.scroll.HorizontalScrollBarVisibility = repeater.scroll.VerticalScrollBarVisibility = (ScrollBarVisibility)newValue;
                 });
 
-        public static readonly BindableProperty ItemSizeProperty =
-            BindableProperty.Create(nameof(ItemSize), typeof(double), typeof(Repeater), -1d);
-
         public static readonly BindableProperty OrientationProperty =
             BindableProperty.Create(nameof(Orientation), typeof(RepeaterOrientation), typeof(Repeater), RepeaterOrientation.Vertical,
                 propertyChanged: (bindable, oldValue, newValue) =>
@@ -44,6 +42,9 @@ namespace UXDivers.Grial
                     repeater.items.Orientation = horizontal ? StackOrientation.Horizontal : StackOrientation.Vertical;
                 });
 
+        public static readonly BindableProperty ItemSizeProperty =
+            BindableProperty.Create(nameof(ItemSize), typeof(double), typeof(Repeater), -1d);
+
         readonly StackLayout items = new StackLayout { Spacing = 0 };
 
         readonly ScrollView scroll = new ScrollView();
@@ -52,6 +53,13 @@ namespace UXDivers.Grial
         {
             scroll.Content = items;
             Content = scroll;
+            items.ChildAdded += (sender, e) =>
+            {
+                if (ItemSize >= 0)
+                {
+                    e.Element.SetValue(Orientation == RepeaterOrientation.Horizontal ? WidthRequestProperty : HeightRequestProperty, ItemSize);
+                }
+            };
         }
 
         public IEnumerable ItemsSource
@@ -84,9 +92,6 @@ namespace UXDivers.Grial
             set => SetValue(ScrollBarVisibilityProperty, value);
         }
 
-        /// <summary>
-        /// The length of each item along the scroll axis.
-        /// </summary>
         public double ItemSize
         {
             get => (double)GetValue(ItemSizeProperty);

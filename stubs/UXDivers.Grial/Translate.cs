@@ -19,6 +19,11 @@ namespace UXDivers.Grial
         public string Key { get; set; }
 
         /// <summary>
+        /// How the value is given: always as a binding here.
+        /// </summary>
+        public TranslateExtensionMode Mode { get; set; }
+
+        /// <summary>
         /// Converts the string before it is shown, e.g. to upper case.
         /// </summary>
         public IValueConverter Converter { get; set; }
@@ -34,5 +39,10 @@ namespace UXDivers.Grial
         }
 
         object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);
+    }
+
+    public enum TranslateExtensionMode
+    {
+        Binding
     }
 }
