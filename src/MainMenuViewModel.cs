@@ -62,6 +62,8 @@ namespace lantavik
                 new MainMenuEntry("\uE98D", AppResources.PageTitleNavigationListWithImages, () => new NavigationListWithImagesPage()),
                 new MainMenuEntry("\uE98D", AppResources.PageTitleNavigationCardsList, () => new NavigationCardsListPage()),
                 new MainMenuEntry("\uE98D", "Navigation Cards Description List", () => new NavigationCardsDescriptionListPage()),
+                new MainMenuEntry("\uE9E6", "Performance Dashboard", () => new PerformanceDashboardNavigationPage(new PerformanceDashboardMainPage()), modal: true),
+                new MainMenuEntry("\uE9E6", "Employee Performance", () => new EmployeePerformanceDashboardPage()),
             };
 
             // The root page can't show without a Detail.
