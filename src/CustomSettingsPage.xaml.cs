@@ -1,4 +1,3 @@
-using UXDivers.Grial.Interfaces;
 using Xamanimation;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -94,7 +94,7 @@ namespace lantavik {
             var pseudoTableSectionTitleBackgroundStyle = new Style(typeof(Grid)) {
                 Setters = {
                     new Setter { Property = VisualElement.BackgroundColorProperty, Value = pseudoTableSectionTitleBackgroundColor },
-                    new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10d, 0d) }
+                    new Setter { Property = global::Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10d, 0d) }
                 }
             };
             resources.Add("PseudoTableSectionTitleBackgroundStyle", pseudoTableSectionTitleBackgroundStyle);
@@ -122,7 +122,7 @@ namespace lantavik {
 
             var pseudoTableSectionGroupStyle = new Style(typeof(StackLayout)) {
                 Setters = {
-                    new Setter { Property = Layout.PaddingProperty, Value = new Thickness(10d, 0d) },
+                    new Setter { Property = global::Xamarin.Forms.Layout.PaddingProperty, Value = new Thickness(10d, 0d) },
                     new Setter { Property = StackLayout.OrientationProperty, Value = StackOrientation.Horizontal }
                 }
             };
@@ -157,6 +157,10 @@ namespace lantavik {
                 "StringLinkedin", false, pseudoTableSectionGroupStyle, pseudoTableSectionTextStyle, pseudoTableSectionSwitchStyle));
 
             Content = new ScrollView { Content = sections };
+        }
+
+        private void __InitComponentRuntime() {
+            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(CustomSettingsPage));
         }
 
         private object FindStaticResource(string key) {

@@ -31,6 +31,17 @@ namespace lantavik
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title", () => new SimpleDialogNoTitle()),
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title Inverse", () => new SimpleDialogNoTitleInverse()),
                 new MainMenuEntry("\uE945", "Irregular Dialog", () => new IrregularDialog()),
+                new MainMenuEntry("\uE999", AppResources.PageTitleLogin, () => new LoginPage(), modal: true),
+                new MainMenuEntry("\uE999", "Full Background Login", () => new FullBackgroundLoginPage(), modal: true),
+                new MainMenuEntry("\uE999", "Full Background Signup", () => new FullBackgroundSignupPage(), modal: true),
+                new MainMenuEntry("\uE99A", AppResources.PageTitleSimpleSignUp, () => new SimpleSignUpPage(), modal: true),
+                new MainMenuEntry("\uE9AB", AppResources.PageTitleEmployeeForm, () => new EmployeeFormPage()),
+                new MainMenuEntry("\uE92F", AppResources.PageTitleOrganizationForm, () => new OrganizationFormPage()),
+                new MainMenuEntry("\uEA3D", AppResources.PageTitleSettings, () => new SettingsPage()),
+                new MainMenuEntry("\uEA3D", AppResources.PageTitleCustomSettings, () => new CustomSettingsPage()),
+                new MainMenuEntry("\uE9EA", AppResources.PageTitleRichAbout, () => new RichAboutPage()),
+                new MainMenuEntry("\uE9CD", AppResources.PageTitleResponsiveHelpers, () => new ResponsiveHelpersPage()),
+                new MainMenuEntry("\uEA23", AppResources.PageTitleThemeOverview, () => new ThemeOverviewPage()),
             };
 
             // The root page can't show without a Detail.

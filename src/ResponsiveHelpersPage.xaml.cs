@@ -1,10 +1,8 @@
-using GrialCore.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace lantavik
 {
-    [XamlFilePath("Views/Theme/ResponsiveHelpersPage.xaml")]
     public partial class ResponsiveHelpersPage : ContentPage
     {
         public ResponsiveHelpersPage()

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 namespace lantavik
 {
-    [XamlFilePath("Views/Theme/RichAboutPage.xaml")]
     public partial class RichAboutPage : ContentPage
     {
         public RichAboutPage()

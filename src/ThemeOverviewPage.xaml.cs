@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using UXDivers.Grial;
+using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 
 namespace lantavik
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class ThemeOverviewPage : ContentPage
+    public partial class ThemeOverviewPage : PopupPage
     {
         public ThemeOverviewPage()
         {

@@ -4,6 +4,7 @@
 //   tap TEXT            taps what shows TEXT (a label, a button, an entry's placeholder)
 //   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
 //   toggle N            flips the N-th switch on the screen
+//   pick ITEM           chooses ITEM in the picker on the screen that lists it
 //   menu                opens or closes the menu of a page with one (the drawer's button)
 //   show                prints the screen again
 //   sleep, resume       sends the app to the background and back
@@ -63,6 +64,10 @@ namespace Host
                 case "toggle":
                     Touch.Tap(Touch.Visible(Screen.Current).OfType<Switch>().ElementAt(int.Parse(rest) - 1));
                     break;
+                case "pick":
+                    var list = Touch.Visible(Screen.Current).OfType<Picker>().First(picker => picker.Items.Contains(rest));
+                    list.SelectedIndex = list.Items.IndexOf(rest);
+                    break;
                 case "menu":
                     var flyout = (FlyoutPage)Application.Current.MainPage;
                     flyout.IsPresented = !flyout.IsPresented;
@@ -77,7 +82,7 @@ namespace Host
                     Application.Current.SendResume();
                     break;
                 default:
-                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | menu | show | sleep | resume");
+                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | pick ITEM | menu | show | sleep | resume");
                     break;
             }
         }

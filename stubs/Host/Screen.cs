@@ -1,7 +1,7 @@
 // Part of the stand-in for the phone platform: what is on the screen. It finds the page shown
 // (the top popup, else the top modal page, else the current page of the main page), tells
 // pages when they appear and disappear, and prints each new page as a text outline: labels as
-// they read, [entries], (buttons) and <switches>.
+// they read, [entries], (buttons), <switches> and {pickers}.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -108,6 +108,18 @@ namespace Host
                 case Switch toggle:
                     line = toggle.IsToggled ? "<on>" : "<off>";
                     break;
+                case Picker picker:
+                    line = "{" + (picker.SelectedItem ?? picker.Title) + "}";
+                    break;
+                case TextCell cell:
+                    line = string.IsNullOrEmpty(cell.Detail) ? cell.Text : cell.Text + " - " + cell.Detail;
+                    break;
+                case EntryCell cell:
+                    line = "[" + (string.IsNullOrEmpty(cell.Text) ? cell.Placeholder : cell.Text) + "]";
+                    break;
+                case SwitchCell cell:
+                    line = cell.Text + (cell.On ? " <on>" : " <off>");
+                    break;
             }
             if (!string.IsNullOrEmpty(line))
             {
@@ -135,13 +147,18 @@ namespace Host
         }
 
         /// <summary>
-        /// The element's children; a list view's are the cells it makes for its items.
+        /// The element's children; a list view's are the cells it makes for its items, a table
+        /// view's the cells of its sections.
         /// </summary>
         public static IEnumerable<Element> Children(Element element)
         {
             if (element is ListView list)
             {
                 return ((ITemplatedItemsView<Cell>)list).TemplatedItems.Select(cell => (Element)(cell as ViewCell)?.View ?? cell);
+            }
+            if (element is TableView table)
+            {
+                return table.Root.SelectMany(section => section);
             }
             return element.LogicalChildren;
         }

@@ -56,7 +56,7 @@ namespace lantavik.Tests
             Ui.SignIn();
             Phone.Start(keepStorage: true);
 
-            Assert.IsType<LoginPage>(Ui.Screen);
+            Assert.IsType<Main.LoginPage>(Ui.Screen);
             Ui.Tap("PLEASE TOUCH SCREEN");
             Assert.IsType<MainPage>(Ui.Screen);
         }
@@ -99,7 +99,7 @@ namespace lantavik.Tests
             Ui.SignIn();
 
             Ui.Tap(Ui.Button("\uE98F"));
-            Assert.IsType<LoginPage>(Ui.Screen);
+            Assert.IsType<Main.LoginPage>(Ui.Screen);
             Assert.Contains("PLEASE TOUCH SCREEN", Ui.Text);
             Assert.Equal(Guid.Empty, Ui.On(() => UserProfile.UserID));
         }
@@ -114,7 +114,7 @@ namespace lantavik.Tests
             new UserService().SetLogoutAndLogin(new Guid(Server.Somchai), "Somchai Jaidee");
             UiThread.Advance(TimeSpan.FromSeconds(10));
 
-            Assert.IsType<LoginPage>(Ui.Screen);
+            Assert.IsType<Main.LoginPage>(Ui.Screen);
             Assert.Equal(Guid.Empty, Ui.On(() => UserProfile.UserID));
         }
     }

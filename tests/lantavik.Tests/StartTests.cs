@@ -11,7 +11,7 @@ namespace lantavik.Tests
         {
             var app = Phone.Start();
 
-            Assert.IsType<LoginPage>(Ui.On(() => app.MainPage));
+            Assert.IsType<Main.LoginPage>(Ui.On(() => app.MainPage));
             Assert.IsType<LoginLogoutPage>(Ui.Screen);
             Assert.Contains("[Email or Username]", Ui.Text);
         }
