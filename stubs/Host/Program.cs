@@ -5,6 +5,7 @@
 //   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
 //   toggle N            flips the N-th switch on the screen
 //   pick ITEM           chooses ITEM in the picker on the screen that lists it
+//   back                presses the back button
 //   menu                opens or closes the menu of a page with one (the drawer's button)
 //   show                prints the screen again
 //   sleep, resume       sends the app to the background and back
@@ -68,6 +69,9 @@ namespace Host
                     var list = Touch.Visible(Screen.Current).OfType<Picker>().First(picker => picker.Items.Contains(rest));
                     list.SelectedIndex = list.Items.IndexOf(rest);
                     break;
+                case "back":
+                    Touch.Back();
+                    break;
                 case "menu":
                     var flyout = (FlyoutPage)Application.Current.MainPage;
                     flyout.IsPresented = !flyout.IsPresented;
@@ -82,7 +86,7 @@ namespace Host
                     Application.Current.SendResume();
                     break;
                 default:
-                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | pick ITEM | menu | show | sleep | resume");
+                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | pick ITEM | back | menu | show | sleep | resume");
                     break;
             }
         }
