@@ -3,6 +3,7 @@
 // a line at a time:
 //   tap TEXT            taps what shows TEXT (a label, a button, an entry's placeholder)
 //   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
+//   hold TEXT = ACTION  holds the list row that shows TEXT and chooses ACTION from its menu
 //   toggle N            flips the N-th switch on the screen
 //   pick ITEM           chooses ITEM in the picker on the screen that lists it
 //   back                presses the back button
@@ -62,6 +63,10 @@ namespace Host
                     int equals = rest.IndexOf('=');
                     ((Entry)Touch.Find(rest.Substring(0, equals).Trim())).Text = rest.Substring(equals + 1).Trim();
                     break;
+                case "hold":
+                    int separator = rest.IndexOf('=');
+                    Touch.Hold(Touch.Find(rest.Substring(0, separator).Trim()), rest.Substring(separator + 1).Trim());
+                    break;
                 case "toggle":
                     Touch.Tap(Touch.Visible(Screen.Current).OfType<Switch>().ElementAt(int.Parse(rest) - 1));
                     break;
@@ -86,7 +91,7 @@ namespace Host
                     Application.Current.SendResume();
                     break;
                 default:
-                    Console.WriteLine("tap TEXT | type FIELD = TEXT | toggle N | pick ITEM | back | menu | show | sleep | resume");
+                    Console.WriteLine("tap TEXT | type FIELD = TEXT | hold TEXT = ACTION | toggle N | pick ITEM | back | menu | show | sleep | resume");
                     break;
             }
         }

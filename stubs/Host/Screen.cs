@@ -43,9 +43,11 @@ namespace Host
                 var previous = Current;
                 Current = page;
                 previous?.SendDisappearing();
-                page?.SendAppearing();
                 if (page != null)
                 {
+                    // Shown by the platform: the alerts the page asked for until now come up.
+                    page.IsPlatformEnabled = true;
+                    page.SendAppearing();
                     VideoPlayback.AttachAll(page);
                     Output?.Write(Outline(page));
                 }
@@ -166,10 +168,14 @@ namespace Host
 
         /// <summary>
         /// The element's children; a list view's are the cells it makes for its items, a table
-        /// view's the cells of its sections.
+        /// view's the cells of its sections, a carousel page's the one page it shows.
         /// </summary>
         public static IEnumerable<Element> Children(Element element)
         {
+            if (element is CarouselPage carousel)
+            {
+                return new Element[] { carousel.CurrentPage };
+            }
             if (element is ListView list)
             {
                 return ((ITemplatedItemsView<Cell>)list).TemplatedItems.Select(cell => (Element)(cell as ViewCell)?.View ?? cell);
