@@ -56,6 +56,7 @@ namespace lantavik
                 new MainMenuEntry("\uE999", "Full Background Login", () => new FullBackgroundLoginPage(), modal: true),
                 new MainMenuEntry("\uE999", "Full Background Signup", () => new FullBackgroundSignupPage(), modal: true),
                 new MainMenuEntry("\uE99A", AppResources.PageTitleSimpleSignUp, () => new SimpleSignUpPage(), modal: true),
+                new MainMenuEntry("\uE999", "Tabbed Login", () => new TabbedLoginPage(), modal: true),
                 new MainMenuEntry("\uE9AB", AppResources.PageTitleEmployeeForm, () => new EmployeeFormPage()),
                 new MainMenuEntry("\uE92F", AppResources.PageTitleOrganizationForm, () => new OrganizationFormPage()),
                 new MainMenuEntry("\uEA3D", AppResources.PageTitleSettings, () => new SettingsPage()),

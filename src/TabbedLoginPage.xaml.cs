@@ -9,6 +9,11 @@ namespace lantavik
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TabbedLoginPage : ContentPage
     {
+        public TabbedLoginPage()
+        {
+            InitializeComponent();
+        }
+
         /// <summary>
         /// Resources must be loaded before any GetStaticResource call below, since lookups check
         /// the page dictionary first; the merged tab styles live only there.
@@ -43,6 +48,14 @@ namespace lantavik
             mainGrid.Children.Add(closeLabel);
 
             Content = mainGrid;
+        }
+
+        /// <summary>
+        /// Handles the close icon's tap; the page was pushed modally.
+        /// </summary>
+        private async void OnCloseButtonClicked(object sender, EventArgs args)
+        {
+            await Navigation.PopModalAsync();
         }
 
         /// <summary>
@@ -123,7 +136,7 @@ namespace lantavik
             wrapper.SetDynamicResource(VisualElement.BackgroundColorProperty, "MainWrapperBackgroundColor");
             // Only the bottom safe area becomes padding; the top is already covered by the fixed
             // header row.
-            wrapper.SetValue(Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Bottom);
+            wrapper.SetValue(UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Bottom);
 
             var tabControl = new TabControl
             {

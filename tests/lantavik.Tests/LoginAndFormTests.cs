@@ -31,6 +31,7 @@ namespace lantavik.Tests
         [InlineData("Full Background Login", typeof(FullBackgroundLoginPage), "☐\nRemember me?")]
         [InlineData("Full Background Signup", typeof(FullBackgroundSignupPage), "[Name]")]
         [InlineData("Simple sign up", typeof(SimpleSignUpPage), "[Last name]")]
+        [InlineData("Tabbed Login", typeof(TabbedLoginPage), "[Password]\n☑\nRemember me?")]
         [InlineData("Employee form", typeof(EmployeeFormPage), "[Phone number]")]
         [InlineData("Organization form", typeof(OrganizationFormPage), "[Contact email]")]
         [InlineData("Settings", typeof(SettingsPage), "Ana Silva - Logged in for 12 days\n[ana.silva@example.com]\n[Phone number]\nFacebook <on>\nTwitter <off>")]
@@ -51,6 +52,7 @@ namespace lantavik.Tests
         [InlineData("Full Background Login")]
         [InlineData("Full Background Signup")]
         [InlineData("Simple sign up")]
+        [InlineData("Tabbed Login")]
         public void ALoginOrSignUpScreenOpensAboveTheGalleryAndItsCloseIconClosesIt(string name)
         {
             Choose(name);
