@@ -205,7 +205,7 @@ namespace CoursePortal
                 RemainTimeText = Text(Remaining(sc)),
                 TotalTimeText = Text(course.TotalTime),
                 ExpireDate = sc.ExpireDate ?? DateTime.Now.AddDays(course.ExpireDays),
-                ConExpireDate = sc.ExpireDate == null ? NotSet : sc.ExpireDate.Value.ToString("dd/MM/yyyy"),
+                ConExpireDate = sc.ExpireDate == null ? NotSet : sc.ExpireDate.Value.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture),
                 sc.IS_COUNT_TIME,
                 TotalExpireDay = course.ExpireDays.ToString(),
                 TUTOR_ID = course.TutorID,

@@ -1,5 +1,6 @@
 // Part of the stand-in for the phone platform: the one UI thread. It runs queued work in order,
-// and Device.StartTimer callbacks when they fall due on its clock; await continues on it.
+// and Device.StartTimer callbacks when they fall due on its clock; await continues on it. Its
+// culture is the invariant one, whatever the machine's.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -75,6 +76,7 @@ namespace Host
         public static void Run()
         {
             thread = Thread.CurrentThread;
+            thread.CurrentCulture = thread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
             SynchronizationContext.SetSynchronizationContext(new UiSynchronizationContext());
 
             while (true)

@@ -72,7 +72,7 @@ namespace lantavik.Tests
             Assert.IsType<LecturePage>(Ui.Screen);
 
             Ui.Back();
-            string expiry = DateTime.Today.AddDays(90).ToString("dd/MM/yyyy");
+            string expiry = DateTime.Today.AddDays(90).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             Assert.Contains("Expire Date : " + expiry, string.Concat(Ui.All<Label>(Card("Physics M.5")).Select(label => label.Text)));
             Assert.Empty(Ui.All<Switch>(Card("Physics M.5")));
 
