@@ -5,6 +5,7 @@
 //   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
 //   hold TEXT = ACTION  holds the list row that shows TEXT and chooses ACTION from its menu
 //   toggle N            flips the N-th switch on the screen
+//   pick ITEM           chooses ITEM in the picker on the screen that lists it
 //   back                presses the back button
 //   menu                opens or closes the menu of a page with one (the drawer's button)
 //   show                prints the screen again
@@ -69,6 +70,10 @@ namespace Host
                 case "toggle":
                     Touch.Tap(Touch.Visible(Screen.Current).OfType<Switch>().ElementAt(int.Parse(rest) - 1));
                     break;
+                case "pick":
+                    var list = Touch.Visible(Screen.Current).OfType<Picker>().First(picker => picker.Items.Contains(rest));
+                    list.SelectedIndex = list.Items.IndexOf(rest);
+                    break;
                 case "back":
                     Touch.Back();
                     break;
@@ -86,7 +91,7 @@ namespace Host
                     Application.Current.SendResume();
                     break;
                 default:
-                    Console.WriteLine("tap TEXT | type FIELD = TEXT | hold TEXT = ACTION | toggle N | back | menu | show | sleep | resume");
+                    Console.WriteLine("tap TEXT | type FIELD = TEXT | hold TEXT = ACTION | toggle N | pick ITEM | back | menu | show | sleep | resume");
                     break;
             }
         }
