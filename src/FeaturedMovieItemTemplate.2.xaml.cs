@@ -6,16 +6,16 @@ namespace lantavik
 
     public partial class FeaturedMovieItemTemplate : ContentView
     {
-        private sealed partial class TemplateLoader
+        private sealed partial class fj
         {
             internal object LoadDataTemplate()
             {
                 var outerGrid = new Grid();
 
                 var contentGrid = new Grid();
-                // Every binding below resolves against the "Value" property of the item's binding
-                // context, not the item itself.
-                contentGrid.SetBinding(BindableObject.BindingContextProperty, "Value");
+                // Every binding below resolves against the movie of the item's pair (its Item1),
+                // not the pair itself.
+                contentGrid.SetBinding(BindableObject.BindingContextProperty, "Item1");
                 contentGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
                 contentGrid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
                 // A fixed 75-unit row holds the play icon, so the star row above absorbs any

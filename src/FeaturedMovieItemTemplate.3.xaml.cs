@@ -1,6 +1,5 @@
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
-using lantavik.Models;
 using lantavik.Services;
 using System.Linq;
 using UXDivers.Grial;
@@ -13,13 +12,11 @@ namespace lantavik
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FeaturedMovieItemTemplate : ContentView
     {
-        public FeaturedMovieItemTemplate()
-        {
-            InitializeComponent();
-        }
-
         private sealed partial class fk
         {
+            internal object[] parentValues;
+            internal FeaturedMovieItemTemplate root;
+
             internal object LoadDataTemplate()
             {
                 var rootGrid = new Grid();
@@ -29,10 +26,10 @@ namespace lantavik
                 NameScope.SetNameScope(rootGrid, nameScope);
 
                 var contentGrid = new Grid();
-                // Every child of this grid binds against the item's Value rather than the item
-                // itself, so "BackdropImage", "Overview", "Rating" and the others are read from
-                // Value.
-                contentGrid.SetBinding(BindableObject.BindingContextProperty, "Value");
+                // Every child of this grid binds against the pair's movie (Item1) rather than the
+                // pair itself, so "BackdropImage", "Overview", "Rating" and the others are read from
+                // the movie.
+                contentGrid.SetBinding(BindableObject.BindingContextProperty, "Item1");
                 contentGrid.RowSpacing = 0;
                 // The header and cast rows share the height left after the Auto overview row and
                 // the fixed 120 row, split 70:30. For example, 800 high with a 200 overview leaves
@@ -94,7 +91,7 @@ namespace lantavik
                 // setters, so the two colours above survive this style.
                 playButton.Style = (Style)FindResource("OutlineButtonStyle");
                 playButton.Clicked += root.OnPlayClicked;
-                // This pins the button's context to the current Value so the behavior below can
+                // This pins the button's context to the current movie so the behavior below can
                 // reach TrailerVideo through the button.
                 playButton.SetBinding(BindableObject.BindingContextProperty, ".");
 
@@ -241,9 +238,8 @@ namespace lantavik
                 // result, so a resource of the wrong type under the same key throws.
                 foreach (var item in parentValues.Append(Application.Current))
                 {
-                    // IsResourcesCreated is checked first, so elements that have no resources of
-                    // their own are skipped without reading their Resources.
-                    if (item is IResourcesProvider provider && provider.IsResourcesCreated && provider.Resources.TryGetValue(key, out var value))
+                    // An element's or the application's own resources.
+                    if (((item as VisualElement)?.Resources ?? (item as Application)?.Resources)?.TryGetValue(key, out var value) == true)
                         return value;
                     if (item is ResourceDictionary dictionary && dictionary.TryGetValue(key, out var entry))
                         return entry;

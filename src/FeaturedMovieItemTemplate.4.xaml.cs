@@ -4,14 +4,8 @@ using Xamarin.Forms.Xaml;
 
 namespace lantavik
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FeaturedMovieItemTemplate : ContentView
     {
-        public FeaturedMovieItemTemplate()
-        {
-            InitializeComponent();
-        }
-
         DataTemplate CreateTagItemTemplate()
         {
             return new DataTemplate(() =>
@@ -81,6 +75,30 @@ namespace lantavik
             // The local dictionary is checked first, so its entries override application-wide
             // ones; this gives null when no Application is running.
             return Application.Current?.Resources[key];
+        }
+
+        /// <summary>
+        /// What fk hands on to the genre, cast and separator loaders below.
+        /// </summary>
+        private class ItemLoader
+        {
+            internal object[] parentValues;
+            internal FeaturedMovieItemTemplate root;
+        }
+
+        private sealed class fl : ItemLoader
+        {
+            internal object LoadDataTemplate() => root.CreateTagItemTemplate().CreateContent();
+        }
+
+        private sealed class fm : ItemLoader
+        {
+            internal object LoadDataTemplate() => root.CreateNameItemTemplate().CreateContent();
+        }
+
+        private sealed class fn : ItemLoader
+        {
+            internal object LoadDataTemplate() => CreateColonLabel();
         }
     }
 }

@@ -43,7 +43,7 @@ namespace lantavik
             carousel.SetBinding(CarouselViewControl.ItemsSourceProperty, new Binding(".", BindingMode.Default, oneToManyConverter, "2"));
             carousel.SetValue(CarouselViewControl.InterPageSpacingProperty, 0);
 
-            var selector = new IntMemberTemplateSelector { MemberName = "Position" };
+            var selector = new IntMemberTemplateSelector { MemberName = "Item2" };
 
             var firstItem = new IntMemberTemplateSelectorItem { Value = 0 };
             var firstLoader = new fj { root = this };

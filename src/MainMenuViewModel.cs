@@ -76,6 +76,9 @@ namespace lantavik
                 new MainMenuEntry("\uE98D", "Navigation Cards Description List", () => new NavigationCardsDescriptionListPage()),
                 new MainMenuEntry("\uE9E6", "Performance Dashboard", () => new PerformanceDashboardNavigationPage(new PerformanceDashboardMainPage()), modal: true),
                 new MainMenuEntry("\uE9E6", "Employee Performance", () => new EmployeePerformanceDashboardPage()),
+                new MainMenuEntry("\uE91A", AppResources.PageTitleMoviesMain, () => new MoviesMainPage()),
+                new MainMenuEntry("\uE91A", AppResources.PageTitleMovieDetail, () => new MovieDetailPage()),
+                new MainMenuEntry("\uE91A", AppResources.PageTitleVideoCarouselHighlights, () => new VideoCarouselHighlightsPage(), modal: true),
             };
 
             // The root page can't show without a Detail.

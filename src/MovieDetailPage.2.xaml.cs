@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FFImageLoading.Forms;
 using UXDivers.Grial;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -7,6 +8,56 @@ namespace lantavik
 {
     public partial class MovieDetailPage
     {
+        /// <summary>
+        /// Builds the page in code: the backdrop, the movie's name and director, the trailer
+        /// button, the overview, the rating, the genres and the cast.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            Resources.MergedDictionaries.Add(new VideoPlayerResources());
+            SetDynamicResource(BackgroundColorProperty, "BasePageColor");
+
+            var backdrop = new CachedImage { Aspect = Aspect.AspectFill, HeightRequest = 220 };
+            backdrop.SetBinding(CachedImage.SourceProperty, "Movie.BackdropImage");
+
+            var name = new Label { FontSize = 24, Style = (Style)FindStaticResource(this, "LabelBoldStyle") };
+            name.SetBinding(Label.TextProperty, "Movie.Name");
+
+            var director = new Label { FontAttributes = FontAttributes.Italic };
+            director.SetBinding(Label.TextProperty, "Movie.Director");
+
+            var play = new Button { Text = "Watch trailer", Style = (Style)FindStaticResource(this, "OutlineButtonStyle") };
+            play.Clicked += OnPlayClicked;
+            var trailer = new FullScreenVideoBehavior
+            {
+                SkinTemplate = (ControlTemplate)FindStaticResource(this, "VideoPlayerSkin"),
+                ErrorTemplate = (ControlTemplate)FindStaticResource(this, "VideoPlayerErrorSkin")
+            };
+            trailer.SetBinding(FullScreenVideoBehavior.SourceProperty, new Binding("BindingContext.Movie.TrailerVideo", source: play));
+            play.Behaviors.Add(trailer);
+
+            var overview = new Label();
+            overview.SetBinding(Label.TextProperty, "Movie.Overview");
+
+            var rating = new RingChart { WidthRequest = 78, HeightRequest = 78 };
+            rating.SetBinding(RingChart.ValueProperty, "Movie.Rating");
+            rating.SetBinding(RingChart.RingChartValueLabelProperty, "Movie.RatingLabel");
+            rating.SetDynamicResource(RingChart.ValueColorProperty, "OkColor");
+
+            var genres = new WrapPanel { ItemTemplate = new DataTemplate(new UpperCaseTagTemplate { root = this }.LoadDataTemplate) };
+            genres.SetBinding(WrapPanel.ItemsSourceProperty, "Movie.Genres");
+
+            var cast = new WrapPanel
+            {
+                ItemTemplate = new DataTemplate(new ValueLabelTemplate { root = this }.LoadDataTemplate),
+                ItemSeparatorTemplate = new DataTemplate(new ColonLabelTemplate { root = this }.LoadDataTemplate)
+            };
+            cast.SetBinding(WrapPanel.ItemsSourceProperty, "Cast");
+
+            var details = new StackLayout { Padding = 20, Spacing = 10, Children = { name, director, play, overview, rating, genres, cast } };
+            Content = new ScrollView { Content = new StackLayout { Children = { backdrop, details } } };
+        }
+
         /// <summary>
         /// Looks in the page's own resources first, then the application's. A null scope or
         /// resource collection is skipped, and a key found in neither throws KeyNotFoundException.

@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 using CarouselView.FormsPlugin.Abstractions;
 using Microcharts.Forms;
 using Microcharts;
-using SkiaSharp;
 
 namespace lantavik
 {
@@ -49,11 +48,11 @@ namespace lantavik
                 VerticalScrollBarVisibility = ScrollBarVisibility.Never
             };
             Grid.SetRowSpan(scrollView, 2);
-            scrollView.SetValue(Effects.IgnoreIOSSafeAreaOnScrollViewProperty, IOSSafeArea.Top | IOSSafeArea.Right | IOSSafeArea.Left);
+            scrollView.SetValue(UXDivers.Grial.Effects.IgnoreIOSSafeAreaOnScrollViewProperty, IOSSafeArea.Top | IOSSafeArea.Right | IOSSafeArea.Left);
             scrollView.Behaviors.Add(scroll);
 
             var content = new Grid();
-            content.SetValue(Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Right | IOSSafeArea.Left);
+            content.SetValue(UXDivers.Grial.Effects.ApplyIOSSafeAreaAsPaddingProperty, IOSSafeArea.Right | IOSSafeArea.Left);
 
             var featuredTapArea = new BoxView
             {
@@ -73,7 +72,7 @@ namespace lantavik
             sections.SetBinding(Repeater.ItemsSourceProperty, "Sections");
             sections.SetValue(Repeater.OrientationProperty, RepeaterOrientation.Vertical);
             sections.SetValue(Repeater.ItemSizeProperty, (double)new OnIdiom<double> { Phone = 180d, Tablet = 314d });
-            sections.SetValue(Repeater.ItemTemplateProperty, new DataTemplate(LoadSectionItemTemplate));
+            sections.SetValue(Repeater.ItemTemplateProperty, CreateMoviesSectionTemplate());
             content.Children.Add(sections);
 
             scrollView.Content = content;
@@ -93,7 +92,7 @@ namespace lantavik
             featured.SetDynamicResource(CarouselViewControl.IndicatorsTintColorProperty, "BaseTextColor");
             featured.SetBinding(CarouselViewControl.ItemsSourceProperty, "Featured.Movies");
             featured.Style = (Style)Application.Current.Resources["BlurredShadow"];
-            featured.SetValue(Effects.ShadowIOSColorProperty, Color.FromHex("#BB000000"));
+            featured.SetValue(UXDivers.Grial.Effects.ShadowIOSColorProperty, Color.FromHex("#BB000000"));
             featured.SetValue(CarouselViewControl.ShowIndicatorsProperty, false);
 
             var translation = new AnimatedTranslationY();
@@ -121,7 +120,7 @@ namespace lantavik
             var shadow = new AnimatedCustomBooleanProperty();
             shadow.SetBinding(AnimatedBaseBehavior.ProgressProperty, new Binding("AbsoluteScrollY", source: scroll));
             shadow.Threshold = carouselHeightThreshold;
-            shadow.SetValue(AnimatedCustomBooleanProperty.TargetPropertyProperty, Effects.ShadowProperty);
+            shadow.SetValue(AnimatedCustomBooleanProperty.TargetPropertyProperty, UXDivers.Grial.Effects.ShadowProperty);
             featured.Behaviors.Add(shadow);
 
             featured.SetValue(CarouselViewControl.ItemTemplateProperty, new DataTemplate(LoadFeaturedItemTemplate));

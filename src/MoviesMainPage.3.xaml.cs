@@ -1,4 +1,3 @@
-using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamanimation;
@@ -16,6 +15,14 @@ namespace lantavik
 
                 return item;
             });
+        }
+
+        /// <summary>
+        /// A featured movie at the top of the page shows as on the featured movies page.
+        /// </summary>
+        private object LoadFeaturedItemTemplate()
+        {
+            return new FeaturedMovieItemTemplate();
         }
     }
 }

@@ -1,11 +1,17 @@
 // Stand-in for the image-loading library's cached image: an Image (the platform stand-in loads
 // and draws no pictures, so the fade-in is only held).
+using System.Collections.Generic;
 using Xamarin.Forms;
 
 namespace FFImageLoading.Forms
 {
     public class CachedImage : Image
     {
+        /// <summary>
+        /// The transformations that a loaded picture goes through, in order; nothing is drawn here.
+        /// </summary>
+        public List<object> Transformations { get; } = new List<object>();
+
         /// <summary>
         /// Whether a loaded picture fades in; nothing is drawn here.
         /// </summary>

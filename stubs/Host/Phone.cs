@@ -35,6 +35,7 @@ namespace Host
                     PropertyStore.Properties.Clear();
                 }
                 PlatformServices.OpenedUris.Clear();
+                new OrientationLockService().UnlockOrientation(true);
                 Alerts.Shown.Clear();
                 modals.Clear();
 
@@ -69,6 +70,7 @@ namespace Host
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
             DependencyService.Register<IDeserializer, PropertyStore>();
+            DependencyService.Register<IOrientationLockService, OrientationLockService>();
             Alerts.Listen();
             UiThread.WorkDone += Screen.Update;
         }

@@ -22,6 +22,12 @@ namespace UXDivers.Grial
         public static readonly BindableProperty BackgroundGradientProperty =
             BindableProperty.CreateAttached("BackgroundGradient", typeof(Gradient), typeof(Effects), null);
 
+        public static readonly BindableProperty ShadowProperty =
+            BindableProperty.CreateAttached("Shadow", typeof(bool), typeof(Effects), false);
+
+        public static readonly BindableProperty ShadowIOSColorProperty =
+            BindableProperty.CreateAttached("ShadowIOSColor", typeof(Color), typeof(Effects), Color.Default);
+
         public static IOSSafeArea GetApplyIOSSafeAreaAsPadding(BindableObject view) => (IOSSafeArea)view.GetValue(ApplyIOSSafeAreaAsPaddingProperty);
 
         public static void SetApplyIOSSafeAreaAsPadding(BindableObject view, IOSSafeArea value) => view.SetValue(ApplyIOSSafeAreaAsPaddingProperty, value);

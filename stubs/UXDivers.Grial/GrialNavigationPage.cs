@@ -1,6 +1,6 @@
 // Stand-in for the UI kit's GrialNavigationPage: the attached properties that style a
-// NavigationPage's bar (its gradient and height, the title's font). Nothing draws them here; each
-// holds its value for the page it is set on.
+// NavigationPage's bar (its gradient and height, the title's font, whether it is transparent).
+// Nothing draws them here; each holds its value for the page it is set on.
 using Xamarin.Forms;
 
 namespace UXDivers.Grial
@@ -22,6 +22,9 @@ namespace UXDivers.Grial
         public static readonly BindableProperty AndroidTitleBaselineCorrectionProperty =
             BindableProperty.CreateAttached("AndroidTitleBaselineCorrection", typeof(double), typeof(GrialNavigationPage), 0d);
 
+        public static readonly BindableProperty IsBarTransparentProperty =
+            BindableProperty.CreateAttached("IsBarTransparent", typeof(bool), typeof(GrialNavigationPage), false);
+
         public static Gradient GetBarBackground(BindableObject page) => (Gradient)page.GetValue(BarBackgroundProperty);
 
         public static void SetBarBackground(BindableObject page, Gradient value) => page.SetValue(BarBackgroundProperty, value);
@@ -41,5 +44,7 @@ namespace UXDivers.Grial
         public static double GetAndroidTitleBaselineCorrection(BindableObject page) => (double)page.GetValue(AndroidTitleBaselineCorrectionProperty);
 
         public static void SetAndroidTitleBaselineCorrection(BindableObject page, double value) => page.SetValue(AndroidTitleBaselineCorrectionProperty, value);
+
+        public static void SetIsBarTransparent(BindableObject page, bool value) => page.SetValue(IsBarTransparentProperty, value);
     }
 }
