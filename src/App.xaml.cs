@@ -255,7 +255,7 @@ namespace lantavik
             // Remaining
             if (counter > 0)
             {
-                if (counter < groupSize - 1)
+                if (counter < groupSize)
                 {
                     var rem = group;
 

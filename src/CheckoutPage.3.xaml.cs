@@ -3,8 +3,7 @@ using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using PopupPages = Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
-using UXDivers.Artina.Shared;
-using UXDivers.Dino.Shared.Utils;
+using lantavik.Resx;
 using UXDivers.Grial;
 
 using Xamarin.Forms.Xaml;
@@ -14,6 +13,21 @@ namespace lantavik
 	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class CheckoutPage : ContentPage
 	{
+		public CheckoutPage()
+		{
+			InitializeComponent();
+
+			BindingContext = new CheckoutViewModel();
+		}
+
+		/// <summary>
+		/// Tells the user in a dialog that the order is confirmed.
+		/// </summary>
+		async void OnConfirm(object sender, EventArgs e)
+		{
+			await Navigation.PushPopupAsync(new SimpleDialog(AppResources.StringOrderConfirmed));
+		}
+
 		void Handle_Item1Tap(System.Object sender, System.EventArgs e)
 		{
 

@@ -8,6 +8,14 @@ namespace lantavik
 {
 	public partial class CheckoutPage : ContentPage
 	{
+		private CardView detail;
+		private CardView options;
+		private Repeater ShippingOptionsRepeater;
+		private CardView total;
+		private CardView address;
+		private CardView payment;
+		private Button confirm;
+
 		/// <summary>
 		/// Builds the view tree by hand; cards start transparent until the Appearing storyboard
 		/// fades them in.
@@ -109,20 +117,14 @@ namespace lantavik
 			repeater.SetBinding(Repeater.SelectedItemProperty, new Binding("OptionSelected", BindingMode.TwoWay));
 
 			var itemTemplate = new DataTemplate();
-			((IDataTemplate)itemTemplate).LoadTemplate = new dl
+			((IDataTemplate)itemTemplate).LoadTemplate = new ShippingOptionTemplate
 			{
 				parentValues = new object[] { itemTemplate, repeater, options, stackLayout, scrollView, contentGrid, mainGrid, this },
 				root = this
 			}.LoadDataTemplate;
 			repeater.SetValue(Repeater.ItemTemplateProperty, itemTemplate);
 
-			var selectedItemTemplate = new DataTemplate();
-			((IDataTemplate)selectedItemTemplate).LoadTemplate = new dm
-			{
-				parentValues = new object[] { selectedItemTemplate, repeater, options, stackLayout, scrollView, contentGrid, mainGrid, this },
-				root = this
-			}.LoadDataTemplate;
-			repeater.SetValue(Repeater.SelectedItemTemplateProperty, selectedItemTemplate);
+			repeater.SetValue(Repeater.SelectedItemTemplateProperty, CreateOptionItemTemplate());
 
 			options.Children.Add(repeater);
 			stackLayout.Children.Add(options);

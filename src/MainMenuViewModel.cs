@@ -64,6 +64,11 @@ namespace lantavik
                 new MainMenuEntry("\uE9EA", AppResources.PageTitleRichAbout, () => new RichAboutPage()),
                 new MainMenuEntry("\uE9CD", AppResources.PageTitleResponsiveHelpers, () => new ResponsiveHelpersPage()),
                 new MainMenuEntry("\uEA23", AppResources.PageTitleThemeOverview, () => new ThemeOverviewPage()),
+                new MainMenuEntry("\uE9FA", AppResources.PageTitleEcommerceMain, () => new EcommerceMainPage()),
+                new MainMenuEntry("\uE9FA", AppResources.PageTitleProductsGrid, () => new ProductsGridPage()),
+                new MainMenuEntry("\uE9FA", AppResources.PageTitleProductsGridVariant, () => new ProductsGridVariantPage()),
+                new MainMenuEntry("\uE9FA", AppResources.PageTitleProductOrder, () => new ProductOrderPage()),
+                new MainMenuEntry("\uE9FA", AppResources.PageTitleCheckout, () => new CheckoutPage()),
             };
 
             // The root page can't show without a Detail.

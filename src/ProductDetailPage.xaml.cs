@@ -6,27 +6,8 @@ using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 namespace lantavik
 {
-	[XamlFilePath ("Views/EcommerceFlow/ProductDetailPage.xaml")]
 	public partial class ProductDetailPage : ContentPage
 	{
-		[global::System.CodeDom.Compiler.GeneratedCode ("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private Xamarin.Forms.ScrollView scrollView;
-
-		[global::System.CodeDom.Compiler.GeneratedCode ("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private UXDivers.Grial.ScrollViewScrollBehavior scroll;
-
-		[global::System.CodeDom.Compiler.GeneratedCode ("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private UXDivers.Grial.Checkbox checkbox;
-
-		[global::System.CodeDom.Compiler.GeneratedCode ("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private UXDivers.Grial.Repeater Colors;
-
-		[global::System.CodeDom.Compiler.GeneratedCode ("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private UXDivers.Grial.Checkbox showMore;
-
-		[global::System.CodeDom.Compiler.GeneratedCode ("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-		private UXDivers.Grial.GrialNavigationBar AnimatedHeader;
-
 		private void __InitComponentRuntime ()
 		{
 #pragma warning disable CS0618

@@ -18,7 +18,7 @@ namespace lantavik
         async void OnProductTapped(object sender, System.EventArgs e)
         {
             // The page receives null when the bound item is not a ProductData.
-            var newpage = new ProductItemViewPage(BindingContext as ProductData);
+            var newpage = new ProductDetailPage(BindingContext as ProductData);
             await Navigation.PushAsync(newpage);
         }
     }

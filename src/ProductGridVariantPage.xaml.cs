@@ -1,7 +1,6 @@
 namespace lantavik {
     using System;
     using System.Threading.Tasks;
-    using Microcharts;
     using UXDivers.Grial;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 [assembly: XamlCompilation (XamlCompilationOptions.Compile)]
 namespace lantavik
 {
-	[XamlFilePath ("Views/Ecommerce/ProductsGridPage.xaml")]
 	public partial class ProductsGridPage : ContentPage
 	{
 		public ProductsGridPage ()

@@ -1,5 +1,6 @@
 // Stand-in for the popup library's navigation: the stack of popups shown above the pages. A
-// pushed popup takes the application as its parent, so the app's resources reach it.
+// pushed popup takes the application as its parent, so the app's resources reach it. A page's
+// Navigation pushes a popup onto the same stack.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -37,6 +38,17 @@ namespace Rg.Plugins.Popup.Services
             popupStack.RemoveAt(popupStack.Count - 1);
             page.Parent = null;
             return Task.CompletedTask;
+        }
+    }
+}
+
+namespace Rg.Plugins.Popup.Extensions
+{
+    public static class NavigationExtensions
+    {
+        public static Task PushPopupAsync(this INavigation navigation, PopupPage page, bool animate = true)
+        {
+            return Rg.Plugins.Popup.Services.PopupNavigation.Instance.PushAsync(page, animate);
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the UI kit's GridView: a Grid holding one view per item of ItemsSource, made from
 // ItemTemplate with the item as its binding context; item i sits in row i / ColumnCount, column
-// i % ColumnCount, in at most RowCount rows when it is given.
+// i % ColumnCount, in at most RowCount rows when it is given; rows take the height of their
+// items (ItemHeightAuto says so).
 using System.Collections;
 using System.Collections.Specialized;
 using Xamarin.Forms;
@@ -37,6 +38,9 @@ namespace UXDivers.Grial
             BindableProperty.Create(nameof(RowCount), typeof(int), typeof(GridView), 0,
                 propertyChanged: (bindable, oldValue, newValue) => ((GridView)bindable).Build());
 
+        public static readonly BindableProperty ItemHeightAutoProperty =
+            BindableProperty.Create(nameof(ItemHeightAuto), typeof(bool), typeof(GridView), true);
+
         public IEnumerable ItemsSource
         {
             get => (IEnumerable)GetValue(ItemsSourceProperty);
@@ -47,6 +51,12 @@ namespace UXDivers.Grial
         {
             get => (DataTemplate)GetValue(ItemTemplateProperty);
             set => SetValue(ItemTemplateProperty, value);
+        }
+
+        public bool ItemHeightAuto
+        {
+            get => (bool)GetValue(ItemHeightAutoProperty);
+            set => SetValue(ItemHeightAutoProperty, value);
         }
 
         public int ColumnCount

@@ -1,7 +1,10 @@
 // Stand-in for the UI kit's Repeater: a scrolling row or column with one view per item of
 // ItemsSource, made from ItemTemplate with the item as its binding context; ItemSize, when set,
-// is each view's length along the row or column.
+// is each view's length along the row or column. With SelectionMode Single a tap selects an
+// item, which then shows with SelectedItemTemplate; InitialSelection FirstItem selects the first
+// item once there is none selected.
 using System.Collections;
+using System.Linq;
 using Xamarin.Forms;
 
 namespace UXDivers.Grial
@@ -10,11 +13,34 @@ namespace UXDivers.Grial
     {
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(Repeater), null,
-                propertyChanged: (bindable, oldValue, newValue) => BindableLayout.SetItemsSource(((Repeater)bindable).items, (IEnumerable)newValue));
+                propertyChanged: (bindable, oldValue, newValue) =>
+                {
+                    var repeater = (Repeater)bindable;
+                    var first = ((IEnumerable)newValue)?.Cast<object>().FirstOrDefault();
+                    if (repeater.InitialSelection == RepeaterInitialSelection.FirstItem && repeater.SelectedItem == null && first != null)
+                    {
+                        repeater.SelectedItem = first;
+                    }
+                    BindableLayout.SetItemsSource(repeater.items, (IEnumerable)newValue);
+                });
 
         public static readonly BindableProperty ItemTemplateProperty =
             BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(Repeater), null,
-                propertyChanged: (bindable, oldValue, newValue) => BindableLayout.SetItemTemplate(((Repeater)bindable).items, (DataTemplate)newValue));
+                propertyChanged: (bindable, oldValue, newValue) => ((Repeater)bindable).ShowItems());
+
+        public static readonly BindableProperty SelectedItemTemplateProperty =
+            BindableProperty.Create(nameof(SelectedItemTemplate), typeof(DataTemplate), typeof(Repeater), null,
+                propertyChanged: (bindable, oldValue, newValue) => ((Repeater)bindable).ShowItems());
+
+        public static readonly BindableProperty SelectedItemProperty =
+            BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(Repeater), null, BindingMode.TwoWay,
+                propertyChanged: (bindable, oldValue, newValue) => ((Repeater)bindable).ShowItems());
+
+        public static readonly BindableProperty SelectionModeProperty =
+            BindableProperty.Create(nameof(SelectionMode), typeof(RepeaterSelectionMode), typeof(Repeater), RepeaterSelectionMode.None);
+
+        public static readonly BindableProperty InitialSelectionProperty =
+            BindableProperty.Create(nameof(InitialSelection), typeof(RepeaterInitialSelection), typeof(Repeater), RepeaterInitialSelection.None);
 
         public static readonly BindableProperty SpacingProperty =
             BindableProperty.Create(nameof(Spacing), typeof(double), typeof(Repeater), 0d,
@@ -59,6 +85,12 @@ namespace UXDivers.Grial
                 {
                     e.Element.SetValue(Orientation == RepeaterOrientation.Horizontal ? WidthRequestProperty : HeightRequestProperty, ItemSize);
                 }
+                if (SelectionMode == RepeaterSelectionMode.Single)
+                {
+                    var tap = new TapGestureRecognizer();
+                    tap.Tapped += (view, args) => SelectedItem = ((View)view).BindingContext;
+                    ((View)e.Element).GestureRecognizers.Add(tap);
+                }
             };
         }
 
@@ -72,6 +104,30 @@ namespace UXDivers.Grial
         {
             get => (DataTemplate)GetValue(ItemTemplateProperty);
             set => SetValue(ItemTemplateProperty, value);
+        }
+
+        public DataTemplate SelectedItemTemplate
+        {
+            get => (DataTemplate)GetValue(SelectedItemTemplateProperty);
+            set => SetValue(SelectedItemTemplateProperty, value);
+        }
+
+        public object SelectedItem
+        {
+            get => GetValue(SelectedItemProperty);
+            set => SetValue(SelectedItemProperty, value);
+        }
+
+        public RepeaterSelectionMode SelectionMode
+        {
+            get => (RepeaterSelectionMode)GetValue(SelectionModeProperty);
+            set => SetValue(SelectionModeProperty, value);
+        }
+
+        public RepeaterInitialSelection InitialSelection
+        {
+            get => (RepeaterInitialSelection)GetValue(InitialSelectionProperty);
+            set => SetValue(InitialSelectionProperty, value);
         }
 
         public double Spacing
@@ -103,6 +159,47 @@ namespace UXDivers.Grial
             get => (RepeaterOrientation)GetValue(OrientationProperty);
             set => SetValue(OrientationProperty, value);
         }
+
+        /// <summary>
+        /// Makes the item views again, the selected item's from SelectedItemTemplate.
+        /// </summary>
+        void ShowItems()
+        {
+            if (SelectedItemTemplate == null)
+            {
+                BindableLayout.SetItemTemplate(items, ItemTemplate);
+                return;
+            }
+            BindableLayout.SetItemTemplate(items, null);
+            BindableLayout.SetItemTemplateSelector(items, new SelectionTemplateSelector(this));
+        }
+
+        class SelectionTemplateSelector : DataTemplateSelector
+        {
+            readonly Repeater repeater;
+
+            public SelectionTemplateSelector(Repeater repeater)
+            {
+                this.repeater = repeater;
+            }
+
+            protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
+            {
+                return Equals(item, repeater.SelectedItem) ? repeater.SelectedItemTemplate : repeater.ItemTemplate;
+            }
+        }
+    }
+
+    public enum RepeaterSelectionMode
+    {
+        None,
+        Single
+    }
+
+    public enum RepeaterInitialSelection
+    {
+        None,
+        FirstItem
     }
 
     public enum RepeaterOrientation

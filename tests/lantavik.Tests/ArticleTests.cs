@@ -13,24 +13,6 @@ namespace lantavik.Tests
             Phone.Start(rootPage: typeof(RootMasterDetailPage));
         }
 
-        /// <summary>
-        /// Chooses the gallery's menu entry of that name, as a user does.
-        /// </summary>
-        static Page Open(string name)
-        {
-            Ui.Do(() =>
-            {
-                var menu = (MainMenuViewModel)((FlyoutPage)Application.Current.MainPage).Flyout.BindingContext;
-                menu.MainMenuSelectedItem = menu.MainMenuEntries.Single(entry => entry.Name == name);
-            });
-            return Ui.Screen;
-        }
-
-        /// <summary>
-        /// The texts on the screen, a line each, in outline order.
-        /// </summary>
-        static string Texts => string.Join("\n", Ui.Text.Split('\n').Select(line => line.Trim()));
-
         [Theory]
         [InlineData("Articles list", typeof(ArticlesListPage), "The bakery that opens at midnight\nFood\n2 days ago")]
         [InlineData("Articles list variant", typeof(ArticlesListVariantPage), "Mei Chen\nWhat a year of four-day weeks taught us\nWork\nYesterday\n&#xEA23;\n77\n&#xE97D;\n498")]
@@ -41,11 +23,11 @@ namespace lantavik.Tests
         [InlineData("Parallax header article", typeof(ParallaxHeaderArticlePage), "&#xE97D;\n1.2K\nLikes\n&#xE9B0;\n340\nFollowers", "Ana Pereira, travel editor\n&#xE97D;\n420\n&#xE9AC;\nUruguay\nADMIN\n3 Comments")]
         public void EachArticleScreenOpensFromTheGalleryWithItsData(string name, Type pageType, params string[] texts)
         {
-            var page = Open(name);
+            var page = Ui.Open(name);
 
             Assert.IsType(pageType, page);
             Assert.Equal(name, page.Title);
-            Assert.All(texts, text => Assert.Contains(text, Texts));
+            Assert.All(texts, text => Assert.Contains(text, Ui.Texts));
         }
 
         [Theory]
@@ -54,13 +36,13 @@ namespace lantavik.Tests
         [InlineData("Articles classic view")]
         public void TappingAnArticleOpensItsDetailWithItsComments(string list)
         {
-            Open(list);
+            Ui.Open(list);
 
             Ui.Tap(Ui.Label("What a year of four-day weeks taught us"));
 
             Assert.IsType<ArticleDetailPage>(Ui.Screen);
             Assert.Equal("What a year of four-day weeks taught us", Ui.Screen.Title);
-            Assert.Contains("Work\nYesterday\nTeams that tried the shorter week kept their output, and most of them do not want to go back.\nTom Walsh\n1 hour ago", Texts);
+            Assert.Contains("Work\nYesterday\nTeams that tried the shorter week kept their output, and most of them do not want to go back.\nTom Walsh\n1 hour ago", Ui.Texts);
         }
 
         [Theory]
@@ -69,7 +51,7 @@ namespace lantavik.Tests
         [InlineData("Parallax header article")]
         public void TheAddCommentButtonShowsAnAlert(string name)
         {
-            Open(name);
+            Ui.Open(name);
 
             Ui.Tap(Ui.Button("Add comment"));
 
@@ -80,32 +62,32 @@ namespace lantavik.Tests
         [Fact]
         public void MoreOnACommentShowsAnAlert()
         {
-            Open("Articles list");
+            Ui.Open("Articles list");
             Ui.Tap(Ui.Label("The bakery that opens at midnight"));
 
             Ui.Do(() => Touch.Hold(Touch.Find("Mei Chen"), "More"));
 
             var alert = Assert.Single(Alerts.Shown);
             Assert.Equal(("Button tapped", "More", "OK"), (alert.Title, alert.Message, alert.Cancel));
-            Assert.Contains("Mei Chen", Texts);
+            Assert.Contains("Mei Chen", Ui.Texts);
         }
 
         [Fact]
         public void DeleteRemovesThatCommentFromThisArticleOnly()
         {
-            Open("Articles list");
+            Ui.Open("Articles list");
             Ui.Tap(Ui.Label("The bakery that opens at midnight"));
 
             Ui.Do(() => Touch.Hold(Touch.Find("Mei Chen"), "Delete"));
 
-            Assert.DoesNotContain("Mei Chen", Texts);
-            Assert.Contains("Tom Walsh\n1 hour ago\nTook the Vienna sleeper last spring, best trip I have made.\nAna Pereira", Texts);
+            Assert.DoesNotContain("Mei Chen", Ui.Texts);
+            Assert.Contains("Tom Walsh\n1 hour ago\nTook the Vienna sleeper last spring, best trip I have made.\nAna Pereira", Ui.Texts);
 
             Ui.Do(() => Host.Screen.Current.Navigation.PopAsync());
             Ui.Tap(Ui.Label("Cities plant forests the size of a tennis court"));
-            Assert.Contains("Mei Chen", Texts);
-            Open("Card article");
-            Assert.Contains("3 Comments\nTom Walsh", Texts);
+            Assert.Contains("Mei Chen", Ui.Texts);
+            Ui.Open("Card article");
+            Assert.Contains("3 Comments\nTom Walsh", Ui.Texts);
         }
     }
 }

@@ -28,6 +28,18 @@ namespace lantavik.Tests
             UiThread.WaitIdle();
         }
 
+        /// <summary>
+        /// Waits, on the animations' real-time clock, until the condition holds on the UI thread.
+        /// </summary>
+        public static void Until(Func<bool> condition)
+        {
+            var end = DateTime.UtcNow.AddSeconds(10);
+            while (!On(condition) && DateTime.UtcNow < end)
+            {
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         public static Page Screen => On(() => Host.Screen.Current);
 
         /// <summary>
@@ -50,6 +62,24 @@ namespace lantavik.Tests
         {
             return On(() => Descendants(Host.Screen.Current).OfType<T>().First(element => match == null || match(element)));
         }
+
+        /// <summary>
+        /// Chooses the gallery's menu entry of that name, as a user does.
+        /// </summary>
+        public static Page Open(string name)
+        {
+            Do(() =>
+            {
+                var menu = (MainMenuViewModel)((FlyoutPage)Application.Current.MainPage).Flyout.BindingContext;
+                menu.MainMenuSelectedItem = menu.MainMenuEntries.Single(entry => entry.Name == name);
+            });
+            return Screen;
+        }
+
+        /// <summary>
+        /// The texts on the screen, a line each, in outline order.
+        /// </summary>
+        public static string Texts => string.Join("\n", Text.Split('\n').Select(line => line.Trim()));
 
         public static Label Label(string text) => Find<Label>(label => label.Text == text);
 
