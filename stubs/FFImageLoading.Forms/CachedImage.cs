@@ -10,5 +10,9 @@ namespace FFImageLoading.Forms
         /// Whether a loaded picture fades in; nothing is drawn here.
         /// </summary>
         public bool FadeAnimationEnabled { get; set; } = true;
+
+        public bool DownsampleUseDipUnits { get; set; }
+
+        public double DownsampleHeight { get; set; }
     }
 }
