@@ -81,6 +81,7 @@ namespace lantavik
                 new MainMenuEntry("\uE9FA", AppResources.PageTitleProductsGridVariant, () => new ProductsGridVariantPage()),
                 new MainMenuEntry("\uE9FA", AppResources.PageTitleProductOrder, () => new ProductOrderPage()),
                 new MainMenuEntry("\uE9FA", AppResources.PageTitleCheckout, () => new CheckoutPage()),
+                new MainMenuEntry("\uE9FA", AppResources.PageTitleShippingDetail, () => new ShippingDetailPage()),
             };
 
             // The root page can't show without a Detail.

@@ -1,6 +1,7 @@
 namespace lantavik {
     using System;
     using System.Threading.Tasks;
+    using Microcharts;
     using UXDivers.Grial;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;

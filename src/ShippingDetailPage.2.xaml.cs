@@ -7,15 +7,5 @@ namespace lantavik
 {
     public partial class ShippingDetailPage : ContentPage
 	{
-        /// <summary>
-        /// Code-behind only loads the XAML; the grids bind All, InTransit and Closed from
-        /// BindingContext.
-        /// </summary>
-        public ShippingDetailPage ()
-        {
-			// Must run before any named XAML element is used.
-			InitializeComponent ();
-        }
-
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using lantavik.ViewModels.Certificates;
 
 namespace lantavik
 {

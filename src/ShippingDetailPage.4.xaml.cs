@@ -9,17 +9,8 @@ using System.Net.Http;
 
 namespace lantavik
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-
     public partial class ShippingDetailPage : ContentPage
     {
-        public ShippingDetailPage()
-        {
-            InitializeComponent();
-            BindingContext = new ShippingDetailPageViewModel();
-
-        }
-
         private static DataTemplate CreateProgressTemplate()
         {
             // The factory runs once per displayed item, so each gets its own bar.

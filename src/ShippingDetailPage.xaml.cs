@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace lantavik
 {
-	[XamlFilePath("Views/DataViz/ShippingDetailPage.xaml")]
 	public partial class ShippingDetailPage : Xamarin.Forms.ContentPage
 	{
 		public ShippingDetailPage()

@@ -1,5 +1,5 @@
 // Stand-in for the UI kit's threshold converters: a number compared with a threshold gives
-// TrueValue or FalseValue.
+// TrueValue or FalseValue; the plain ones give true or false.
 using System;
 using System.Globalization;
 using Xamarin.Forms;
@@ -34,5 +34,25 @@ namespace UXDivers.Grial
     public class LessThanZeroConverter<T> : GreaterThanConverter<T>
     {
         protected override bool Test(double value) => value < 0;
+    }
+
+    public class LessThanConverter : GreaterThanConverter<bool>
+    {
+        public LessThanConverter()
+        {
+            TrueValue = true;
+        }
+
+        protected override bool Test(double value) => value < Threshold;
+    }
+
+    public class GreaterThanOrEqualConverter : GreaterThanConverter<bool>
+    {
+        public GreaterThanOrEqualConverter()
+        {
+            TrueValue = true;
+        }
+
+        protected override bool Test(double value) => value >= Threshold;
     }
 }

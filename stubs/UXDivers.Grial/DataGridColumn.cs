@@ -7,6 +7,7 @@ namespace UXDivers.Grial
     public class DataGridColumn : VisualElement
     {
         public static readonly BindableProperty BindingPathProperty = Create<string>(nameof(BindingPath), null);
+        public static readonly BindableProperty StringFormatProperty = Create<string>(nameof(StringFormat), null);
         public static readonly BindableProperty HeaderTextProperty = Create<string>(nameof(HeaderText), null);
         public static readonly BindableProperty CellTemplateProperty = Create<DataTemplate>(nameof(CellTemplate), null);
         public static readonly BindableProperty ColumnWidthProperty = Create(nameof(ColumnWidth), GridLength.Star);
@@ -26,6 +27,7 @@ namespace UXDivers.Grial
         public static readonly BindableProperty CellPaddingProperty = Create(nameof(CellPadding), default(Thickness));
 
         public string BindingPath { get => (string)GetValue(BindingPathProperty); set => SetValue(BindingPathProperty, value); }
+        public string StringFormat { get => (string)GetValue(StringFormatProperty); set => SetValue(StringFormatProperty, value); }
         public string HeaderText { get => (string)GetValue(HeaderTextProperty); set => SetValue(HeaderTextProperty, value); }
         public DataTemplate CellTemplate { get => (DataTemplate)GetValue(CellTemplateProperty); set => SetValue(CellTemplateProperty, value); }
         public GridLength ColumnWidth { get => (GridLength)GetValue(ColumnWidthProperty); set => SetValue(ColumnWidthProperty, value); }
@@ -66,7 +68,7 @@ namespace UXDivers.Grial
             else
             {
                 var label = new Label();
-                label.SetBinding(Label.TextProperty, BindingPath ?? ".");
+                label.SetBinding(Label.TextProperty, new Binding(BindingPath ?? ".", stringFormat: StringFormat));
                 label.SetBinding(Label.TextColorProperty, new Binding(nameof(CellTextColor), source: this));
                 label.SetBinding(Label.HorizontalTextAlignmentProperty, new Binding(nameof(CellTextAlignment), source: this));
                 label.SetBinding(Label.VerticalTextAlignmentProperty, new Binding(nameof(CellVerticalAlignment), source: this));

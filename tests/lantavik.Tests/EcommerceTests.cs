@@ -20,6 +20,7 @@ namespace lantavik.Tests
         [InlineData("Products grid", typeof(ProductsGridPage), "25% OFF\nEnjoy it now\nBY Fieldhouse\nLinen Shirt\n48", "BY Lumen\nSun Hat\n29.99")]
         [InlineData("Products grid variant", typeof(ProductsGridVariantPage), "25% OFF\nEnjoy it now\nBY Fieldhouse\nLinen Shirt\n48", "BY Lumen\nSun Hat\n29.99")]
         [InlineData("Product order", typeof(ProductOrderPage), "[Card number]\n[CVC]\n[Expiration date]", "[Country]\n(Buy)")]
+        [InlineData("Shipping detail", typeof(ShippingDetailPage), "All\nIn transit\nClosed\nOrder ID\nProgress\nTime\nWeight\nPrice\n#10481\n2 d\n1.2 lb\n$129.90\n#10482", "#10485\n1 h\n1.9 lb\n$32.00")]
         [InlineData("Checkout", typeof(CheckoutPage), "Weekend Bag\nBY Harbor\n$ 129.9\nQuantity: 2\n☑\nStandard  (0)\n☐\nExpress  (15)", "Total\n$ 259.8", "Shipping address\n(Edit)\n1200 Harbor Street, Apt 4, Portland, OR 97201", "Payment method\n(Edit)\nVisa ending in 4242\n(Confirm order)")]
         public void EachShopScreenOpensFromTheGalleryWithItsData(string name, Type pageType, params string[] texts)
         {
@@ -140,6 +141,20 @@ namespace lantavik.Tests
             Ui.Tap(Ui.Button("OK"));
             Assert.IsType<CheckoutPage>(Ui.Screen);
         }
+
+        [Fact]
+        public void TheShippingTabsShowTheShipmentsOnTheirWayAndThoseDelivered()
+        {
+            Ui.Open("Shipping detail");
+
+            Ui.Tap(Ui.Find<UXDivers.Grial.TabItem>(tab => tab.Text == "In transit"));
+            Assert.Equal(new[] { "#10482", "#10484", "#10485" }, Orders());
+
+            Ui.Tap(Ui.Find<UXDivers.Grial.TabItem>(tab => tab.Text == "Closed"));
+            Assert.Equal(new[] { "#10481", "#10483" }, Orders());
+        }
+
+        static string[] Orders() => Ui.Texts.Split('\n').Where(line => line.StartsWith("#")).ToArray();
 
         [Fact]
         public void ListToGroupsConverterCutsAListIntoGroupsOfTheGivenSize()
