@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace lantavik
 {
-    [XamlFilePathAttribute("Views/DataViz/Templates/DocumentTimelineRightItemTemplate.xaml")]
     public partial class DocumentTimelineRightItemTemplate : ContentView
     {
         public DocumentTimelineRightItemTemplate()

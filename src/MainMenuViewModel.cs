@@ -76,6 +76,10 @@ namespace lantavik
                 new MainMenuEntry("\uE98D", "Navigation Cards Description List", () => new NavigationCardsDescriptionListPage()),
                 new MainMenuEntry("\uE9E6", "Performance Dashboard", () => new PerformanceDashboardNavigationPage(new PerformanceDashboardMainPage()), modal: true),
                 new MainMenuEntry("\uE9E6", "Employee Performance", () => new EmployeePerformanceDashboardPage()),
+                new MainMenuEntry("\uE9E6", AppResources.PageTitleTimeline, () => new TimelinePage()),
+                new MainMenuEntry("\uE9E6", AppResources.PageTitleDocumentTimeline, () => new DocumentTimelinePage()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleTaskBrowser, () => new TaskBrowserPage()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleTaskOverview, () => new TaskOverviewPage()),
             };
 
             // The root page can't show without a Detail.

@@ -27,6 +27,11 @@ namespace UXDivers.Grial
         }
     }
 
+    public class GreaterThanOrEqualConverter<T> : GreaterThanConverter<T>
+    {
+        protected override bool Test(double value) => value >= Threshold;
+    }
+
     public class GreaterThanZeroConverter<T> : GreaterThanConverter<T>
     {
     }

@@ -73,6 +73,10 @@ namespace UXDivers.Grial
         public int LandscapeDesktop { get => Get(); set => Set(value); }
     }
 
+    public class OnOrientationBool : OnOrientation<bool>
+    {
+    }
+
     public class OnOrientationThickness : OnOrientation<Thickness>
     {
     }

@@ -51,6 +51,19 @@ namespace lantavik.Tests
             return On(() => Descendants(Host.Screen.Current).OfType<T>().First(element => match == null || match(element)));
         }
 
+        /// <summary>
+        /// Chooses the gallery's menu entry of that name, as a user does.
+        /// </summary>
+        public static Page Open(string name)
+        {
+            Do(() =>
+            {
+                var menu = (MainMenuViewModel)((FlyoutPage)Application.Current.MainPage).Flyout.BindingContext;
+                menu.MainMenuSelectedItem = menu.MainMenuEntries.Single(entry => entry.Name == name);
+            });
+            return Screen;
+        }
+
         public static Label Label(string text) => Find<Label>(label => label.Text == text);
 
         public static Button Button(string text) => Find<Button>(button => button.Text == text);
