@@ -85,6 +85,10 @@ namespace lantavik
                 new MainMenuEntry("\uE91A", AppResources.PageTitleMoviesMain, () => new MoviesMainPage()),
                 new MainMenuEntry("\uE91A", AppResources.PageTitleMovieDetail, () => new MovieDetailPage()),
                 new MainMenuEntry("\uE91A", AppResources.PageTitleVideoCarouselHighlights, () => new VideoCarouselHighlightsPage(), modal: true),
+                new MainMenuEntry("\uE9E6", AppResources.PageTitleTimeline, () => new TimelinePage()),
+                new MainMenuEntry("\uE9E6", AppResources.PageTitleDocumentTimeline, () => new DocumentTimelinePage()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleTaskBrowser, () => new TaskBrowserPage()),
+                new MainMenuEntry("\uE9AA", AppResources.PageTitleTaskOverview, () => new TaskOverviewPage()),
             };
 
             // The root page can't show without a Detail.
