@@ -19,16 +19,6 @@ namespace lantavik.Tests
             root = Ui.On(() => (RootMasterDetailPage)Application.Current.MainPage);
         }
 
-        /// <summary>
-        /// Chooses the gallery menu's entry of that name, as a user does.
-        /// </summary>
-        void Choose(string name)
-        {
-            Ui.Do(() => root.IsPresented = true);
-            var list = Ui.Find<ListView>();
-            Ui.Do(() => list.SelectedItem = ((MainMenuViewModel)list.BindingContext).MainMenuEntries.Single(entry => entry.Name == name));
-        }
-
         static void ChoosePeriod(string period)
         {
             var picker = Ui.Find<Picker>();
@@ -58,7 +48,7 @@ namespace lantavik.Tests
         [InlineData("Employee Performance", typeof(EmployeePerformanceDashboardPage), "Maria Lopez", "DESIGN")]
         public void EachPageOpensFromTheGalleryWithItsData(string name, Type pageType, string text, string otherText)
         {
-            Choose(name);
+            Ui.Open(name);
 
             Assert.IsType(pageType, Ui.Screen);
             Assert.Contains(text, Ui.Text);
@@ -72,7 +62,7 @@ namespace lantavik.Tests
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => alerts.Add(alert));
             try
             {
-                Choose("Dashboard Cards");
+                Ui.Open("Dashboard Cards");
                 // The phone stand-in renders no page, so a page keeps its alerts until a platform
                 // takes it up; the test takes up the gallery as a platform would.
                 Ui.Do(() => root.IsPlatformEnabled = true);
@@ -91,15 +81,15 @@ namespace lantavik.Tests
         [Fact]
         public void EachDashboardShowsTheBackdropItsPageChooses()
         {
-            Choose("Images Dashboard");
+            Ui.Open("Images Dashboard");
             Assert.Equal(9, Ui.All<CachedImage>(Ui.Screen).Count);
             Assert.DoesNotContain(Ui.All<BoxView>(Ui.Screen), box => box.CornerRadius.TopLeft == 25);
 
-            Choose("Icons Dashboard");
+            Ui.Open("Icons Dashboard");
             Assert.Empty(Ui.All<CachedImage>(Ui.Screen));
             Assert.Equal(9, Ui.All<BoxView>(Ui.Screen).Count(box => box.CornerRadius.TopLeft == 25));
 
-            Choose("Flat Dashboard");
+            Ui.Open("Flat Dashboard");
             Assert.Empty(Ui.All<CachedImage>(Ui.Screen));
             Assert.Equal(Color.FromHex("#F44336"), Ui.All<BoxView>(Ui.Screen).First().BackgroundColor);
         }
@@ -107,7 +97,7 @@ namespace lantavik.Tests
         [Fact]
         public void TheTilesShowNotificationsApartFromApps()
         {
-            Choose("Dashboard Multiple Tiles");
+            Ui.Open("Dashboard Multiple Tiles");
 
             var notifications = Ui.All<DashboardAppNotificationItemTemplate>(Ui.Screen);
             Assert.Equal(new[] { "Messages", "Calendar" }, notifications.Select(tile => ((NavigationItem)tile.BindingContext).Name));
@@ -117,7 +107,7 @@ namespace lantavik.Tests
         [Fact]
         public void TheDashboardOpensAboveTheGalleryWithTheTeamsTasks()
         {
-            Choose("Performance Dashboard");
+            Ui.Open("Performance Dashboard");
 
             Assert.IsType<PerformanceDashboardMainPage>(Ui.Screen);
             Assert.IsType<PerformanceDashboardNavigationPage>(Ui.On(() => root.Navigation.ModalStack.Single()));
@@ -134,7 +124,7 @@ namespace lantavik.Tests
         [Fact]
         public void ChoosingAPeriodShowsItsTasksInAChartAsWideAsItNeeds()
         {
-            Choose("Performance Dashboard");
+            Ui.Open("Performance Dashboard");
 
             ChoosePeriod("This month");
             Assert.Equal(60, Shown<LineChart>().Length);
@@ -149,7 +139,7 @@ namespace lantavik.Tests
         [Fact]
         public void TheCloseButtonTakesTheDashboardAway()
         {
-            Choose("Performance Dashboard");
+            Ui.Open("Performance Dashboard");
             var navigation = Ui.On(() => (NavigationPage)root.Navigation.ModalStack.Single());
 
             Ui.Do(() => ((IMenuItemController)navigation.ToolbarItems.Single()).Activate());
@@ -161,7 +151,7 @@ namespace lantavik.Tests
         [Fact]
         public void ChoosingATeamMemberOpensTheirDashboardForTheChosenPeriod()
         {
-            Choose("Performance Dashboard");
+            Ui.Open("Performance Dashboard");
 
             Ui.Tap(Ui.Label("Lukas Meyer"));
 
@@ -183,7 +173,7 @@ namespace lantavik.Tests
         [Fact]
         public void TappingTheEmployeeCardOpensTheirProfile()
         {
-            Choose("Performance Dashboard");
+            Ui.Open("Performance Dashboard");
             Ui.Tap(Ui.Label("Lukas Meyer"));
 
             Ui.Tap(Ui.Find<EmployeeCardTemplate>());
@@ -196,7 +186,7 @@ namespace lantavik.Tests
         [Fact]
         public void AnAvatarsDotShowsItsStatusColour()
         {
-            Choose("Performance Dashboard");
+            Ui.Open("Performance Dashboard");
 
             var dots = Ui.All<AvatarWithStatus>(Ui.Screen).Select(avatar => Ui.All<BoxView>(avatar).Single().Color).ToList();
             var colour = (string key) => Ui.On(() => (Color)Application.Current.Resources[key]);
@@ -206,7 +196,7 @@ namespace lantavik.Tests
         [Fact]
         public void AScorecardLightsTheArrowOfItsChange()
         {
-            Choose("Performance Dashboard");
+            Ui.Open("Performance Dashboard");
 
             var cards = Ui.All<PerformanceDashboardScorecardTemplate>(Ui.Screen);
             var arrows = cards.Select(card => Ui.All<Label>(card).Take(2).Select(arrow => arrow.Opacity).ToArray()).ToList();
@@ -219,7 +209,7 @@ namespace lantavik.Tests
         [Fact]
         public void TheChartsShowTheirEntriesAsThePageSetsThem()
         {
-            Choose("Employee Performance");
+            Ui.Open("Employee Performance");
             Assert.Equal(Color.FromHex("#518DD8"), Ui.All<ProgressBar>(Ui.Find<BarChart>()).First().ProgressColor);
             Assert.Equal(3 / 6d, Ui.All<ProgressBar>(Ui.Find<BarChart>()).First().Progress);
 

@@ -19,13 +19,6 @@ namespace lantavik.Tests
             root = Ui.On(() => (RootMasterDetailPage)Application.Current.MainPage);
         }
 
-        void Choose(string name)
-        {
-            Ui.Do(() => root.IsPresented = true);
-            var list = Ui.Find<ListView>();
-            Ui.Do(() => list.SelectedItem = ((MainMenuViewModel)list.BindingContext).MainMenuEntries.Single(entry => entry.Name == name));
-        }
-
         [Theory]
         [InlineData("Login", typeof(LoginPage), "[Email]")]
         [InlineData("Full Background Login", typeof(FullBackgroundLoginPage), "☐\nRemember me?")]
@@ -40,7 +33,7 @@ namespace lantavik.Tests
         [InlineData("Responsive helpers", typeof(ResponsiveHelpersPage), "These margins widen in landscape.")]
         public void EachScreenOpensFromTheGalleryWithItsFields(string name, Type pageType, string lines)
         {
-            Choose(name);
+            Ui.Open(name);
 
             Assert.IsType(pageType, Ui.Screen);
             var text = string.Join("\n", Ui.Text.Split('\n').Select(line => line.Trim()));
@@ -55,7 +48,7 @@ namespace lantavik.Tests
         [InlineData("Tabbed Login")]
         public void ALoginOrSignUpScreenOpensAboveTheGalleryAndItsCloseIconClosesIt(string name)
         {
-            Choose(name);
+            Ui.Open(name);
             Assert.Single(Ui.On(() => root.Navigation.ModalStack));
 
             Ui.Tap(Ui.Label("\uE945"));
@@ -67,7 +60,7 @@ namespace lantavik.Tests
         [Fact]
         public void TheLoginFormShowsItsErrorOnlyWhileTheEmailIsNotAnAddress()
         {
-            Choose("Login");
+            Ui.Open("Login");
             Assert.DoesNotContain("Please enter a valid email", Ui.Text);
 
             Ui.Type("Email", "ana.silva@");
@@ -92,7 +85,7 @@ namespace lantavik.Tests
         {
             EditTheme("Coach", 1);
 
-            Choose("Theme overview");
+            Ui.Open("Theme overview");
 
             Assert.IsType<ThemeOverviewPage>(Assert.Single(PopupNavigation.Instance.PopupStack));
             var picker = Ui.Find<Picker>();
@@ -113,7 +106,7 @@ namespace lantavik.Tests
         public void PickingADateStoresItAndStartsTheAthletesVotesAfresh()
         {
             EditTheme("Athlete", -1);
-            Choose("Theme overview");
+            Ui.Open("Theme overview");
             Assert.Equal(-1, Ui.Find<Picker>().SelectedIndex);
             Assert.Equal(new[] { "Ben Carter" }, Preferences.ThemePlayers.SelectedVotes);
 
@@ -131,7 +124,7 @@ namespace lantavik.Tests
         public void ClosingTheThemeOverviewHandsBackTheDateAndVotes()
         {
             EditTheme("Coach", 3);
-            Choose("Theme overview");
+            Ui.Open("Theme overview");
 
             Ui.Tap(Ui.Button("Close"));
 
@@ -146,7 +139,7 @@ namespace lantavik.Tests
         public void OutsideEditTheThemeOverviewListsNoDatesAndClosingSavesNothing()
         {
             EditTheme("Coach", 0, action: "View");
-            Choose("Theme overview");
+            Ui.Open("Theme overview");
             Assert.Empty(Ui.Find<Picker>().Items);
 
             Ui.Tap(Ui.Button("Close"));

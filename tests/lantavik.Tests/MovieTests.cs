@@ -122,7 +122,7 @@ namespace lantavik.Tests
             Ui.Tap("&#xE945;");
 
             Assert.Empty(Ui.On(() => Application.Current.MainPage.Navigation.ModalStack));
-            Assert.IsType<WelcomeStarterPage>(Ui.Screen);
+            Assert.IsType<MainMenuPage>(Ui.Screen);
         }
     }
 }

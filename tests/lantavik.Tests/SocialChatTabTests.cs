@@ -19,17 +19,6 @@ namespace lantavik.Tests
             root = Ui.On(() => (RootMasterDetailPage)Application.Current.MainPage);
         }
 
-        /// <summary>
-        /// Chooses the gallery's menu entry of that name, as a user does.
-        /// </summary>
-        Page Open(string name)
-        {
-            Ui.Do(() => root.IsPresented = true);
-            var list = Ui.Find<ListView>();
-            Ui.Do(() => list.SelectedItem = ((MainMenuViewModel)list.BindingContext).MainMenuEntries.Single(entry => entry.Name == name));
-            return Ui.Screen;
-        }
-
         static TabItem Tab(string text) => Ui.Find<TabItem>(tab => tab.Text == text || tab.IconText == text);
 
         [Theory]
@@ -37,7 +26,7 @@ namespace lantavik.Tests
         [InlineData("Chat Timeline", typeof(ChatTimelinePage), typeof(ChatTimelineIncomingItemTemplate), typeof(ChatTimelineOutgoingItemTemplate))]
         public void AChatPageShowsInboundMessagesWithTheIncomingTemplateAndTheUsersOwnWithTheOutgoingOne(string name, Type pageType, Type inbound, Type outbound)
         {
-            var page = Open(name);
+            var page = Ui.Open(name);
 
             Assert.IsType(pageType, page);
             var messages = Ui.On(() => ((ChatMessagesListViewModel)page.BindingContext).Messages);
@@ -56,7 +45,7 @@ namespace lantavik.Tests
         [InlineData("Tab Control Custom", typeof(TabControlCustomSamplePage), "\uEA23", "\uE9B2")]
         public void ATabSampleOpensOnItsFirstTabAndATapOnAHeaderSwitchesTabs(string name, Type pageType, string friends, string chat)
         {
-            var page = Open(name);
+            var page = Ui.Open(name);
 
             Assert.IsType(pageType, page);
             var control = Ui.Find<TabControl>();
@@ -79,7 +68,7 @@ namespace lantavik.Tests
         [InlineData("Tab Control iOS")]
         public void ADisabledTabStaysUnselectedWhenTapped(string name)
         {
-            Open(name);
+            Ui.Open(name);
             var disabled = Tab("Disabled Tab");
 
             Ui.Tap(disabled);
@@ -93,7 +82,7 @@ namespace lantavik.Tests
         [Fact]
         public void ABadgeShowsOnTheHeaderOfATabWithBadgeTextOnly()
         {
-            Open("Tab Control Custom");
+            Ui.Open("Tab Control Custom");
             var tabs = Ui.All<TabItem>(Ui.Screen);
 
             var badge = Ui.All<Badge>(tabs[1]).Single();
@@ -104,7 +93,7 @@ namespace lantavik.Tests
         [Fact]
         public void AGalleryImageOpensItsPreviewWhichZoomsOnDoubleTapAndCloses()
         {
-            Open("Tab Control Custom");
+            Ui.Open("Tab Control Custom");
             Ui.Tap(Ui.All<TabItem>(Ui.Screen)[2]);
             var images = Ui.All<SocialGalleryImage>(Ui.Screen);
             Assert.Equal(9, images.Count);
@@ -138,7 +127,7 @@ namespace lantavik.Tests
         [Fact]
         public void TheTabPageSwitchesBetweenItsPages()
         {
-            Open("Tabs");
+            Ui.Open("Tabs");
             var page = Ui.On(() => (TabPage)((NavigationPage)root.Detail).CurrentPage);
 
             Assert.Equal("Page 1", Ui.Screen.Title);

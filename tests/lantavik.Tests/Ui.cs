@@ -64,15 +64,12 @@ namespace lantavik.Tests
         }
 
         /// <summary>
-        /// Chooses the gallery's menu entry of that name, as a user does.
+        /// Opens the gallery's menu and taps the entry of that name, as a user does.
         /// </summary>
         public static Page Open(string name)
         {
-            Do(() =>
-            {
-                var menu = (MainMenuViewModel)((FlyoutPage)Application.Current.MainPage).Flyout.BindingContext;
-                menu.MainMenuSelectedItem = menu.MainMenuEntries.Single(entry => entry.Name == name);
-            });
+            Do(() => ((FlyoutPage)Application.Current.MainPage).IsPresented = true);
+            Tap(name);
             return Screen;
         }
 

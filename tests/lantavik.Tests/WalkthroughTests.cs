@@ -14,16 +14,6 @@ namespace lantavik.Tests
             Phone.Start(rootPage: typeof(RootMasterDetailPage));
         }
 
-        /// <summary>
-        /// Opens the walkthrough from the gallery's menu and returns it.
-        /// </summary>
-        static WalkthroughBasePage Open(string name)
-        {
-            Ui.Do(() => ((FlyoutPage)Application.Current.MainPage).IsPresented = true);
-            Ui.Tap(name);
-            return (WalkthroughBasePage)Ui.Screen;
-        }
-
         static Page Step(WalkthroughBasePage page, int index) => Ui.On(() => page.Children[index]);
 
         static double HeaderOpacity(WalkthroughBasePage page, int index) => Ui.On(() => page.Children[index].FindByName<Label>("headerLabel").Opacity);
@@ -61,7 +51,7 @@ namespace lantavik.Tests
         [InlineData("Walkthrough variant", typeof(WalkthroughVariantPage), "&#xE978;")]
         public void EachWalkthroughOpensModallyOnItsFirstStep(string name, Type pageType, string icon)
         {
-            var page = Open(name);
+            var page = (WalkthroughBasePage)Ui.Open(name);
 
             Assert.IsType(pageType, page);
             Assert.Same(page, Ui.On(() => Application.Current.MainPage.Navigation.ModalStack.Single()));
@@ -86,7 +76,7 @@ namespace lantavik.Tests
         [InlineData("Walkthrough variant")]
         public void NextMovesThroughTheStepsAndTheLastStepsButtonCloses(string name)
         {
-            var page = Open(name);
+            var page = (WalkthroughBasePage)Ui.Open(name);
 
             Ui.Tap("Next");
             Assert.Same(Step(page, 1), Ui.On(() => page.CurrentPage));
@@ -113,7 +103,7 @@ namespace lantavik.Tests
         [InlineData("Walkthrough variant", "&#xE945;")]
         public void TheCloseIconOrSkipClosesFromAnyStep(string name, string close)
         {
-            Open(name);
+            Ui.Open(name);
             Ui.Tap("Next");
 
             Ui.Tap(close);
@@ -130,7 +120,7 @@ namespace lantavik.Tests
         [InlineData("Walkthrough variant", "1 1 0 0 0 0; 1 1 0 0 0 0; 1 1 0 0 0 0; 1 1 0 0 0 0; 1 1 0 0 0 0")]
         public void AStepsAnimationsBringItsElementsInWhileTheOtherStepsWaitHidden(string name, string shown)
         {
-            var page = Open(name);
+            var page = (WalkthroughBasePage)Ui.Open(name);
             var first = Step(page, 0);
 
             Until(() => State(first) == shown);
@@ -143,7 +133,7 @@ namespace lantavik.Tests
         [Fact]
         public void LeavingAStepResetsItAndTheNextOneComesIn()
         {
-            var page = Open("Walkthrough minimal");
+            var page = (WalkthroughBasePage)Ui.Open("Walkthrough minimal");
             var first = Step(page, 0);
             var second = Step(page, 1);
             Until(() => first.FindByName<Label>("descriptionLabel").Opacity == 1);
