@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using Host;
 using Xamarin.Forms;
 using Xunit;
@@ -17,18 +16,6 @@ namespace lantavik.Tests
         static Page Step(WalkthroughBasePage page, int index) => Ui.On(() => page.Children[index]);
 
         static double HeaderOpacity(WalkthroughBasePage page, int index) => Ui.On(() => page.Children[index].FindByName<Label>("headerLabel").Opacity);
-
-        /// <summary>
-        /// Waits, on the animations' real-time clock, until the condition holds on the UI thread.
-        /// </summary>
-        static void Until(Func<bool> condition)
-        {
-            var end = DateTime.UtcNow.AddSeconds(10);
-            while (!Ui.On(condition) && DateTime.UtcNow < end)
-            {
-                Thread.Sleep(20);
-            }
-        }
 
         static readonly string[] Animated = { "image", "iconLabel", "headerLabel", "descriptionLabel", "actionButton" };
 
@@ -123,7 +110,7 @@ namespace lantavik.Tests
             var page = (WalkthroughBasePage)Ui.Open(name);
             var first = Step(page, 0);
 
-            Until(() => State(first) == shown);
+            Ui.Until(() => State(first) == shown);
 
             Assert.Equal(shown, Ui.On(() => State(first)));
             Assert.Equal(0, HeaderOpacity(page, 1));
@@ -136,12 +123,12 @@ namespace lantavik.Tests
             var page = (WalkthroughBasePage)Ui.Open("Walkthrough minimal");
             var first = Step(page, 0);
             var second = Step(page, 1);
-            Until(() => first.FindByName<Label>("descriptionLabel").Opacity == 1);
+            Ui.Until(() => first.FindByName<Label>("descriptionLabel").Opacity == 1);
 
             Ui.Tap("Next");
 
             Assert.Equal("0 1.8 -40 0 0 0; 0 1 0 0 0 0; 0 1 0 0 0 0", Ui.On(() => State(first)));
-            Until(() => second.FindByName<Label>("descriptionLabel").Opacity == 1);
+            Ui.Until(() => second.FindByName<Label>("descriptionLabel").Opacity == 1);
             Assert.Equal("1 1 0 0 0 0; 1 1 0 0 0 0; 1 1 0 0 0 0", Ui.On(() => State(second)));
         }
 
