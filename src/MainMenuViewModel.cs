@@ -15,18 +15,20 @@ namespace lantavik
     {
         readonly INavigation navigation;
         readonly Action<Page> openPageAsRoot;
+        NavigationPage detail;
 
         public MainMenuViewModel(INavigation navigation, Action<Page> openPageAsRoot)
         {
             this.navigation = navigation;
             this.openPageAsRoot = openPageAsRoot;
 
-            // One line an entry; modal: true for a page that closes itself with PopModalAsync.
+            // One line an entry; modal: true for a page that closes itself with PopModalAsync,
+            // pushed: true for one that goes back with PopAsync.
             MainMenuEntries = new List<MainMenuEntry>
             {
                 new MainMenuEntry("\uE93A", AppResources.PageTitleWelcomeStarter, () => new WelcomeStarterPage()),
                 new MainMenuEntry("\uE9EA", AppResources.PageTitleAbout, () => new GenericAboutPage()),
-                new MainMenuEntry("\uE9E4", AppResources.PageTitleEmptyState, () => new EmptyStatePage()),
+                new MainMenuEntry("\uE9E4", AppResources.PageTitleEmptyState, () => new EmptyStatePage(), pushed: true),
                 new MainMenuEntry("\uE903", "Simple Dialog", () => new SimpleDialog("Use this dialog to tell users what happened.")),
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title", () => new SimpleDialogNoTitle()),
                 new MainMenuEntry("\uE9B1", "Simple Dialog No Title Inverse", () => new SimpleDialogNoTitleInverse()),
@@ -92,7 +94,7 @@ namespace lantavik
             };
 
             // The root page can't show without a Detail.
-            openPageAsRoot(new NavigationPage(new WelcomeStarterPage()));
+            openPageAsRoot(detail = new NavigationPage(new WelcomeStarterPage()));
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -119,8 +121,9 @@ namespace lantavik
         }
 
         /// <summary>
-        /// A popup page opens above the pages, a modal one above the gallery, any other as the
-        /// gallery's page inside a NavigationPage.
+        /// A popup page opens above the pages, a modal one above the gallery, a pushed one on the
+        /// navigation of the gallery's page, any other as the gallery's page inside a
+        /// NavigationPage.
         /// </summary>
         void Open(MainMenuEntry entry)
         {
@@ -134,9 +137,14 @@ namespace lantavik
             {
                 navigation.PushModalAsync(page);
             }
+            else if (entry.Pushed)
+            {
+                detail.PushAsync(page);
+                openPageAsRoot(detail);
+            }
             else
             {
-                openPageAsRoot(new NavigationPage(page));
+                openPageAsRoot(detail = new NavigationPage(page));
             }
         }
     }
@@ -146,12 +154,13 @@ namespace lantavik
     /// </summary>
     public class MainMenuEntry
     {
-        public MainMenuEntry(string icon, string name, Func<Page> createPage, bool modal = false)
+        public MainMenuEntry(string icon, string name, Func<Page> createPage, bool modal = false, bool pushed = false)
         {
             Icon = icon;
             Name = name;
             CreatePage = createPage;
             Modal = modal;
+            Pushed = pushed;
         }
 
         public string Icon { get; }
@@ -164,5 +173,10 @@ namespace lantavik
         /// The page closes itself with PopModalAsync, so it opens modally.
         /// </summary>
         public bool Modal { get; }
+
+        /// <summary>
+        /// The page goes back with PopAsync, so it opens on the gallery page's navigation.
+        /// </summary>
+        public bool Pushed { get; }
     }
 }

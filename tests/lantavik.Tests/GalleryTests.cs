@@ -51,7 +51,6 @@ namespace lantavik.Tests
         [Theory]
         [InlineData("Welcome", typeof(WelcomeStarterPage), "Open the menu and pick a screen to see it at work.")]
         [InlineData("About", typeof(GenericAboutPage), "Our mission")]
-        [InlineData("Empty state", typeof(EmptyStatePage), "There is nothing here yet.")]
         public void ChoosingAPageOpensItAsTheDetailAndClearsTheSelection(string name, Type pageType, string text)
         {
             var list = Choose(name);
@@ -61,6 +60,27 @@ namespace lantavik.Tests
             Assert.Same(Ui.Screen, Ui.On(() => ((NavigationPage)root.Detail).CurrentPage));
             Assert.False(Ui.On(() => root.IsPresented));
             Assert.Null(Ui.On(() => list.SelectedItem));
+        }
+
+        [Theory]
+        [InlineData(null, typeof(WelcomeStarterPage))]
+        [InlineData("Articles list", typeof(ArticlesListPage))]
+        public void TheEmptyStateOpensOverTheGalleryPageAndDoneGoesBackToIt(string before, Type beforeType)
+        {
+            if (before != null)
+            {
+                Choose(before);
+            }
+
+            Choose("Empty state");
+
+            Assert.IsType<EmptyStatePage>(Ui.Screen);
+            Assert.Contains("There is nothing here yet.", Ui.Text);
+            Assert.False(Ui.On(() => root.IsPresented));
+
+            Ui.Tap("Done");
+
+            Assert.IsType(beforeType, Ui.Screen);
         }
 
         [Fact]
