@@ -14,9 +14,9 @@ namespace Host
         static bool ready;
 
         /// <summary>
-        /// Starts the app as the phone does, on the UI thread: the first time as a new install,
-        /// afterwards with the storage left by the earlier run when keepStorage is set. A root
-        /// page type, when given, replaces the app's first page.
+        /// Starts the app as the phone does, on the UI thread: as a new install, or with the
+        /// storage left by the earlier run (of this program or an earlier one) when keepStorage is
+        /// set. A root page type, when given, replaces the app's first page.
         /// </summary>
         public static App Start(bool keepStorage = false, Type rootPage = null)
         {
@@ -32,7 +32,7 @@ namespace Host
                 }
                 if (!keepStorage)
                 {
-                    PropertyStore.Properties.Clear();
+                    PropertyStore.Clear();
                 }
                 PlatformServices.OpenedUris.Clear();
                 new OrientationLockService().UnlockOrientation(true);

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -107,7 +108,7 @@ namespace Host
     /// </summary>
     class AppStore : IIsolatedStorageFile
     {
-        static readonly string root = Path.Combine(Path.GetTempPath(), "lantavik-phone");
+        internal static readonly string Root = Path.Combine(Path.GetTempPath(), "lantavik-phone");
 
         public Task CreateDirectoryAsync(string path) => Task.FromResult(Directory.CreateDirectory(Full(path)));
 
@@ -122,7 +123,7 @@ namespace Host
         public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) =>
             Task.FromResult<Stream>(new FileStream(Full(path), mode, access, share));
 
-        static string Full(string path) => Path.Combine(root, path);
+        static string Full(string path) => Path.Combine(Root, path);
     }
 
     public class SystemResources : ISystemResourcesProvider
@@ -131,12 +132,36 @@ namespace Host
     }
 
     /// <summary>
-    /// The phone's storage of the application's properties: it outlives the app while this
-    /// process runs.
+    /// The phone's storage of the application's properties: it outlives the app, in a file of
+    /// the application's files folder that the next run of the program reads.
     /// </summary>
     public class PropertyStore : IDeserializer
     {
-        public static Dictionary<string, object> Properties { get; } = new Dictionary<string, object>();
+        static readonly string file = Path.Combine(AppStore.Root, "PropertyStore.forms");
+        static readonly DataContractSerializer serializer = new DataContractSerializer(typeof(Dictionary<string, object>));
+
+        public static Dictionary<string, object> Properties { get; } = Read();
+
+        static Dictionary<string, object> Read()
+        {
+            if (!File.Exists(file))
+            {
+                return new Dictionary<string, object>();
+            }
+            using (var stream = File.OpenRead(file))
+            {
+                return (Dictionary<string, object>)serializer.ReadObject(stream);
+            }
+        }
+
+        /// <summary>
+        /// Empties the storage, as a new install finds it.
+        /// </summary>
+        public static void Clear()
+        {
+            Properties.Clear();
+            File.Delete(file);
+        }
 
         public Task<IDictionary<string, object>> DeserializePropertiesAsync() => Task.FromResult<IDictionary<string, object>>(Properties);
 
@@ -149,6 +174,11 @@ namespace Host
                 {
                     Properties[pair.Key] = pair.Value;
                 }
+            }
+            Directory.CreateDirectory(AppStore.Root);
+            using (var stream = File.Create(file))
+            {
+                serializer.WriteObject(stream, Properties);
             }
             return Task.CompletedTask;
         }

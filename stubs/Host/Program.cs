@@ -1,32 +1,45 @@
 // The phone stand-in's program: starts the app (or, given a page type, that page as the root),
 // prints each page that comes on the screen, and takes the user's input from standard input,
-// a line at a time:
-//   tap TEXT            taps what shows TEXT (a label, a button, an entry's placeholder)
+// a line at a time. The app's properties are kept from one run to the next: ending the program
+// sends the app to the background, and the app saves them.
+//   tap TEXT            taps what shows TEXT (a label, a button or toolbar item, an entry's
+//                       placeholder); tap TEXT #N taps the N-th of them
 //   type FIELD = TEXT   types TEXT into the entry whose placeholder is FIELD
 //   hold TEXT = ACTION  holds the list row that shows TEXT and chooses ACTION from its menu
 //   toggle N            flips the N-th switch on the screen
 //   pick ITEM           chooses ITEM in the picker on the screen that lists it
+//   swipe N             drags the first carousel on the screen by N pages (negative: back)
 //   back                presses the back button
 //   menu                opens or closes the menu of a page with one (the drawer's button)
 //   show                prints the screen again
 //   sleep, resume       sends the app to the background and back
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using Xamarin.Forms;
 
 namespace Host
 {
     static class Program
     {
+        static PosixSignalRegistration[] ending;
+
         static void Main(string[] args)
         {
             Screen.Output = Console.Out;
             Type rootPage = args.Length > 0 ? typeof(lantavik.App).Assembly.GetType(args[0], true) : null;
             UiThread.Post(() =>
             {
-                Phone.Start(rootPage: rootPage);
+                Phone.Start(keepStorage: true, rootPage: rootPage);
                 new System.Threading.Thread(ReadInput) { IsBackground = true }.Start();
             });
+            // Ending the program (Ctrl+C) first sends the app to the background, as leaving it
+            // does on a phone, and the app saves its properties.
+            ending = new[] { PosixSignal.SIGINT, PosixSignal.SIGTERM }
+                .Select(signal => PosixSignalRegistration.Create(signal, context => UiThread.Invoke(() => Application.Current.SendSleep())))
+                .ToArray();
             UiThread.Run();
         }
 
@@ -57,7 +70,8 @@ namespace Host
             switch (verb)
             {
                 case "tap":
-                    Touch.Tap(Touch.Find(rest));
+                    var nth = Regex.Match(rest, @"^(.*) #(\d+)$");
+                    Touch.Tap(nth.Success ? Touch.Find(nth.Groups[1].Value, int.Parse(nth.Groups[2].Value)) : Touch.Find(rest));
                     break;
                 case "type":
                     int equals = rest.IndexOf('=');
@@ -73,6 +87,9 @@ namespace Host
                 case "pick":
                     var list = Touch.Visible(Screen.Current).OfType<Picker>().First(picker => picker.Items.Contains(rest));
                     list.SelectedIndex = list.Items.IndexOf(rest);
+                    break;
+                case "swipe":
+                    Touch.Swipe(double.Parse(rest, CultureInfo.InvariantCulture));
                     break;
                 case "back":
                     Touch.Back();
@@ -91,7 +108,7 @@ namespace Host
                     Application.Current.SendResume();
                     break;
                 default:
-                    Console.WriteLine("tap TEXT | type FIELD = TEXT | hold TEXT = ACTION | toggle N | pick ITEM | back | menu | show | sleep | resume");
+                    Console.WriteLine("tap TEXT [#N] | type FIELD = TEXT | hold TEXT = ACTION | toggle N | pick ITEM | swipe N | back | menu | show | sleep | resume");
                     break;
             }
         }

@@ -1,8 +1,8 @@
 // Part of the stand-in for the phone platform: what is on the screen. It finds the page shown
 // (the top popup, else the top modal page, else the current page of the main page), tells
 // pages when they appear and disappear, gives their video players a device player, and prints
-// each new page as a text outline: labels as they read, [entries], (buttons), <switches> and
-// {pickers}.
+// each new page as a text outline: its toolbar's (items), then labels as they read, [entries],
+// (buttons), <switches> and {pickers}.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -45,8 +45,12 @@ namespace Host
                 previous?.SendDisappearing();
                 if (page != null)
                 {
-                    // Shown by the platform: the alerts the page asked for until now come up.
-                    page.IsPlatformEnabled = true;
+                    // Shown by the platform with the pages around it: the alerts they asked for
+                    // until now come up.
+                    foreach (var shown in Around(page))
+                    {
+                        shown.IsPlatformEnabled = true;
+                    }
                     page.SendAppearing();
                     VideoPlayback.AttachAll(page);
                     Output?.Write(Outline(page));
@@ -87,13 +91,17 @@ namespace Host
         }
 
         /// <summary>
-        /// The page's title, then the text of each visible label, entry and button, indented by
-        /// depth.
+        /// The page's title and toolbar items, then the text of each visible label, entry and
+        /// button, indented by depth.
         /// </summary>
         public static string Outline(Page page)
         {
             var text = new StringBuilder();
             text.AppendLine("== " + (string.IsNullOrEmpty(page.Title) ? page.GetType().Name : page.Title) + " ==");
+            foreach (var item in ToolbarItems(page))
+            {
+                text.AppendLine("(" + Shown(ToolbarText(item)) + ")");
+            }
             Walk(page, 0, text);
             return text.ToString();
         }
@@ -109,7 +117,7 @@ namespace Host
             switch (element)
             {
                 case Label label:
-                    line = label.Text ?? label.FormattedText?.ToString();
+                    line = LabelText(label);
                     break;
                 case Entry entry:
                     line = "[" + (string.IsNullOrEmpty(entry.Text) ? entry.Placeholder : entry.IsPassword ? new string('*', entry.Text.Length) : entry.Text) + "]";
@@ -145,11 +153,47 @@ namespace Host
         }
 
         /// <summary>
+        /// A label's text, or its spans' text when formatted.
+        /// </summary>
+        public static string LabelText(Label label)
+        {
+            return label.Text ?? label.FormattedText?.ToString();
+        }
+
+        /// <summary>
         /// A button's text, else the name of its image.
         /// </summary>
         public static string ButtonText(Button button)
         {
             return button.Text ?? (button.ImageSource as FileImageSource)?.File;
+        }
+
+        /// <summary>
+        /// A toolbar item's text, else the name of its icon.
+        /// </summary>
+        public static string ToolbarText(ToolbarItem item)
+        {
+            return item.Text ?? (item.IconImageSource as FileImageSource)?.File;
+        }
+
+        /// <summary>
+        /// The toolbar items the bar shows above the page: those of the pages around it, then
+        /// its own.
+        /// </summary>
+        public static IEnumerable<ToolbarItem> ToolbarItems(Page page)
+        {
+            return Around(page).Reverse().SelectMany(shown => shown.ToolbarItems);
+        }
+
+        /// <summary>
+        /// The page, then the container pages around it.
+        /// </summary>
+        static IEnumerable<Page> Around(Page page)
+        {
+            for (Element shown = page; shown is Page container; shown = shown.Parent)
+            {
+                yield return container;
+            }
         }
 
         /// <summary>

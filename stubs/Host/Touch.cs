@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CarouselView.FormsPlugin.Abstractions;
 using Xamarin.Forms;
 
 namespace Host
@@ -9,9 +10,10 @@ namespace Host
     public static class Touch
     {
         /// <summary>
-        /// Taps the element as a platform would: a button is clicked, a switch flips, a list row
-        /// is tapped, anything else reaches the tap recognizers of the element or of the nearest
-        /// view above it. A disabled view takes no tap.
+        /// Taps the element as a platform would: a button or toolbar item is clicked, a switch
+        /// flips, a list row is tapped, anything else reaches the tap recognizers of the element
+        /// or of the nearest view above it. A disabled view takes no tap; an InputTransparent
+        /// one lets it through to the view under it.
         /// </summary>
         public static void Tap(Element element)
         {
@@ -22,16 +24,27 @@ namespace Host
 
             switch (element)
             {
-                case Button button:
+                case Button button when !Transparent(button):
                     ((IButtonController)button).SendClicked();
                     return;
-                case Switch toggle:
+                case Switch toggle when !Transparent(toggle):
                     toggle.IsToggled = !toggle.IsToggled;
+                    return;
+                case ToolbarItem item:
+                    if (item.IsEnabled)
+                    {
+                        ((IMenuItemController)item).Activate();
+                    }
                     return;
             }
 
             for (var current = element; current != null; current = current.Parent)
             {
+                if (Transparent(current))
+                {
+                    continue;
+                }
+
                 if (current is ViewCell cell && cell.Parent is ListView list)
                 {
                     if (!list.IsEnabled)
@@ -57,6 +70,25 @@ namespace Host
                 }
             }
             throw new InvalidOperationException("Nothing to tap there.");
+        }
+
+        /// <summary>
+        /// Whether the element lets touches through: it is InputTransparent, or inside a layout
+        /// that is and passes that on to its children.
+        /// </summary>
+        static bool Transparent(Element element)
+        {
+            return element is VisualElement visual && visual.InputTransparent
+                || element.Parent is Layout layout && layout.CascadeInputTransparent && Transparent(layout);
+        }
+
+        /// <summary>
+        /// The user's finger drags the first carousel on the screen by this many pages (negative:
+        /// back; a fraction: part of a page).
+        /// </summary>
+        public static void Swipe(double pages)
+        {
+            Visible(Screen.Current).OfType<CarouselViewControl>().First().Drag(pages);
         }
 
         /// <summary>
@@ -114,17 +146,34 @@ namespace Host
         }
 
         /// <summary>
-        /// The first visible element on the screen that shows this text as the outline shows it
-        /// (a label's text, a button's text or image, an entry's placeholder), else the first of
-        /// that type (e.g. ContentView, for a view that shows no text).
+        /// The n-th visible element on the screen, toolbar items first, that shows this text as
+        /// the outline shows it (a label's text, a button's or toolbar item's text or image, an
+        /// entry's placeholder), else the n-th of that type (e.g. ContentView, for a view that
+        /// shows no text).
         /// </summary>
-        public static Element Find(string text)
+        public static Element Find(string text, int n = 1)
         {
-            var visible = Visible(Screen.Current).ToList();
-            return visible.FirstOrDefault(element =>
-                    Screen.Shown((element as Label)?.Text ?? (element is Button button ? Screen.ButtonText(button) : null) ?? (element as Entry)?.Placeholder ?? "") == text)
-                ?? visible.FirstOrDefault(element => element.GetType().Name == text)
-                ?? throw new InvalidOperationException("No \"" + text + "\" on the screen.");
+            var visible = Screen.ToolbarItems(Screen.Current).Concat(Visible(Screen.Current)).ToList();
+            var shown = visible.Where(element => Screen.Shown(Text(element) ?? "") == text).ToList();
+            return (shown.Count > 0 ? shown : visible.Where(element => element.GetType().Name == text).ToList()).ElementAtOrDefault(n - 1)
+                ?? throw new InvalidOperationException("No \"" + text + "\" #" + n + " on the screen.");
+        }
+
+        static string Text(Element element)
+        {
+            switch (element)
+            {
+                case Label label:
+                    return Screen.LabelText(label);
+                case Button button:
+                    return Screen.ButtonText(button);
+                case ToolbarItem item:
+                    return Screen.ToolbarText(item);
+                case Entry entry:
+                    return entry.Placeholder;
+                default:
+                    return null;
+            }
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the UI kit's checkbox: a box (☐ or ☑) followed by its Content; a tap flips
-// IsChecked, unless the checkbox is InputTransparent, which lets no touch reach it.
+// IsChecked.
 using Xamarin.Forms;
 
 namespace UXDivers.Grial
@@ -33,13 +33,7 @@ namespace UXDivers.Grial
             Orientation = StackOrientation.Horizontal;
             Children.Add(box);
             var tap = new TapGestureRecognizer();
-            tap.Tapped += (sender, e) =>
-            {
-                if (!InputTransparent)
-                {
-                    IsChecked = !IsChecked;
-                }
-            };
+            tap.Tapped += (sender, e) => IsChecked = !IsChecked;
             GestureRecognizers.Add(tap);
         }
 

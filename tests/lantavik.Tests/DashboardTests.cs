@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using FFImageLoading.Forms;
 using Host;
 using Xamarin.Forms;
-using Xamarin.Forms.Internals;
 using Xunit;
 
 namespace lantavik.Tests
@@ -58,24 +56,13 @@ namespace lantavik.Tests
         [Fact]
         public void TappingADashboardCardShowsAnAlert()
         {
-            var alerts = new List<AlertArguments>();
-            MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) => alerts.Add(alert));
-            try
-            {
-                Ui.Open("Dashboard Cards");
-                // The phone stand-in renders no page, so a page keeps its alerts until a platform
-                // takes it up; the test takes up the gallery as a platform would.
-                Ui.Do(() => root.IsPlatformEnabled = true);
+            Ui.Open("Dashboard Cards");
 
-                Ui.Tap(Ui.Label("Jazz nights are back in town"));
+            Ui.Tap("Jazz nights are back in town");
 
-                Assert.Equal("Card Tapped!", alerts.Single().Title);
-                Assert.Equal("You have tapped a Card", alerts.Single().Message);
-            }
-            finally
-            {
-                MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
-            }
+            var alert = Assert.Single(Alerts.Shown);
+            Assert.Equal("Card Tapped!", alert.Title);
+            Assert.Equal("You have tapped a Card", alert.Message);
         }
 
         [Fact]
@@ -140,9 +127,8 @@ namespace lantavik.Tests
         public void TheCloseButtonTakesTheDashboardAway()
         {
             Ui.Open("Performance Dashboard");
-            var navigation = Ui.On(() => (NavigationPage)root.Navigation.ModalStack.Single());
 
-            Ui.Do(() => ((IMenuItemController)navigation.ToolbarItems.Single()).Activate());
+            Ui.Tap("close_icon.png");
 
             Assert.Empty(Ui.On(() => root.Navigation.ModalStack));
             Assert.IsType<MainMenuPage>(Ui.Screen);

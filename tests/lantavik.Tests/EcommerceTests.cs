@@ -48,6 +48,18 @@ namespace lantavik.Tests
         }
 
         [Fact]
+        public void SwipingTheHighlightsShowsTheNextProductToOpen()
+        {
+            Ui.Open("Ecommerce main");
+
+            Ui.Swipe(1);
+            Ui.Tap("ProductGalleryItemTemplate");
+
+            Assert.IsType<ProductDetailPage>(Ui.Screen);
+            Assert.Equal("Wool Beanie", Ui.Screen.Title);
+        }
+
+        [Fact]
         public void TheDetailShowsItsProductAndOpensARelatedOne()
         {
             Ui.Open("Ecommerce main");
@@ -123,10 +135,16 @@ namespace lantavik.Tests
         {
             Ui.Open("Checkout");
 
-            Ui.Tap(Ui.Find<Label>(label => label.FormattedText?.ToString() == "Express  (15)"));
+            Ui.Tap("Express  (15)");
 
             Assert.Contains("☐\nStandard  (0)\n☑\nExpress  (15)\n☐\nNext day  (25)", Ui.Texts);
             Assert.Contains("Total\n$ 274.8", Ui.Texts);
+
+            // The box lets the tap through to its row.
+            Ui.Tap("☐");
+
+            Assert.Contains("☑\nStandard  (0)\n☐\nExpress  (15)", Ui.Texts);
+            Assert.Contains("Total\n$ 259.8", Ui.Texts);
         }
 
         [Fact]

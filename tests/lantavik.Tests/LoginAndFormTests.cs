@@ -97,8 +97,8 @@ namespace lantavik.Tests
             Assert.Equal(Preferences.ThemePlayers.Players, checkboxes.Select(checkbox => ((Label)checkbox.Content).Text));
             Assert.All(checkboxes, checkbox => Assert.True(checkbox.IsChecked));
 
-            // A coach can't untick a player.
-            Ui.Tap(Ui.Label("Ben Carter"));
+            // A coach can't untick a player: the tap goes through the box, to nothing.
+            Assert.Throws<AggregateException>(() => Ui.Tap(Ui.Label("Ben Carter")));
             Assert.True(checkboxes[1].IsChecked);
         }
 

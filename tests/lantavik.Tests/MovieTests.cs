@@ -72,7 +72,7 @@ namespace lantavik.Tests
             Assert.IsType<MoviesNavigationPage>(Ui.On(() => Ui.Screen.Parent));
             Assert.Contains("The Lighthouse Keeper's Daughter\nInes Halvorsen\n&#xE93B;", Ui.Texts);
 
-            Ui.Do(() => Carousel.Drag(1));
+            Ui.Swipe(1);
             Assert.Contains("Night Shift at the Orbit Diner\nSam Okafor\n&#xE93B;", Ui.Texts);
 
             Ui.Tap("&#xE93B;");
@@ -101,15 +101,15 @@ namespace lantavik.Tests
 
             Assert.Equal(watch, overlay.BackgroundColor);
 
-            Ui.Do(() => Carousel.Drag(0.5));
+            Ui.Swipe(0.5);
             Assert.Equal((watch.R + keep.R) / 2, overlay.BackgroundColor.R, 3);
             Assert.Contains("Watch anywhere", Ui.Texts);
 
-            Ui.Do(() => Carousel.Drag(1));
+            Ui.Swipe(1);
             Assert.Equal(keep, overlay.BackgroundColor);
             Assert.Contains("&#xE98F;\nKeep it for later\nSave films to your phone", Ui.Texts);
 
-            Ui.Do(() => Carousel.Drag(-0.5));
+            Ui.Swipe(-0.5);
             Assert.Same(Carousel.ItemsSource.Cast<object>().First(), Carousel.NextItem);
             Assert.Equal((watch.R + keep.R) / 2, overlay.BackgroundColor.R, 3);
         }

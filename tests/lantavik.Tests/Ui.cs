@@ -92,6 +92,11 @@ namespace lantavik.Tests
         /// </summary>
         public static void Tap(string text) => Do(() => Touch.Tap(Touch.Find(text)));
 
+        /// <summary>
+        /// Drags the first carousel on the screen by this many pages, as the user's finger does.
+        /// </summary>
+        public static void Swipe(double pages) => Do(() => Touch.Swipe(pages));
+
         public static void Back() => Do(Touch.Back);
 
         /// <summary>
