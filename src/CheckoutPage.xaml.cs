@@ -112,7 +112,7 @@ namespace lantavik
 			repeater.SetValue(Repeater.SpacingProperty, 0.0);
 			repeater.SetValue(Repeater.SelectionModeProperty, RepeaterSelectionMode.Single);
 			repeater.SetValue(Repeater.InitialSelectionProperty, RepeaterInitialSelection.FirstItem);
-			repeater.SetValue(Repeater.OrientationProperty, RepeaterOrientation.Horizontal);
+			repeater.SetValue(Repeater.OrientationProperty, RepeaterOrientation.Vertical);
 			repeater.SetValue(Repeater.ItemSizeProperty, 36.0);
 			repeater.SetBinding(Repeater.SelectedItemProperty, new Binding("OptionSelected", BindingMode.TwoWay));
 
@@ -237,13 +237,13 @@ namespace lantavik
 
 			var paymentEdit = new Button
 			{
-				Text = "Edit",
 				BackgroundColor = Color.Transparent,
 				VerticalOptions = LayoutOptions.Center,
 				Padding = new Thickness(0)
 			};
 			Grid.SetRow(paymentEdit, 0);
 			Grid.SetColumn(paymentEdit, 2);
+			paymentEdit.SetBinding(Button.TextProperty, Translate("StringEdit"));
 			paymentEdit.SetDynamicResource(Button.TextColorProperty, "ComplementColor");
 			payment.Children.Add(paymentEdit);
 

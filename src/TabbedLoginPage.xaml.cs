@@ -192,6 +192,7 @@ namespace lantavik
             fields.Children.Add(CreateInputRow("\uE9AA", emailEntry));
 
             var passwordEntry = CreateEntry(null);
+            passwordEntry.IsPassword = true;
             passwordEntry.SetBinding(Entry.PlaceholderProperty, Translate("StringPassword"));
             fields.Children.Add(CreateInputRow("\uE98D", passwordEntry));
 
@@ -261,7 +262,9 @@ namespace lantavik
 
             fields.Children.Add(CreateInputRow("\uE900", CreateEntry("Name")));
             fields.Children.Add(CreateInputRow("\uE9AA", CreateEntry("Email")));
-            fields.Children.Add(CreateInputRow("\uE98D", CreateEntry("Password")));
+            var passwordEntry = CreateEntry("Password");
+            passwordEntry.IsPassword = true;
+            fields.Children.Add(CreateInputRow("\uE98D", passwordEntry));
 
             // The prefix entry gets a fixed 80-unit width; the phone entry, like all entries,
             // fills and expands, taking the rest of the row.

@@ -175,11 +175,14 @@ namespace Host
                     Properties[pair.Key] = pair.Value;
                 }
             }
+            // Written beside the file and then moved over it, so a run ended while writing leaves
+            // the last whole save.
             Directory.CreateDirectory(AppStore.Root);
-            using (var stream = File.Create(file))
+            using (var stream = File.Create(file + ".new"))
             {
                 serializer.WriteObject(stream, Properties);
             }
+            File.Move(file + ".new", file, true);
             return Task.CompletedTask;
         }
     }

@@ -70,6 +70,19 @@ namespace lantavik.Tests
             Assert.DoesNotContain("Please enter a valid email", Ui.Text);
         }
 
+        [Fact]
+        public void TheTabbedLoginHidesThePasswordOnBothTabs()
+        {
+            Ui.Open("Tabbed Login");
+            Ui.Type("Password", "secret");
+            Assert.Contains("[******]", Ui.Text);
+
+            Ui.Tap("Signup");
+            Ui.Type("Password", "hidden");
+            Assert.Contains("[******]", Ui.Text);
+            Assert.DoesNotContain("hidden", Ui.Text);
+        }
+
         static void EditTheme(string who, int dateIndex, string action = "Edit")
         {
             Preferences.Theme = new Dictionary<string, string> { ["action"] = action, ["date"] = "4.3.2024" };
