@@ -47,17 +47,19 @@ namespace lantavik{
                             Services.Operation.CourseService pro = new Services.Operation.CourseService();
                             pro.UpdateExpireDate(course.studentCourse.ToString(), course.CourseId.ToString(), UserProfile.FullName);
                         }
-                        // ExpireDate must hold a value here, or the lesson page is never opened.
+                        // ExpireDate must hold a value here, or the error is shown instead of the
+                        // lesson page.
                         page = new Main.LecturePage(UserProfile.UserID, course.studentCourse, course.Course, course.RemainTime, course.ExpireDate.Value, course.IS_COUNT_TIME);
                         if (HelperUtil.isNotOpen(false, page))
                         {
                             Navigation.PushAsync(page);
                         }
-                        t.IsEnabled = false;
+                        t.IsEnabled = true;
                     }
                 }
             }
-            catch (Exception) {
+            catch (Exception ex) {
+                Rg.Plugins.Popup.Services.PopupNavigation.Instance.PushAsync(new SimpleDialog(ex.Message));
             }
         }
 	}

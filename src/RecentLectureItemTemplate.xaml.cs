@@ -18,7 +18,7 @@ namespace lantavik {
         }
         /// <summary>
         /// Tap handler for the card's TapGestureRecognizer. Any exception, such as ExpireDate
-        /// having no value, is swallowed by the empty catch, so the tap then simply does nothing.
+        /// having no value, is shown in a dialog.
         /// </summary>
         private void Course_ItemSelected(object sender, EventArgs args) {
             try {
@@ -70,11 +70,11 @@ namespace lantavik {
                         _ = Navigation.PushModalAsync(vdoPage);
 
 
-                    view.IsEnabled = false;
+                    view.IsEnabled = true;
                 }
 
-            } catch (Exception) {
-
+            } catch (Exception ex) {
+                _ = PopupNavigation.Instance.PushAsync(new SimpleDialog(ex.Message), true);
             }
         }
     }

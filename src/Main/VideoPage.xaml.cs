@@ -72,14 +72,14 @@ namespace lantavik.Main
 
         protected override void OnDisappearing()
         {
-            // Swaps in a fresh token source and cancels the old one. Running timers captured the
-            // old source, so they stop at their next tick, and the new source lets timers started
-            // on resume run.
-            Interlocked.Exchange(ref cancellation, new CancellationTokenSource()).Cancel();         
+            // Swaps in a fresh token source and cancels the old one, if timers were started with
+            // one. Running timers captured the old source, so they stop at their next tick, and
+            // the new source lets timers started on resume run.
+            Interlocked.Exchange(ref cancellation, new CancellationTokenSource())?.Cancel();         
             // The position is saved as whole seconds, truncated, and later used as the resume
             // point.
             int ptime = (int)videoPlayer.Position.TotalSeconds;
-            model.InsertLearnLasted(ptime);
+            model?.InsertLearnLasted(ptime);
             base.OnDisappearing();
         }
 

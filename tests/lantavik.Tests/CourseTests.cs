@@ -63,6 +63,20 @@ namespace lantavik.Tests
         }
 
         [Fact]
+        public void ACourseWithoutAnExpiryDateShowsWhyItDoesNotOpen()
+        {
+            Ui.SignIn();
+            var card = Card("Mathematics M.4");
+            Ui.Do(() => ((ECourse)card.BindingContext).ExpireDate = null);
+
+            Ui.Tap(card);
+
+            Assert.IsType<SimpleDialog>(Ui.Screen);
+            Ui.Tap("OK");
+            Assert.IsType<MainPage>(Ui.Screen);
+        }
+
+        [Fact]
         public void UnlockingStartsTheExpiryOnceThenOpensTheLectures()
         {
             Ui.SignIn();

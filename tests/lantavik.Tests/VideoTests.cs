@@ -54,6 +54,17 @@ namespace lantavik.Tests
         }
 
         [Fact]
+        public void AVideoPageOpenedWithoutAFileCloses()
+        {
+            var app = Ui.SignIn();
+            Ui.Do(() => app.MainPage.Navigation.PushModalAsync(new VideoPage(Guid.NewGuid(), Guid.NewGuid(), "Sets", "", TimeSpan.FromHours(1), 0, DateTime.Today.AddDays(1), "N")));
+
+            Ui.Tap("&#xE945;");
+
+            Assert.IsType<MainPage>(Ui.Screen);
+        }
+
+        [Fact]
         public void TheRecentCardOpensTheLecturesWithTheLastLectureAtItsSecond()
         {
             var app = Ui.SignIn();

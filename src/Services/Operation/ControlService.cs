@@ -31,7 +31,11 @@ namespace lantavik.Services.Operation
         private void GetHome_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
         {
             IList<HomeListView> listControl = new List<HomeListView>();
-            listControl = JsonConvert.DeserializeObject<IList<HomeListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            // A failed download has no result; the caller finds its error in the event's arguments.
+            if (e.Error == null)
+            {
+                listControl = JsonConvert.DeserializeObject<IList<HomeListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            }
             this.eventResult(listControl, e);
         }
 
@@ -50,7 +54,10 @@ namespace lantavik.Services.Operation
         private void GetTutor_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
         {
             IList<TutorListView> listControl = new List<TutorListView>();
-            listControl = JsonConvert.DeserializeObject<IList<TutorListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            if (e.Error == null)
+            {
+                listControl = JsonConvert.DeserializeObject<IList<TutorListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            }
             this.eventResult(listControl, e);
         }
 
@@ -69,7 +76,10 @@ namespace lantavik.Services.Operation
         private void GetProduct_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
         {
             IList<CourseListView> listControl = new List<CourseListView>();
-            listControl = JsonConvert.DeserializeObject<IList<CourseListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            if (e.Error == null)
+            {
+                listControl = JsonConvert.DeserializeObject<IList<CourseListView>>(System.Text.Encoding.UTF8.GetString(e.Result));
+            }
             this.eventResult(listControl, e);
         }
 
@@ -88,7 +98,10 @@ namespace lantavik.Services.Operation
         private void GetPreview_DownloadDataCompleted(object sender, DownloadDataCompletedEventArgs e)
         {
             CenterView listControl = new CenterView();
-            listControl = JsonConvert.DeserializeObject<CenterView>(System.Text.Encoding.UTF8.GetString(e.Result));
+            if (e.Error == null)
+            {
+                listControl = JsonConvert.DeserializeObject<CenterView>(System.Text.Encoding.UTF8.GetString(e.Result));
+            }
             this.eventResult(listControl, e);
         }
     }

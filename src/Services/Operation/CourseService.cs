@@ -22,6 +22,7 @@ namespace lantavik.Services.Operation
                 Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
                 var html = mobileClient.DownloadData(RSSServiceUri);
                 var result = JsonConvert.DeserializeObject<List<ECourse>>(System.Text.Encoding.UTF8.GetString(html));
+                mobileClient.Dispose();
                 return result;
             }
             catch (Exception ex)
@@ -39,6 +40,7 @@ namespace lantavik.Services.Operation
                 Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
                 var html = mobileClient.DownloadData(RSSServiceUri);
                 var result = JsonConvert.DeserializeObject<List<ECourse>>(System.Text.Encoding.UTF8.GetString(html));
+                mobileClient.Dispose();
                 return result;
             }
             catch (Exception ex)
@@ -56,6 +58,7 @@ namespace lantavik.Services.Operation
                 Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
                 var html = mobileClient.DownloadData(RSSServiceUri);
                 var result = JsonConvert.DeserializeObject<List<ESumCourseHistory>>(System.Text.Encoding.UTF8.GetString(html));
+                mobileClient.Dispose();
                 return result;
             }
             catch (Exception ex)
@@ -73,6 +76,7 @@ namespace lantavik.Services.Operation
                 Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
                 var html = mobileClient.DownloadData(RSSServiceUri);
                 var result = JsonConvert.DeserializeObject<List<ECourseTrial>>(System.Text.Encoding.UTF8.GetString(html));
+                mobileClient.Dispose();
                 return result;
             }
             catch (Exception ex)

@@ -198,9 +198,9 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                var reqUrl = userServiceURL + "UpdateProfileByPhone?studentId=" + studentId.ToString() + "&&identityNo=" + EncodeQueryValue(identityNo.ToString()) + "&&profileImage=" + EncodeQueryValue(profileImage.ToString()) +
-                    "&&identityImage=" + EncodeQueryValue(identityImage.ToString()) + "&&firstName=" + EncodeQueryValue(firstName.ToString()) + "&&lastName=" + EncodeQueryValue(lastName.ToString()) + "&&phone=" + EncodeQueryValue(phone.ToString()) +
-                    "&&birthDateString=" + EncodeQueryValue(birthDateString.ToString())+"&&";
+                var reqUrl = userServiceURL + "UpdateProfileByPhone?studentId=" + studentId.ToString() + "&&identityNo=" + EncodeQueryValue(identityNo) + "&&profileImage=" + EncodeQueryValue(profileImage) +
+                    "&&identityImage=" + EncodeQueryValue(identityImage) + "&&firstName=" + EncodeQueryValue(firstName) + "&&lastName=" + EncodeQueryValue(lastName) + "&&phone=" + EncodeQueryValue(phone) +
+                    "&&birthDateString=" + EncodeQueryValue(birthDateString)+"&&";
                 mobileClient = new WebClient();
                 Uri getUri = new Uri(reqUrl, UriKind.Absolute);
                 mobileClient.DownloadData(getUri);
