@@ -160,7 +160,10 @@ namespace Host
         public static void Clear()
         {
             Properties.Clear();
-            File.Delete(file);
+            if (File.Exists(file))
+            {
+                File.Delete(file);
+            }
         }
 
         public Task<IDictionary<string, object>> DeserializePropertiesAsync() => Task.FromResult<IDictionary<string, object>>(Properties);
