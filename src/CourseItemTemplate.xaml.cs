@@ -18,7 +18,7 @@ namespace lantavik{
         void Course_ItemSelected(object sender, System.EventArgs args)
         {
             try {
-                CourseItemTemplate t = (sender as CourseItemTemplate);
+                CourseItemTemplate t = sender as CourseItemTemplate;
                 t.IsEnabled = true;
                 // The parameter is the card's own bound ECourse, passed through
                 // CommandParameter="{Binding .}".
@@ -44,8 +44,8 @@ namespace lantavik{
                         // starts the expiry countdown before the lessons open.
                         if (btnUnlock.IsVisible && btnUnlock.IsToggled)
                         {
-                            Services.Operation.CourseService pro = new Services.Operation.CourseService();
-                            pro.UpdateExpireDate(course.studentCourse.ToString(), course.CourseId.ToString(), UserProfile.FullName);
+                            Services.Operation.CourseService courseService = new Services.Operation.CourseService();
+                            courseService.UpdateExpireDate(course.studentCourse.ToString(), course.CourseId.ToString(), UserProfile.FullName);
                         }
                         // ExpireDate must hold a value here, or the error is shown instead of the
                         // lesson page.

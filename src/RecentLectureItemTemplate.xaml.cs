@@ -41,8 +41,8 @@ namespace lantavik {
                     if (course.isRentExpire == "Y") {
                         // An expired rental shows the notice and returns before any page is
                         // pushed.
-                        SimpleDialog view1 = new SimpleDialog("ผู้ขายคอร์สเรียนหมดอายุ กรุณาติดต่อผู้ขายคอร์สเรียนเพื่อชำระเงินค่าเช่า ระบบจึงสามารถเปิดให้เรียนได้ปกติ");
-                        _ = PopupNavigation.Instance.PushAsync(view1, true);
+                        SimpleDialog dialog = new SimpleDialog("ผู้ขายคอร์สเรียนหมดอายุ กรุณาติดต่อผู้ขายคอร์สเรียนเพื่อชำระเงินค่าเช่า ระบบจึงสามารถเปิดให้เรียนได้ปกติ");
+                        _ = PopupNavigation.Instance.PushAsync(dialog, true);
                         return;
                     }
 
@@ -58,7 +58,7 @@ namespace lantavik {
                     // closing the video leaves the list showing.
                     if (HelperUtil.isNotOpen(false, page))
                         _ = Navigation.PushAsync(page);
-                    Main.VideoPage vdoPage = new Main.VideoPage(course.studentCourse
+                    Main.VideoPage videoPage = new Main.VideoPage(course.studentCourse
                                                             , course.LectureRecentId
                                                             , course.LectureRecentName
                                                             , course.web720Path
@@ -66,8 +66,8 @@ namespace lantavik {
                                                             , course.Time
                                                             , course.ExpireDate.Value
                                                             , course.IS_COUNT_TIME);
-                    if (HelperUtil.isNotOpen(true, vdoPage))
-                        _ = Navigation.PushModalAsync(vdoPage);
+                    if (HelperUtil.isNotOpen(true, videoPage))
+                        _ = Navigation.PushModalAsync(videoPage);
 
 
                     view.IsEnabled = true;

@@ -81,7 +81,7 @@ namespace lantavik.Main
             {
                 var eLecture = e.Item as ELecture;
                 var lectureListView = sender as ListView;
-                (lectureListView as VisualElement).IsEnabled = true;
+                lectureListView.IsEnabled = true;
 
                 // The rental check comes before the status checks, so a lapsed rental shows its
                 // notice even for a lesson whose file is ready or broken.
@@ -123,7 +123,7 @@ namespace lantavik.Main
                     }
                 }
 
-                (lectureListView as VisualElement).IsEnabled = true;
+                lectureListView.IsEnabled = true;
             }
             catch (System.Exception ex)
             {

@@ -19,21 +19,20 @@ namespace lantavik.Main
         }
 
 
-        private void btnLogint_Clicked(object sender, EventArgs e)
+        private void btnLogin_Clicked(object sender, EventArgs e)
         {
             var btnSender = sender as Button;
             btnSender.IsEnabled = false;
 
             LoginViewModel loginViewModel = new LoginViewModel();
-            string useranme = txtUsername.Text;
+            string username = txtUsername.Text;
             string pass = txtPassword.Text;
-            if (loginViewModel.SetLogoutAndLogin(useranme, pass))
+            if (loginViewModel.SetLogoutAndLogin(username, pass))
             {
-                XmUtil.SetShareKey("Username",useranme);
+                XmUtil.SetShareKey("Username",username);
                 XmUtil.SetShareKey("Password", pass);
 
-                var app = new NavigationPage(new MainPage());
-                Application.Current.MainPage = app;
+                Application.Current.MainPage = new NavigationPage(new MainPage());
             }
             else
             {

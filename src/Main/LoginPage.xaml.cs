@@ -26,7 +26,7 @@ namespace lantavik.Main
             {
                 LoginViewModel loginViewModel = new LoginViewModel();
 
-                if (loginViewModel.IsUserValide(username, password))
+                if (loginViewModel.IsUserValid(username, password))
                 {
                     // The prompt starts hidden in the XAML, so it shows only when the stored
                     // details pass validation.

@@ -13,7 +13,7 @@ namespace lantavik.Main
         /// <summary>
         /// True when the details belong to a user; the session is left as it is.
         /// </summary>
-        public bool IsUserValide(string username, string password)
+        public bool IsUserValid(string username, string password)
         {
             return GetUser(username, password) != null;
         }

@@ -40,8 +40,7 @@ namespace lantavik.Main
                         {
                             Navigation.PopToRootAsync();
                             UserProfile.LogOut();
-                            var main = new LoginPage();
-                            Xamarin.Forms.Application.Current.MainPage = main;
+                            Xamarin.Forms.Application.Current.MainPage = new LoginPage();
                             // Returning false stops the ten-second timer.
                             return false;
                         }
@@ -82,7 +81,6 @@ namespace lantavik.Main
         {
             (sender as Xamarin.Forms.Button).IsEnabled = false;
 
-            var current = sender as Button;
             var page = new HistoryPage();
             if (HelperUtil.isNotOpen(true, page))
             {
@@ -110,8 +108,7 @@ namespace lantavik.Main
             // profile.
             Interlocked.Exchange(ref cancellation, new System.Threading.CancellationTokenSource()).Cancel();
             UserProfile.LogOut();
-            var main = new LoginPage();
-            Xamarin.Forms.Application.Current.MainPage = main;
+            Xamarin.Forms.Application.Current.MainPage = new LoginPage();
 
 
         }

@@ -19,7 +19,7 @@ namespace lantavik.Main
         private String lectureName;
         private int lastedTime;
         private DateTime expireDate;
-        private bool isTimmerStart = false;
+        private bool isTimerStart = false;
         private string isCountTime;
         
         CancellationTokenSource cancellation;
@@ -104,11 +104,11 @@ namespace lantavik.Main
 
             Device.StartTimer(new TimeSpan(0, 0, 1), () =>
                 {
-                    isTimmerStart = true;
+                    isTimerStart = true;
                     // Returning false from a Device.StartTimer callback stops that timer for good.
                     if (cts.IsCancellationRequested)
                     {
-                        isTimmerStart = false;
+                        isTimerStart = false;
                         return false;
                     }
                     try
@@ -139,10 +139,10 @@ namespace lantavik.Main
             // 72.
             Device.StartTimer(new TimeSpan(0, 0, 20), () =>
             {
-                isTimmerStart = true;
+                isTimerStart = true;
                 if (cts.IsCancellationRequested)
                 {
-                    isTimmerStart = false;
+                    isTimerStart = false;
                     return false;
                 }
                 try
@@ -348,23 +348,23 @@ namespace lantavik.Main
 
         void panSpeed_Tapped(object sender, EventArgs args)
         {
-            string Selectedidx = (sender as Label).Text;
+            string SelectedText = (sender as Label).Text;
             float SelectedSpeed = 1;
             // A label text that matches none of these leaves the speed at 1.
-            if (Selectedidx == "x1")
+            if (SelectedText == "x1")
                 SelectedSpeed = 1;
-            else if (Selectedidx == "x1.25")
+            else if (SelectedText == "x1.25")
                 SelectedSpeed = 1.25f;
-            else if (Selectedidx == "x1.5")
+            else if (SelectedText == "x1.5")
                 SelectedSpeed = 1.5f;
-            else if (Selectedidx == "x1.75")
+            else if (SelectedText == "x1.75")
                 SelectedSpeed = 1.75f;
-            else if (Selectedidx == "x2")
+            else if (SelectedText == "x2")
                 SelectedSpeed = 2;
 
             speed = SelectedSpeed;
             videoPlayer.Speed(SelectedSpeed);
-            btnSpeed.Text = Selectedidx;
+            btnSpeed.Text = SelectedText;
             panSpeed.IsVisible = false;
         }
 
@@ -377,7 +377,7 @@ namespace lantavik.Main
 
                 // Timers are restarted only when neither is running. The flag turns false only
                 // after a timer sees cancellation.
-                if (!isTimmerStart)
+                if (!isTimerStart)
                 {
 
 
@@ -386,10 +386,10 @@ namespace lantavik.Main
                     var cts = cancellation;
                     Device.StartTimer(new TimeSpan(0, 0, 1), () =>
                     {
-                        isTimmerStart = true;
+                        isTimerStart = true;
                         if (cts.IsCancellationRequested)
                         {
-                            isTimmerStart = false;
+                            isTimerStart = false;
                             return false;
                         }
                         try
@@ -412,10 +412,10 @@ namespace lantavik.Main
 
                     Device.StartTimer(new TimeSpan(0, 0, 20), () =>
                     {
-                        isTimmerStart = true;
+                        isTimerStart = true;
                         if (cts.IsCancellationRequested)
                         {
-                            isTimmerStart = false;
+                            isTimerStart = false;
                             return false;
                         }
                         try

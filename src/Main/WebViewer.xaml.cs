@@ -17,11 +17,11 @@ namespace lantavik.Main
 
             if (Device.RuntimePlatform == Device.Android)
             {
-                viewHistory.Source = previewSource;
+                viewDocument.Source = previewSource;
             }
             else
             {
-                viewHistory.Source = source;
+                viewDocument.Source = source;
             }
         }
         async void OnCloseButtonClicked(object sender, EventArgs args)

@@ -18,11 +18,11 @@ namespace lantavik.Services.Operation
 
         public void GetHome()
         {
-            string IPAddress = "http://www.courseportal.example/api/main/GetHome";
+            string reqUrl = "http://www.courseportal.example/api/main/GetHome";
 
             mobileClient = new WebClient();
-            Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-            mobileClient.DownloadDataAsync(RSSServiceUri);
+            Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+            mobileClient.DownloadDataAsync(getUri);
             mobileClient.DownloadDataCompleted += GetHome_DownloadDataCompleted;
 
             mobileClient.Dispose();
@@ -41,11 +41,11 @@ namespace lantavik.Services.Operation
 
         public void GetTutor()
         {
-            string IPAddress = "http://www.courseportal.example/api/main/GetTutor";
+            string reqUrl = "http://www.courseportal.example/api/main/GetTutor";
 
             mobileClient = new WebClient();
-            Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-            mobileClient.DownloadDataAsync(RSSServiceUri);
+            Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+            mobileClient.DownloadDataAsync(getUri);
             mobileClient.DownloadDataCompleted += GetTutor_DownloadDataCompleted;
 
             mobileClient.Dispose();
@@ -63,11 +63,11 @@ namespace lantavik.Services.Operation
 
         public void GetProduct(string tutorCode)
         {
-            string IPAddress = "http://www.courseportal.example/api/main/GetProduct?tutorCode=" + WebUtility.UrlEncode(tutorCode);
+            string reqUrl = "http://www.courseportal.example/api/main/GetProduct?tutorCode=" + WebUtility.UrlEncode(tutorCode);
 
             mobileClient = new WebClient();
-            Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-            mobileClient.DownloadDataAsync(RSSServiceUri);
+            Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+            mobileClient.DownloadDataAsync(getUri);
             mobileClient.DownloadDataCompleted += GetProduct_DownloadDataCompleted;
 
             mobileClient.Dispose();
@@ -85,11 +85,11 @@ namespace lantavik.Services.Operation
 
         public void GetPreview(string courseId)
         {
-            string IPAddress = "http://www.courseportal.example/api/main/GetPreview?courseId=" + WebUtility.UrlEncode(courseId);
+            string reqUrl = "http://www.courseportal.example/api/main/GetPreview?courseId=" + WebUtility.UrlEncode(courseId);
 
             mobileClient = new WebClient();
-            Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-            mobileClient.DownloadDataAsync(RSSServiceUri);
+            Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+            mobileClient.DownloadDataAsync(getUri);
             mobileClient.DownloadDataCompleted += GetPreview_DownloadDataCompleted;
 
             mobileClient.Dispose();

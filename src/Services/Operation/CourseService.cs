@@ -17,11 +17,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/GetCourse?userStudentID=" + userStudentID;
+                string reqUrl = "http://www.courseportal.example/api/course/GetCourse?userStudentID=" + userStudentID;
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<List<ECourse>>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<List<ECourse>>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -35,11 +35,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/GetRecent?userStudentID=" + userStudentID;
+                string reqUrl = "http://www.courseportal.example/api/course/GetRecent?userStudentID=" + userStudentID;
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<List<ECourse>>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<List<ECourse>>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -53,11 +53,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/GetSumCourseHistory?userStudentID=" + userStudentID;
+                string reqUrl = "http://www.courseportal.example/api/course/GetSumCourseHistory?userStudentID=" + userStudentID;
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<List<ESumCourseHistory>>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<List<ESumCourseHistory>>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -71,11 +71,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/GetCourseTrialByTutor?tutorCode=" + WebUtility.UrlEncode(tutorCode);
+                string reqUrl = "http://www.courseportal.example/api/course/GetCourseTrialByTutor?tutorCode=" + WebUtility.UrlEncode(tutorCode);
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<List<ECourseTrial>>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<List<ECourseTrial>>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -89,11 +89,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/GetCourseById?studentCourseID=" + studentCourseID;
+                string reqUrl = "http://www.courseportal.example/api/course/GetCourseById?studentCourseID=" + studentCourseID;
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<ECourse>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<ECourse>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -107,11 +107,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/GetLectureAndItem?userStudentID=" + userStudentID + "&&userStudentCourseID=" + userStudentCourseID;
+                string reqUrl = "http://www.courseportal.example/api/course/GetLectureAndItem?userStudentID=" + userStudentID + "&&userStudentCourseID=" + userStudentCourseID;
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<List<ELecture>>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<List<ELecture>>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -125,11 +125,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/GetLearnLastedFromTrial?courseTrialId=" + WebUtility.UrlEncode(courseTrialId);
+                string reqUrl = "http://www.courseportal.example/api/course/GetLearnLastedFromTrial?courseTrialId=" + WebUtility.UrlEncode(courseTrialId);
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<ELearnLasted>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<ELearnLasted>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -143,11 +143,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/GetLearnLastedFromLecture?tutorId=" + tutorId + "&&lectureId=" + lectureId;
+                string reqUrl = "http://www.courseportal.example/api/course/GetLearnLastedFromLecture?tutorId=" + tutorId + "&&lectureId=" + lectureId;
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<ELearnLasted>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<ELearnLasted>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -175,14 +175,14 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/ExpiredTime?trxId="
+                string reqUrl = "http://www.courseportal.example/api/course/ExpiredTime?trxId="
                     + WebUtility.UrlEncode(trxId) + "&&studentCourseId=" + WebUtility.UrlEncode(studentCourseId)
                     + "&&lectureId=" + WebUtility.UrlEncode(lectureId) + "&&sec=" + sec
                     + "&&saveBy=" + WebUtility.UrlEncode(saveBy);
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<int>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<int>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -196,14 +196,14 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/ActionTime?trxId="
+                string reqUrl = "http://www.courseportal.example/api/course/ActionTime?trxId="
                     + WebUtility.UrlEncode(trxId) + "&&studentCourseId=" + WebUtility.UrlEncode(studentCourseId)
                     + "&&lectureId=" + WebUtility.UrlEncode(lectureId) + "&&sec=" + sec
                     + "&&saveBy=" + WebUtility.UrlEncode(saveBy);
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<int>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<int>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -217,14 +217,14 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/ActionTimeTrial?trxId="
+                string reqUrl = "http://www.courseportal.example/api/course/ActionTimeTrial?trxId="
                     + WebUtility.UrlEncode(trxId) + "&&studentCourseId=" + WebUtility.UrlEncode(studentCourseId)
                     + "&&lectureId=" + WebUtility.UrlEncode(lectureId) + "&&sec=" + sec
                     + "&&saveBy=" + WebUtility.UrlEncode(saveBy);
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                var html = mobileClient.DownloadData(RSSServiceUri);
-                var result = JsonConvert.DeserializeObject<int>(System.Text.Encoding.UTF8.GetString(html));
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                var response = mobileClient.DownloadData(getUri);
+                var result = JsonConvert.DeserializeObject<int>(System.Text.Encoding.UTF8.GetString(response));
                 mobileClient.Dispose();
                 return result;
             }
@@ -238,13 +238,13 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/UpdateRating?courseId="
+                string reqUrl = "http://www.courseportal.example/api/course/UpdateRating?courseId="
                     + WebUtility.UrlEncode(courseId) + "&&userStudentID=" + WebUtility.UrlEncode(userStudentID) + "&&ratingValue=" + ratingValue
                     + "&&comment=" + WebUtility.UrlEncode(comment) + "&&fullName=" + WebUtility.UrlEncode(fullName);
 
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                mobileClient.DownloadData(RSSServiceUri);
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                mobileClient.DownloadData(getUri);
                 mobileClient.Dispose();
             }
             catch (Exception ex)
@@ -257,11 +257,11 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/UpdateExpireDate?studentCourseID="
+                string reqUrl = "http://www.courseportal.example/api/course/UpdateExpireDate?studentCourseID="
                     + WebUtility.UrlEncode(studentCourseID) + "&&courseId=" + WebUtility.UrlEncode(courseId) + "&&fullName=" + WebUtility.UrlEncode(fullName);
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                mobileClient.DownloadData(RSSServiceUri);
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                mobileClient.DownloadData(getUri);
                 mobileClient.Dispose();
             }
             catch (Exception ex)
@@ -274,12 +274,12 @@ namespace lantavik.Services.Operation
         {
             try
             {
-                string IPAddress = "http://www.courseportal.example/api/course/InsertLearnLasted?learnTrxId="
+                string reqUrl = "http://www.courseportal.example/api/course/InsertLearnLasted?learnTrxId="
                     + WebUtility.UrlEncode(learnTrxId) + "&&studentCourseID=" + WebUtility.UrlEncode(studentCourseID) + "&&lectureId="
                     + WebUtility.UrlEncode(lectureId) + "&&fileTime=" + fileTime + "&&fullName=" + WebUtility.UrlEncode(fullName);
                 mobileClient = new WebClient();
-                Uri RSSServiceUri = new Uri(IPAddress, UriKind.Absolute);
-                mobileClient.DownloadData(RSSServiceUri);
+                Uri getUri = new Uri(reqUrl, UriKind.Absolute);
+                mobileClient.DownloadData(getUri);
                 mobileClient.Dispose();
             }
             catch (Exception ex)

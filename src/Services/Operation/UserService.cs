@@ -27,11 +27,11 @@ namespace lantavik.Services.Operation
                 var reqUrl = userServiceURL + "GetUserNoImage?userName=" + EncodeQueryValue(userName) + "&&password=" + EncodeQueryValue(password);
                 mobileClient = new WebClient();
                 Uri getUri = new Uri(reqUrl, UriKind.Absolute);
-                var resCC = mobileClient.DownloadData(getUri);
-                var newResCC = System.Text.Encoding.UTF8.GetString(resCC);
-                var rs = JsonConvert.DeserializeObject<Services.Data.EUser>(newResCC);
+                var response = mobileClient.DownloadData(getUri);
+                var json = System.Text.Encoding.UTF8.GetString(response);
+                var result = JsonConvert.DeserializeObject<Services.Data.EUser>(json);
                 mobileClient.Dispose();
-                return rs;
+                return result;
 
             }
             catch (Exception er)
@@ -47,11 +47,11 @@ namespace lantavik.Services.Operation
                 var reqUrl = userServiceURL + "GetLoginTrxID?userID=" + userID.ToString();
                 mobileClient = new WebClient();
                 Uri getUri = new Uri(reqUrl, UriKind.Absolute);
-                var resCC = mobileClient.DownloadData(getUri);
-                var newResCC = System.Text.Encoding.UTF8.GetString(resCC);
-                var rs = JsonConvert.DeserializeObject<Guid>(newResCC);
+                var response = mobileClient.DownloadData(getUri);
+                var json = System.Text.Encoding.UTF8.GetString(response);
+                var result = JsonConvert.DeserializeObject<Guid>(json);
                 mobileClient.Dispose();
-                return rs;
+                return result;
 
             }
             catch (Exception er)
@@ -67,11 +67,11 @@ namespace lantavik.Services.Operation
                 var reqUrl = userServiceURL + "SetLogoutAndLogin?userID=" + userID.ToString() + "&&fullName=" + EncodeQueryValue(fullName) ;
                 mobileClient = new WebClient();
                 Uri getUri = new Uri(reqUrl, UriKind.Absolute);
-                var resCC = mobileClient.DownloadData(getUri);
-                var newResCC = System.Text.Encoding.UTF8.GetString(resCC);
-                var rs = JsonConvert.DeserializeObject<Guid>(newResCC);
+                var response = mobileClient.DownloadData(getUri);
+                var json = System.Text.Encoding.UTF8.GetString(response);
+                var result = JsonConvert.DeserializeObject<Guid>(json);
                 mobileClient.Dispose();
-                return rs;
+                return result;
 
             }
             catch (Exception er)
@@ -87,11 +87,11 @@ namespace lantavik.Services.Operation
                 var reqUrl = userServiceURL + "GetLueDD" ;
                 mobileClient = new WebClient();
                 Uri getUri = new Uri(reqUrl, UriKind.Absolute);
-                var resCC = mobileClient.DownloadData(getUri);
-                var newResCC = System.Text.Encoding.UTF8.GetString(resCC);
-                var rs = JsonConvert.DeserializeObject<List<string>>(newResCC);
+                var response = mobileClient.DownloadData(getUri);
+                var json = System.Text.Encoding.UTF8.GetString(response);
+                var result = JsonConvert.DeserializeObject<List<string>>(json);
                 mobileClient.Dispose();
-                return rs;
+                return result;
 
             }
             catch (Exception er)
@@ -107,11 +107,11 @@ namespace lantavik.Services.Operation
                 var reqUrl = userServiceURL + "GetLueMM" ;
                 mobileClient = new WebClient();
                 Uri getUri = new Uri(reqUrl, UriKind.Absolute);
-                var resCC = mobileClient.DownloadData(getUri);
-                var newResCC = System.Text.Encoding.UTF8.GetString(resCC);
-                var rs = JsonConvert.DeserializeObject<List<string>>(newResCC);
+                var response = mobileClient.DownloadData(getUri);
+                var json = System.Text.Encoding.UTF8.GetString(response);
+                var result = JsonConvert.DeserializeObject<List<string>>(json);
                 mobileClient.Dispose();
-                return rs;
+                return result;
 
             }
             catch (Exception er)
@@ -127,11 +127,11 @@ namespace lantavik.Services.Operation
                 var reqUrl = userServiceURL + "GetLueYYYY"  ;
                 mobileClient = new WebClient();
                 Uri getUri = new Uri(reqUrl, UriKind.Absolute);
-                var resCC = mobileClient.DownloadData(getUri);
-                var newResCC = System.Text.Encoding.UTF8.GetString(resCC);
-                var rs = JsonConvert.DeserializeObject<List<string>>(newResCC);
+                var response = mobileClient.DownloadData(getUri);
+                var json = System.Text.Encoding.UTF8.GetString(response);
+                var result = JsonConvert.DeserializeObject<List<string>>(json);
                 mobileClient.Dispose();
-                return rs;
+                return result;
 
             }
             catch (Exception er)
@@ -150,11 +150,11 @@ namespace lantavik.Services.Operation
                     StreamContent content = new StreamContent(item);
                     MultipartContent body = new MultipartContent() {content };
 
-                    HttpResponseMessage reqtResult = await client.PostAsync(new Uri(reqUrl), body);
-                    if (reqtResult.IsSuccessStatusCode)
+                    HttpResponseMessage response = await client.PostAsync(new Uri(reqUrl), body);
+                    if (response.IsSuccessStatusCode)
                     {
-                        var newResCC = System.Text.Encoding.UTF8.GetString(await reqtResult.Content.ReadAsByteArrayAsync());
-                        return newResCC;
+                        var json = System.Text.Encoding.UTF8.GetString(await response.Content.ReadAsByteArrayAsync());
+                        return json;
                     }
                     return "";
 
@@ -177,11 +177,11 @@ namespace lantavik.Services.Operation
                     StreamContent content = new StreamContent(item);
                     MultipartContent body = new MultipartContent() { content };
 
-                    HttpResponseMessage reqtResult = await client.PostAsync(new Uri(reqUrl), body);
-                    if (reqtResult.IsSuccessStatusCode)
+                    HttpResponseMessage response = await client.PostAsync(new Uri(reqUrl), body);
+                    if (response.IsSuccessStatusCode)
                     {
-                        var newResCC = System.Text.Encoding.UTF8.GetString(await reqtResult.Content.ReadAsByteArrayAsync());
-                        return newResCC;
+                        var json = System.Text.Encoding.UTF8.GetString(await response.Content.ReadAsByteArrayAsync());
+                        return json;
                     }
                     return "";
 
