@@ -69,7 +69,7 @@ namespace lantavik
             }
         }
 
-        void Picker_SelectedIndexChanged_1(System.Object sender, System.EventArgs e)
+        void CalendarPicker_SelectedIndexChanged(System.Object sender, System.EventArgs e)
         {
             Picker picker = (Picker)sender;
             int selectedIndex = picker.SelectedIndex;
