@@ -65,7 +65,7 @@ namespace lantavik
 				Key = key,
 				Mode = TranslateExtensionMode.Binding
 			};
-			return ((IMarkupExtension<Binding>)translate).ProvideValue (null);
+			return translate.ProvideValue (null);
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace lantavik
 		/// <summary>
 		/// Passes a null employee to the view model.
 		/// </summary>
-		public EmployeePerformanceDashboardPage() : this((FlowEmployeeData)null)
+		public EmployeePerformanceDashboardPage() : this(null)
 		{
 		}
 
