@@ -347,15 +347,15 @@ namespace lantavik
             // resource has another type.
             if (Application.Current?.Resources != null)
             {
-                if (Application.Current.Resources.TryGetValue(resourceKey, out object flag))
+                if (Application.Current.Resources.TryGetValue(resourceKey, out object resource))
                 {
-                    if (flag is T)
+                    if (resource is T)
                     {
-                        return (T)flag;
+                        return (T)resource;
                     }
-                    else if (flag is OnPlatform<T> o)
+                    else if (resource is OnPlatform<T> onPlatform)
                     {
-                        return (T)o;
+                        return (T)onPlatform;
                     }
                 }
             }
