@@ -12,7 +12,7 @@ namespace lantavik
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FeaturedMovieItemTemplate : ContentView
     {
-        private sealed partial class fk
+        private sealed partial class DetailsTemplate
         {
             internal object[] parentValues;
             internal FeaturedMovieItemTemplate root;
@@ -167,7 +167,7 @@ namespace lantavik
                 Grid.SetColumn(genresPanel, 1);
                 genresPanel.SetBinding(WrapPanel.ItemsSourceProperty, "Genres");
                 genresPanel.VerticalOptions = LayoutOptions.Center;
-                var genreLoader = new fl { root = root };
+                var genreLoader = new GenreTemplate { root = root };
                 var genreTemplate = new DataTemplate(genreLoader.LoadDataTemplate);
                 // The chain runs from the template outward to the root grid, so resource lookups
                 // from a genre item search the nearest element first. The rating grid is included
@@ -187,14 +187,14 @@ namespace lantavik
                 castPanel.SetBinding(WrapPanel.ItemsSourceProperty, "Cast");
                 castPanel.Style = (Style)FindResource("ResponsiveLandscapeMarginStyle");
 
-                var castLoader = new fm { root = root };
+                var castLoader = new CastTemplate { root = root };
                 var castTemplate = new DataTemplate(castLoader.LoadDataTemplate);
                 // The cast panel is a direct child of the content grid, so its chain leaves out
                 // the rating grid.
                 castLoader.parentValues = Chain(castTemplate, castPanel, contentGrid, rootGrid);
                 castPanel.SetValue(WrapPanel.ItemTemplateProperty, castTemplate);
 
-                var separatorLoader = new fn { root = root };
+                var separatorLoader = new CastSeparatorTemplate { root = root };
                 var separatorTemplate = new DataTemplate(separatorLoader.LoadDataTemplate);
                 separatorLoader.parentValues = Chain(separatorTemplate, castPanel, contentGrid, rootGrid);
                 castPanel.SetValue(WrapPanel.ItemSeparatorTemplateProperty, separatorTemplate);

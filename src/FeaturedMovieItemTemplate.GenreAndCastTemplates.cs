@@ -78,7 +78,7 @@ namespace lantavik
         }
 
         /// <summary>
-        /// What fk hands on to the genre, cast and separator loaders below.
+        /// What DetailsTemplate hands on to the genre, cast and separator loaders below.
         /// </summary>
         private class ItemLoader
         {
@@ -86,17 +86,17 @@ namespace lantavik
             internal FeaturedMovieItemTemplate root;
         }
 
-        private sealed class fl : ItemLoader
+        private sealed class GenreTemplate : ItemLoader
         {
             internal object LoadDataTemplate() => root.CreateTagItemTemplate().CreateContent();
         }
 
-        private sealed class fm : ItemLoader
+        private sealed class CastTemplate : ItemLoader
         {
             internal object LoadDataTemplate() => root.CreateNameItemTemplate().CreateContent();
         }
 
-        private sealed class fn : ItemLoader
+        private sealed class CastSeparatorTemplate : ItemLoader
         {
             internal object LoadDataTemplate() => CreateColonLabel();
         }

@@ -6,7 +6,7 @@ namespace lantavik
 
     public partial class FeaturedMovieItemTemplate : ContentView
     {
-        private sealed partial class fj
+        private sealed partial class PosterTemplate
         {
             internal object LoadDataTemplate()
             {

@@ -46,14 +46,14 @@ namespace lantavik
             var selector = new IntMemberTemplateSelector { MemberName = "Item2" };
 
             var firstItem = new IntMemberTemplateSelectorItem { Value = 0 };
-            var firstLoader = new fj { root = this };
+            var firstLoader = new PosterTemplate { root = this };
             var firstTemplate = new DataTemplate(firstLoader.LoadDataTemplate);
             firstLoader.parentValues = new object[] { firstTemplate, firstItem, selector, carousel, this };
             firstItem.DataTemplate = firstTemplate;
             selector.Items.Add(firstItem);
 
             var secondItem = new IntMemberTemplateSelectorItem { Value = 1 };
-            var secondLoader = new fk { root = this };
+            var secondLoader = new DetailsTemplate { root = this };
             var secondTemplate = new DataTemplate(secondLoader.LoadDataTemplate);
             secondLoader.parentValues = new object[] { secondTemplate, secondItem, selector, carousel, this };
             secondItem.DataTemplate = secondTemplate;
@@ -63,7 +63,7 @@ namespace lantavik
             Content = carousel;
         }
 
-        private sealed partial class fj
+        private sealed partial class PosterTemplate
         {
             internal object[] parentValues;
             internal FeaturedMovieItemTemplate root;
