@@ -78,12 +78,12 @@ namespace lantavik
 
             internal object LoadDataTemplate()
             {
-                var element2 = new Tag();
+                var tag = new Tag();
                 // The resource must be an IValueConverter, or this cast throws.
                 var converter = (IValueConverter)FindStaticResource(root, "ToUpperConverter");
                 // Path "." binds the item itself, passed through the converter.
-                element2.SetBinding(Tag.TextProperty, new Binding(".", converter: converter));
-                return element2;
+                tag.SetBinding(Tag.TextProperty, new Binding(".", converter: converter));
+                return tag;
             }
         }
 
@@ -93,21 +93,20 @@ namespace lantavik
 
             internal object LoadDataTemplate()
             {
-                var element3 = new Label();
-                element3.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
-                element3.SetBinding(Label.TextProperty, new Binding("."));
+                var label = new Label();
+                label.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
+                label.SetBinding(Label.TextProperty, new Binding("."));
                 // Phones get 14 in either orientation and tablets get 18; Default 10 covers any
                 // other case.
-                var onOrientationDouble6 = new OnOrientationDouble();
-                onOrientationDouble6.Default = 10;
-                onOrientationDouble6.PortraitPhone = 14;
-                onOrientationDouble6.LandscapePhone = 14;
-                onOrientationDouble6.PortraitTablet = 18;
-                onOrientationDouble6.LandscapeTablet = 18;
+                var fontSize = new OnOrientationDouble();
+                fontSize.Default = 10;
+                fontSize.PortraitPhone = 14;
+                fontSize.LandscapePhone = 14;
+                fontSize.PortraitTablet = 18;
+                fontSize.LandscapeTablet = 18;
                 // Bound rather than set once, so the size can change with orientation.
-                var fontSizeBinding = ((IMarkupExtension<Binding>)onOrientationDouble6).ProvideValue(null);
-                element3.SetBinding(Label.FontSizeProperty, fontSizeBinding);
-                return element3;
+                label.SetBinding(Label.FontSizeProperty, ((IMarkupExtension<Binding>)fontSize).ProvideValue(null));
+                return label;
             }
         }
 
@@ -117,25 +116,23 @@ namespace lantavik
 
             internal object LoadDataTemplate()
             {
-                var element5 = new Label();
-                element5.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
+                var label = new Label();
+                label.SetValue(View.VerticalOptionsProperty, LayoutOptions.Center);
                 // Right margin only, leaving 6 units between the colon and what follows it.
-                element5.SetValue(View.MarginProperty, new Thickness(0, 0, 6, 0));
-                var translateExtension14 = new TranslateExtension();
-                translateExtension14.Key = "StringColon";
-                var textBinding = ((IMarkupExtension<Binding>)translateExtension14).ProvideValue(null);
-                element5.SetBinding(Label.TextProperty, textBinding);
+                label.SetValue(View.MarginProperty, new Thickness(0, 0, 6, 0));
+                var colonText = new TranslateExtension();
+                colonText.Key = "StringColon";
+                label.SetBinding(Label.TextProperty, ((IMarkupExtension<Binding>)colonText).ProvideValue(null));
                 // Keep these sizes equal to the value label's so the colon matches the text beside
                 // it.
-                var onOrientationDouble15 = new OnOrientationDouble();
-                onOrientationDouble15.Default = 10;
-                onOrientationDouble15.PortraitPhone = 14;
-                onOrientationDouble15.LandscapePhone = 14;
-                onOrientationDouble15.PortraitTablet = 18;
-                onOrientationDouble15.LandscapeTablet = 18;
-                var fontSizeBinding = ((IMarkupExtension<Binding>)onOrientationDouble15).ProvideValue(null);
-                element5.SetBinding(Label.FontSizeProperty, fontSizeBinding);
-                return element5;
+                var fontSize = new OnOrientationDouble();
+                fontSize.Default = 10;
+                fontSize.PortraitPhone = 14;
+                fontSize.LandscapePhone = 14;
+                fontSize.PortraitTablet = 18;
+                fontSize.LandscapeTablet = 18;
+                label.SetBinding(Label.FontSizeProperty, ((IMarkupExtension<Binding>)fontSize).ProvideValue(null));
+                return label;
             }
         }
     }
