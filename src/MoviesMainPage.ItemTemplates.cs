@@ -11,9 +11,7 @@ namespace lantavik
             // The factory runs once per displayed item, so sections never share a view.
             return new DataTemplate(() =>
             {
-                MoviesSectionTemplate item = new MoviesSectionTemplate();
-
-                return item;
+                return new MoviesSectionTemplate();
             });
         }
 

@@ -77,8 +77,7 @@ namespace lantavik
 
 		private object LoadProductCardTemplate()
 		{
-			var productCardItemTemplate = new ProductCardItemTemplate();
-			return productCardItemTemplate;
+			return new ProductCardItemTemplate();
 		}
 	}
 }
