@@ -30,7 +30,7 @@ namespace lantavik
 		/// ArgumentNullException on a null second sequence, and every resource lookup here goes
 		/// through it.
 		/// </summary>
-		private sealed class dv
+		private sealed class CheckboxIconTemplate
 		{
 			internal object[] parentValues;
 			internal ProductDetailPage root;
@@ -67,125 +67,119 @@ namespace lantavik
 			/// </summary>
 			internal object LoadDataTemplate ()
 			{
-				var __ecommerceFlow_ProductDetailPage_xaml_22_14 = new Xamarin.Forms.Grid ();
-				var __ecommerceFlow_ProductDetailPage_xaml_23_18 = new Xamarin.Forms.Grid ();
-				var __ecommerceFlow_ProductDetailPage_xaml_25_22 = new Xamarin.Forms.Label ();
-				var __ecommerceFlow_ProductDetailPage_xaml_27_7 = new Xamarin.Forms.Xaml.DynamicResourceExtension ();
-				__ecommerceFlow_ProductDetailPage_xaml_27_7.Key = "FontIcon";
-				var __ecommerceFlow_ProductDetailPage_xaml_28_7 = "\uE97D";
-				var __ecommerceFlow_ProductDetailPage_xaml_29_7 = new Xamarin.Forms.Xaml.TemplateBindingExtension ();
-				var __ecommerceFlow_ProductDetailPage_xaml_30_7 = new Xamarin.Forms.Xaml.DynamicResourceExtension ();
-				__ecommerceFlow_ProductDetailPage_xaml_30_7.Key = "TagItemBackgroundColor";
-				var __ecommerceFlow_ProductDetailPage_xaml_35_18 = new Xamarin.Forms.Grid ();
-				var __ecommerceFlow_ProductDetailPage_xaml_37_22 = new Xamarin.Forms.Label ();
-				var __ecommerceFlow_ProductDetailPage_xaml_38_7 = new Xamarin.Forms.Xaml.DynamicResourceExtension ();
-				__ecommerceFlow_ProductDetailPage_xaml_38_7.Key = "FontIconFill";
-				var __ecommerceFlow_ProductDetailPage_xaml_39_7 = "\uE97D";
-				var __ecommerceFlow_ProductDetailPage_xaml_40_7 = new Xamarin.Forms.Xaml.DynamicResourceExtension ();
-				__ecommerceFlow_ProductDetailPage_xaml_40_7.Key = "TagItemBackgroundColor";
-				var __ecommerceFlow_ProductDetailPage_xaml_41_7 = new Xamarin.Forms.Xaml.TemplateBindingExtension ();
+				var outerGrid = new Xamarin.Forms.Grid ();
+				var uncheckedGrid = new Xamarin.Forms.Grid ();
+				var uncheckedIcon = new Xamarin.Forms.Label ();
+				var uncheckedStyle = new Xamarin.Forms.Xaml.DynamicResourceExtension ();
+				uncheckedStyle.Key = "FontIcon";
+				var uncheckedGlyph = "\uE97D";
+				var uncheckedFontSize = new Xamarin.Forms.Xaml.TemplateBindingExtension ();
+				var uncheckedColor = new Xamarin.Forms.Xaml.DynamicResourceExtension ();
+				uncheckedColor.Key = "TagItemBackgroundColor";
+				var checkedGrid = new Xamarin.Forms.Grid ();
+				var checkedIcon = new Xamarin.Forms.Label ();
+				var checkedStyle = new Xamarin.Forms.Xaml.DynamicResourceExtension ();
+				checkedStyle.Key = "FontIconFill";
+				var checkedGlyph = "\uE97D";
+				var checkedColor = new Xamarin.Forms.Xaml.DynamicResourceExtension ();
+				checkedColor.Key = "TagItemBackgroundColor";
+				var checkedFontSize = new Xamarin.Forms.Xaml.TemplateBindingExtension ();
 				// Each call ties an object to its (line, column) in the markup file for visual
-				// diagnostics. The pairs match the numbers in the variable names, e.g. 22, 14 for
-				// the outer grid.
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_22_14, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 22, 14);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_23_18, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 23, 18);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_25_22, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 25, 22);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_27_7, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 27, 7);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_28_7, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 28, 7);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_29_7, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 29, 7);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_30_7, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 30, 7);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_35_18, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 35, 18);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_37_22, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 37, 22);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_38_7, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 38, 7);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_39_7, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 39, 7);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_40_7, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 40, 7);
-				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (__ecommerceFlow_ProductDetailPage_xaml_41_7, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 41, 7);
-				var _ecommerceFlow_ProductDetailPage_xaml_22_14 = __ecommerceFlow_ProductDetailPage_xaml_22_14;
-				var _ecommerceFlow_ProductDetailPage_xaml_23_18 = __ecommerceFlow_ProductDetailPage_xaml_23_18;
-				var _ecommerceFlow_ProductDetailPage_xaml_25_22 = __ecommerceFlow_ProductDetailPage_xaml_25_22;
-				var _ecommerceFlow_ProductDetailPage_xaml_35_18 = __ecommerceFlow_ProductDetailPage_xaml_35_18;
-				var _ecommerceFlow_ProductDetailPage_xaml_37_22 = __ecommerceFlow_ProductDetailPage_xaml_37_22;
+				// diagnostics, e.g. 22, 14 for the outer grid.
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (outerGrid, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 22, 14);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (uncheckedGrid, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 23, 18);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (uncheckedIcon, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 25, 22);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (uncheckedStyle, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 27, 7);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (uncheckedGlyph, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 28, 7);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (uncheckedFontSize, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 29, 7);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (uncheckedColor, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 30, 7);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (checkedGrid, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 35, 18);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (checkedIcon, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 37, 22);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (checkedStyle, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 38, 7);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (checkedGlyph, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 39, 7);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (checkedColor, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 40, 7);
+				global::Xamarin.Forms.Xaml.Diagnostics.VisualDiagnostics.RegisterSourceInfo (checkedFontSize, new System.Uri ("Views/EcommerceFlow/ProductDetailPage.xaml;assembly=lantavik", UriKind.RelativeOrAbsolute), 41, 7);
 				// The scope hangs on the outer Grid rather than the page, so "Unchecked" and
 				// "Checked" can repeat across template instances without clashing with the page's
 				// own names.
 				INameScope nameScope = new NameScope ();
-				NameScope.SetNameScope (__ecommerceFlow_ProductDetailPage_xaml_22_14, nameScope);
-				nameScope.RegisterName ("Unchecked", __ecommerceFlow_ProductDetailPage_xaml_23_18);
+				NameScope.SetNameScope (outerGrid, nameScope);
+				nameScope.RegisterName ("Unchecked", uncheckedGrid);
 				// An existing StyleId is kept; the registered name only fills it when unset.
-				if (__ecommerceFlow_ProductDetailPage_xaml_23_18.StyleId == null)
-					__ecommerceFlow_ProductDetailPage_xaml_23_18.StyleId = "Unchecked";
-				nameScope.RegisterName ("Checked", __ecommerceFlow_ProductDetailPage_xaml_35_18);
-				if (__ecommerceFlow_ProductDetailPage_xaml_35_18.StyleId == null)
-					__ecommerceFlow_ProductDetailPage_xaml_35_18.StyleId = "Checked";
+				if (uncheckedGrid.StyleId == null)
+					uncheckedGrid.StyleId = "Unchecked";
+				nameScope.RegisterName ("Checked", checkedGrid);
+				if (checkedGrid.StyleId == null)
+					checkedGrid.StyleId = "Checked";
 				// Opacity is set directly on the label. A local value outranks style setters, so
 				// both icons stay at half opacity whatever the "FontIcon" style says. The style
 				// itself is attached by resource key, so replacing that resource later restyles
 				// the icon.
-				__ecommerceFlow_ProductDetailPage_xaml_25_22.SetValue (Xamarin.Forms.Label.OpacityProperty, 0.5);
+				uncheckedIcon.SetValue (Xamarin.Forms.Label.OpacityProperty, 0.5);
 #pragma warning disable CS0618
-				((IDynamicResourceHandler)_ecommerceFlow_ProductDetailPage_xaml_25_22).SetDynamicResource (VisualElement.StyleProperty, ((IMarkupExtension<DynamicResource>)__ecommerceFlow_ProductDetailPage_xaml_27_7).ProvideValue (CreateServiceProvider (new object[]{
-							_ecommerceFlow_ProductDetailPage_xaml_25_22,
-							_ecommerceFlow_ProductDetailPage_xaml_23_18,
-							_ecommerceFlow_ProductDetailPage_xaml_22_14
+				((IDynamicResourceHandler)uncheckedIcon).SetDynamicResource (VisualElement.StyleProperty, ((IMarkupExtension<DynamicResource>)uncheckedStyle).ProvideValue (CreateServiceProvider (new object[]{
+							uncheckedIcon,
+							uncheckedGrid,
+							outerGrid
 						}.Concat (parentValues).ToArray(), VisualElement.StyleProperty, nameScope, 27, 7)).Key);
 #pragma warning restore CS0618
 				// Both states use the same glyph. Only the style key ("FontIcon" vs
 				// "FontIconFill") tells the outlined look from the filled one.
-				_ecommerceFlow_ProductDetailPage_xaml_25_22.SetValue(Label.TextProperty, __ecommerceFlow_ProductDetailPage_xaml_28_7);
+				uncheckedIcon.SetValue(Label.TextProperty, uncheckedGlyph);
 				// A template binding, not an ordinary binding. The size follows the IconFontSize
 				// property of the control this tree is templated into and stays unresolved outside
 				// such a control. ProvideValue gets null because the extension needs no service
 				// provider.
-				__ecommerceFlow_ProductDetailPage_xaml_29_7.Path = "IconFontSize";
-				_ecommerceFlow_ProductDetailPage_xaml_25_22.SetBinding(Label.FontSizeProperty, ((IMarkupExtension<BindingBase>)__ecommerceFlow_ProductDetailPage_xaml_29_7).ProvideValue(null));
+				uncheckedFontSize.Path = "IconFontSize";
+				uncheckedIcon.SetBinding(Label.FontSizeProperty, ((IMarkupExtension<BindingBase>)uncheckedFontSize).ProvideValue(null));
 #pragma warning disable CS0618
-				((IDynamicResourceHandler)_ecommerceFlow_ProductDetailPage_xaml_25_22).SetDynamicResource (Label.TextColorProperty, ((IMarkupExtension<DynamicResource>)__ecommerceFlow_ProductDetailPage_xaml_30_7).ProvideValue (CreateServiceProvider (new object[]{
-							_ecommerceFlow_ProductDetailPage_xaml_25_22,
-							_ecommerceFlow_ProductDetailPage_xaml_23_18,
-							_ecommerceFlow_ProductDetailPage_xaml_22_14
+				((IDynamicResourceHandler)uncheckedIcon).SetDynamicResource (Label.TextColorProperty, ((IMarkupExtension<DynamicResource>)uncheckedColor).ProvideValue (CreateServiceProvider (new object[]{
+							uncheckedIcon,
+							uncheckedGrid,
+							outerGrid
 						}.Concat (parentValues).ToArray(), Label.TextColorProperty, nameScope, 30, 7)).Key);
 #pragma warning restore CS0618
-				_ecommerceFlow_ProductDetailPage_xaml_25_22.SetValue(Label.HorizontalOptionsProperty, LayoutOptions.Center);
-				_ecommerceFlow_ProductDetailPage_xaml_25_22.SetValue(Label.VerticalOptionsProperty, LayoutOptions.Center);
+				uncheckedIcon.SetValue(Label.HorizontalOptionsProperty, LayoutOptions.Center);
+				uncheckedIcon.SetValue(Label.VerticalOptionsProperty, LayoutOptions.Center);
 				// The inner grid gets its label before it joins the outer grid, so it is attached
 				// complete.
-				__ecommerceFlow_ProductDetailPage_xaml_23_18.Children.Add (__ecommerceFlow_ProductDetailPage_xaml_25_22);
+				uncheckedGrid.Children.Add (uncheckedIcon);
 				// No rows or columns are defined, so both state grids share cell (0, 0) and
 				// overlap. "Checked", added second, is drawn above "Unchecked".
-				__ecommerceFlow_ProductDetailPage_xaml_22_14.Children.Add(__ecommerceFlow_ProductDetailPage_xaml_23_18);
+				outerGrid.Children.Add(uncheckedGrid);
 				// The checked icon repeats the unchecked setup, except that it uses the
 				// "FontIconFill" style. Its resource lookups pass its own container chain, so they
 				// resolve through "Checked".
-				__ecommerceFlow_ProductDetailPage_xaml_37_22.SetValue (Xamarin.Forms.Label.OpacityProperty, 0.5);
+				checkedIcon.SetValue (Xamarin.Forms.Label.OpacityProperty, 0.5);
 #pragma warning disable CS0618
-				((IDynamicResourceHandler)_ecommerceFlow_ProductDetailPage_xaml_37_22).SetDynamicResource (VisualElement.StyleProperty, ((IMarkupExtension<DynamicResource>)__ecommerceFlow_ProductDetailPage_xaml_38_7).ProvideValue (CreateServiceProvider (new object[]{
-							_ecommerceFlow_ProductDetailPage_xaml_37_22,
-							_ecommerceFlow_ProductDetailPage_xaml_35_18,
-							_ecommerceFlow_ProductDetailPage_xaml_22_14
+				((IDynamicResourceHandler)checkedIcon).SetDynamicResource (VisualElement.StyleProperty, ((IMarkupExtension<DynamicResource>)checkedStyle).ProvideValue (CreateServiceProvider (new object[]{
+							checkedIcon,
+							checkedGrid,
+							outerGrid
 						}.Concat (parentValues).ToArray(), VisualElement.StyleProperty, nameScope, 38, 7)).Key);
 #pragma warning restore CS0618
-				_ecommerceFlow_ProductDetailPage_xaml_37_22.SetValue(Label.TextProperty, __ecommerceFlow_ProductDetailPage_xaml_39_7);
+				checkedIcon.SetValue(Label.TextProperty, checkedGlyph);
 #pragma warning disable CS0618
-				((IDynamicResourceHandler)_ecommerceFlow_ProductDetailPage_xaml_37_22).SetDynamicResource (Label.TextColorProperty, ((IMarkupExtension<DynamicResource>)__ecommerceFlow_ProductDetailPage_xaml_40_7).ProvideValue (CreateServiceProvider (new object[]{
-							_ecommerceFlow_ProductDetailPage_xaml_37_22,
-							_ecommerceFlow_ProductDetailPage_xaml_35_18,
-							_ecommerceFlow_ProductDetailPage_xaml_22_14
+				((IDynamicResourceHandler)checkedIcon).SetDynamicResource (Label.TextColorProperty, ((IMarkupExtension<DynamicResource>)checkedColor).ProvideValue (CreateServiceProvider (new object[]{
+							checkedIcon,
+							checkedGrid,
+							outerGrid
 						}.Concat (parentValues).ToArray(), Label.TextColorProperty, nameScope, 40, 7)).Key);
 #pragma warning restore CS0618
 				// The same IconFontSize path as the unchecked icon keeps the two states the same
 				// size.
-				__ecommerceFlow_ProductDetailPage_xaml_41_7.Path = "IconFontSize";
-				_ecommerceFlow_ProductDetailPage_xaml_37_22.SetBinding(Label.FontSizeProperty, ((IMarkupExtension<BindingBase>)__ecommerceFlow_ProductDetailPage_xaml_41_7).ProvideValue(null));
-				_ecommerceFlow_ProductDetailPage_xaml_37_22.SetValue(Label.HorizontalOptionsProperty, LayoutOptions.Center);
-				_ecommerceFlow_ProductDetailPage_xaml_37_22.SetValue(Label.VerticalOptionsProperty, LayoutOptions.Center);
-				__ecommerceFlow_ProductDetailPage_xaml_35_18.Children.Add (__ecommerceFlow_ProductDetailPage_xaml_37_22);
-				__ecommerceFlow_ProductDetailPage_xaml_22_14.Children.Add(__ecommerceFlow_ProductDetailPage_xaml_35_18);
+				checkedFontSize.Path = "IconFontSize";
+				checkedIcon.SetBinding(Label.FontSizeProperty, ((IMarkupExtension<BindingBase>)checkedFontSize).ProvideValue(null));
+				checkedIcon.SetValue(Label.HorizontalOptionsProperty, LayoutOptions.Center);
+				checkedIcon.SetValue(Label.VerticalOptionsProperty, LayoutOptions.Center);
+				checkedGrid.Children.Add (checkedIcon);
+				outerGrid.Children.Add(checkedGrid);
 				// Returns the outer Grid only. Callers reach the state grids through the name
 				// scope attached above.
-				return __ecommerceFlow_ProductDetailPage_xaml_22_14;
+				return outerGrid;
 			}
 		}
-		private sealed partial class dw
+		private sealed partial class NextItemTemplate
 		{
 			internal object[] parentValues;
 			internal ProductDetailPage root;
