@@ -17,7 +17,6 @@ namespace lantavik
         /// <summary>
         /// Builds the page in code.
         /// </summary>
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
             var scrollBehavior = new ScrollViewScrollBehavior();
             var headerImage = new CachedImage();
