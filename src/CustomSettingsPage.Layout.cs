@@ -5,12 +5,11 @@ using Xamarin.Forms;
 namespace lantavik {
 
     public partial class CustomSettingsPage : global::Xamarin.Forms.ContentPage {
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
             if (global::Xamarin.Forms.Internals.ResourceLoader.IsEnabled) {
-                var resourceLoaderType = global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(CustomSettingsPage)).Assembly.GetName();
+                var assemblyName = global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(CustomSettingsPage)).Assembly.GetName();
                 var resourceLoaderQuery = new global::Xamarin.Forms.Internals.ResourceLoader.ResourceLoadingQuery();
-                resourceLoaderQuery.AssemblyName = resourceLoaderType;
+                resourceLoaderQuery.AssemblyName = assemblyName;
                 resourceLoaderQuery.ResourcePath = "Views/Theme/CustomSettingsPage.xaml";
                 resourceLoaderQuery.Instance = this;
                 if (global::Xamarin.Forms.Internals.ResourceLoader.CanProvideContentFor(resourceLoaderQuery)) {
